@@ -1,0 +1,14 @@
+using System;
+using System.Web.Http;
+
+namespace WebApi
+{
+    public class WebApiApplication : System.Web.HttpApplication
+    {
+        protected void Application_Start()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+            GlobalConfiguration.Configure(WebApiConfig.Register);
+        }
+    }
+}

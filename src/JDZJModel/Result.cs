@@ -1,0 +1,11 @@
+namespace JDZJModel
+{
+    /// <summary>
+    /// 通用返回结果
+    /// </summary>
+    public class Result
+    {
+        public int status { get; set; }
+        public string msg { get; set; }
+    }
+}
