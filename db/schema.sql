@@ -1,1 +1,160 @@
 -- 数据库结构：表名 jdzj_<实体>，列名 cxljdzj_<字段>
+
+-- P01 账号、登录与注册（用户、短信记录、第三方账号、主页图片；以及登录时用到的企业、VIP、日志、积分、简历、执照、汇总表）
+CREATE TABLE jdzj_user (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uname VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_upwd VARCHAR(64) NOT NULL DEFAULT '',
+  cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '',
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_wstype INT NOT NULL DEFAULT 0,
+  cxljdzj_regip VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_regdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cxljdzj_ischeck INT NOT NULL DEFAULT 0,
+  cxljdzj_logindate DATETIME NULL,
+  cxljdzj_logincount INT NOT NULL DEFAULT 0,
+  cxljdzj_denylogin DATETIME NOT NULL DEFAULT '2000-01-01 00:00:00',
+  cxljdzj_denyloginState INT NOT NULL DEFAULT 0,
+  cxljdzj_token VARCHAR(600) NOT NULL DEFAULT '',
+  cxljdzj_state INT NOT NULL DEFAULT 0,
+  cxljdzj_tuijian INT NOT NULL DEFAULT 0,
+  cxljdzj_rpouid INT NOT NULL DEFAULT 0
+);
+CREATE TABLE jdzj_otheruser (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_openid VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_smsrecord (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_num INT NOT NULL DEFAULT 1,
+  cxljdzj_state INT NOT NULL DEFAULT 1,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_cid INT NOT NULL DEFAULT 0,
+  cxljdzj_ip VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '',
+  cxljdzj_code VARCHAR(20) NOT NULL DEFAULT '',
+  cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '',
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_isuse INT NOT NULL DEFAULT 0,
+  cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_zhuyepic (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_pic VARCHAR(200) NOT NULL DEFAULT ''
+);
+CREATE TABLE jdzj_userbasicinfo (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_name2 VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_photo VARCHAR(200) NOT NULL DEFAULT ''
+);
+CREATE TABLE jdzj_company (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '',
+  cxljdzj_isvip INT NOT NULL DEFAULT 0,
+  cxljdzj_vipenddate DATETIME NULL,
+  cxljdzj_state INT NOT NULL DEFAULT 0
+);
+CREATE TABLE jdzj_uservip (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_integral INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_log (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_logType INT NOT NULL DEFAULT 0,
+  cxljdzj_logLaiyuan INT NOT NULL DEFAULT 0,
+  cxljdzj_logUid INT NOT NULL DEFAULT 0,
+  cxljdzj_logName VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_logIp VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_logDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_integralrecord (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_user_id INT NOT NULL DEFAULT 0,
+  cxljdzj_status INT NOT NULL DEFAULT 0,
+  cxljdzj_rec_Des VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_rec_Integral INT NOT NULL DEFAULT 0,
+  cxljdzj_rec_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_resume (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_refreshdate DATETIME NULL
+);
+CREATE TABLE jdzj_businesslicense (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_status INT NOT NULL DEFAULT 0
+);
+CREATE TABLE jdzj_yphuizong (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_glid INT NOT NULL DEFAULT 0,
+  cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT ''
+);
+-- P01 视频招聘“用户主页”读取的关注、资讯、问答、视频、收藏、评论、点赞、招聘顾问（只含查询用到的列）
+CREATE TABLE jdzj_guanzhu (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_gzuid INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_news (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_pic VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_wenda (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_content TEXT,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_video (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_pic VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_ismq INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_stow (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_objid INT NOT NULL DEFAULT 0,
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_comment (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_objid INT NOT NULL DEFAULT 0,
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '',
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_like (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_objid INT NOT NULL DEFAULT 0,
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_guwen (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '',
+  cxljdzj_photo VARCHAR(200) NOT NULL DEFAULT ''
+);

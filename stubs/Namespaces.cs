@@ -9,3 +9,6 @@ namespace cn.jpush.api { }
 namespace cn.jpush.api.push.model { }
 namespace cn.jpush.api.push.model.audience { }
 namespace cn.jpush.com.thoughtworks.xstream.core.util { }
+// Alipay util and Tencent push namespaces imported by UserController (their stand-ins come with their packages)
+namespace Aop.Api.Util { }
+namespace Tengxun.TPNS { }

@@ -94,7 +94,7 @@ namespace WebApi.Controllers
                 var comModel = new ZenlerixCompanyBll().GetCompany(dt.id);
                 if (userbll.GetUserTypeById(dt.id) == 1)
                 {
-                    String url = "http://interface.hub.example/api/YpHuiZong/PostYpHuiZong";
+                    String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                     string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
                     string canshu = "lanmu=2&glid=" + dt.id + "&coname=" + comModel.name + "&lxr=" + comModel.lxr + "&mobile=" + comModel.phone + "&laiyuan=" + item.siteid + "&isvip=" + comModel.isvip + "&vipenddate=" + comModel.vipenddate + "&logindate=" + DateTime.Now + "&status=" + comModel.state + "&keyid=" + jiami;
                     YpHuiZongBll.PostSMS(url, canshu);
@@ -300,7 +300,7 @@ namespace WebApi.Controllers
                             ZenlerixUser userbll = new ZenlerixUser();
                             if (userbll.GetUserTypeById(userId) == 1)
                             {
-                                String url = "http://interface.hub.example/api/YpHuiZong/PostYpHuiZong";
+                                String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                                 var jiami = ZenlerixComm.Value.Encrypt1("2|" + userId + "|" + DateTime.Now);
                                 var mobile = item.mobile;
                                 var canshu = "lanmu=2&glid=" + userId + "&mobile=" + mobile + "&regdate=" + DateTime.Now + "&laiyuan=" + item.wstype + "&status=" + status + "&keyid=" + jiami;
@@ -386,7 +386,7 @@ namespace WebApi.Controllers
                     var company = new ZenlerixCompanyBll().GetCompany(dt.id);
                     if (userbll.GetUserTypeById(dt.id) == 1)
                     {
-                        String url = "http://interface.hub.example/api/YpHuiZong/PostYpHuiZong";
+                        String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
                         string canshu = "lanmu=2&glid=" + dt.id + "&coname=" + company.name + "&lxr=" + company.lxr + "&mobile=" + company.phone + "&laiyuan=" + item.siteid + "&isvip=" + company.isvip + "&vipenddate=" + company.vipenddate + "&logindate=" + DateTime.Now + "&status=" + company.state + "&keyid=" + jiami;
                         YpHuiZongBll.PostSMS(url, canshu);
@@ -499,7 +499,7 @@ namespace WebApi.Controllers
                 return Json(new Result { status = 30002, msg = "参数有误，请联系客服处理" });
             }
             JavaScriptSerializer js = new JavaScriptSerializer();
-            string url = "https://rest-hz.goeasy.io/v2/pubsub/publish";
+            string url = ConfigurationManager.AppSettings["GoEasyUrl"];
             string postDataStr = "";
             postDataStr = js.Serialize(new { appkey = "YOUR_GOEASY_APPKEY", channel = item.channel, content = item.content });
             int format = 1;
@@ -647,7 +647,7 @@ namespace WebApi.Controllers
                     ZenlerixUser userbll = new ZenlerixUser();
                     if (userbll.GetUserTypeById(result) == 1)
                     {
-                        String url = "http://interface.hub.example/api/YpHuiZong/PostYpHuiZong";
+                        String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         var jiami = ZenlerixComm.Value.Encrypt1("2|" + result + "|" + DateTime.Now);
                         var canshu = "lanmu=2&glid=" + result + "&mobile=" + mobile + "&regdate=" + DateTime.Now + "&laiyuan=" + wstype + "&status=" + status + "&keyid=" + jiami;
                         YpHuiZongBll.PostSMS(url, canshu);
@@ -1475,7 +1475,7 @@ namespace WebApi.Controllers
         public IHttpActionResult BindPhoneByEdit([FromBody] ParaMobile item)
         {
             var user = ZenlerixAuthHelp.GenerateToken.GetTokenModel("");
-            var userId = user.id;
+            var userId = user == null ? 0 : user.id;
             if (userId <= 0)
             {
                 return Json(new Result { status = 30001, msg = "未登录" });

@@ -1,0 +1,10 @@
+namespace JALLARAModel
+{
+    /// <summary>
+    /// 用户返回结果
+    /// </summary>
+    public class UserList : Result
+    {
+        public zenlerixUser data { get; set; }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GeeTestCaptcha.ashx.cs" Class="WebApi.page.ashx.GeeTestCaptcha" %>

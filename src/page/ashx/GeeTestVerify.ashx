@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GeeTestVerify.ashx.cs" Class="WebApi.page.ashx.GeeTestVerify" %>
