@@ -399,6 +399,7 @@ namespace JDZJBLL
             }
             FillInfo(dt);
             dt.upwd = "";
+            dt.denylogin = "";
             return new UserList { status = 10001, msg = "ok", data = dt };
         }
 

@@ -29,6 +29,7 @@ namespace ZenlerixComm
                         var root = HostingEnvironment.MapPath("~/") ?? AppDomain.CurrentDomain.BaseDirectory;
                         var dir = Path.GetFullPath(Path.Combine(root, smtp.SpecifiedPickupDirectory.PickupDirectoryLocation));
                         Directory.CreateDirectory(dir);
+                        client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
                         client.PickupDirectoryLocation = dir;
                     }
                     else
