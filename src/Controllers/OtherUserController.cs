@@ -56,7 +56,8 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult ByjQQLogin([FromBody]ParaOtherUserLogin item)
         {
-            return null;
+            UserList jsonResult = bll.ByjQQLogin(item);
+            return Json(jsonResult);
         }
 
         /// <summary>
