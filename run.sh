@@ -65,7 +65,7 @@ http {
 CONF
   nohup nginx -c "$RUN/nginx.conf" -p "$RUN" > "$RUN/log/nginx.out" 2>&1 &
   for _ in $(seq 120); do
-    curl -s -o /dev/null -X POST -H 'Content-Length: 0' "http://127.0.0.1:$HTTP_PORT/api/About/About" && break
+    curl -sf -o /dev/null -X POST -H 'Content-Length: 0' "http://127.0.0.1:$HTTP_PORT/api/About/About" && break
     sleep 1
   done
   echo "http://127.0.0.1:$HTTP_PORT"

@@ -56,8 +56,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult ByjQQLogin([FromBody]ParaOtherUserLogin item)
         {
-            UserList jsonResult = bll.ByjQQLogin(item);
-            return Json(jsonResult);
+            return null;
         }
 
         /// <summary>

@@ -10,12 +10,11 @@ namespace JDZJBLL
     public class ZenlerixOtherUserBll
     {
         /// <summary>
-        /// 第三方类型：1 微信、2 QQ、3 毕业季微信、4 简历赢个人端微信、5 视频招聘微信、6 校友会微信、7 工管快招微信、8 毕业季 QQ
+        /// 第三方类型：1 微信、2 QQ、3 毕业季微信、4 简历赢个人端微信、5 视频招聘微信、6 校友会微信、7 工管快招微信
         /// </summary>
         public UserList WxLogin(ParaOtherUserLogin item) { return Login(item, 1, true); }
         public UserList QQLogin(ParaOtherUserLogin item) { return Login(item, 2, true); }
         public UserList ByjWxLogin(ParaOtherUserLogin item) { return Login(item, 3, false); }
-        public UserList ByjQQLogin(ParaOtherUserLogin item) { return Login(item, 8, false); }
         public UserList BelronexGrWxLogin(ParaOtherUserLogin item) { return Login(item, 4, false); }
         public UserList XspWxLogin(ParaOtherUserLogin item) { return Login(item, 5, false); }
         public UserList XyhWxLogin(ParaOtherUserLogin item) { return Login(item, 6, false); }
