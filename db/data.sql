@@ -1,1 +1,31 @@
 -- 参考数据
+
+-- Package 18：地区、行业、规模、性质、民族、证书、专业、福利、档期、轮播图、广告、模板站点、上传文件、礼品、银行、头像、客服、反馈文本
+INSERT INTO jdzj_area (cxljdzj_id, cxljdzj_name, cxljdzj_pid, cxljdzj_type, cxljdzj_py, cxljdzj_xiaozhao) VALUES
+(1,'北京',0,1,'B',0),(2,'河北',0,1,'H',0),(3,'上海',0,1,'S',0),
+(4,'北京市',1,2,'B',1),(5,'石家庄',2,2,'S',1),(6,'保定',2,2,'B',0),(7,'上海市',3,2,'S',1),
+(8,'东城区',4,3,'D',0),(9,'长安区',5,3,'C',0),(10,'莲池区',6,3,'L',0);
+INSERT INTO jdzj_trade (cxljdzj_name) VALUES ('互联网/IT'),('金融'),('教育培训'),('制造业');
+INSERT INTO jdzj_comsize (cxljdzj_name) VALUES ('20人以下'),('20-99人'),('100-499人'),('500人以上');
+INSERT INTO jdzj_companyporperty (cxljdzj_name) VALUES ('国企'),('民营'),('外资'),('事业单位');
+INSERT INTO jdzj_minzu (cxljdzj_name) VALUES ('汉族'),('回族'),('满族'),('蒙古族');
+INSERT INTO jdzj_qua (cxljdzj_name) VALUES ('英语四级'),('计算机二级'),('会计从业资格证');
+INSERT INTO jdzj_professional (cxljdzj_id, cxljdzj_name, cxljdzj_pid, cxljdzj_date) VALUES
+(1,'工学',0,'2026-01-01'),(2,'管理学',0,'2026-01-02'),(3,'计算机科学与技术',1,'2026-02-01'),(4,'软件工程',1,'2026-03-01'),(5,'会计学',2,'2026-02-15');
+INSERT INTO jdzj_welfare (cxljdzj_name, cxljdzj_lx) VALUES ('五险一金',0),('带薪年假',0),('年终奖',1),('包吃住',1);
+INSERT INTO jdzj_wtime (cxljdzj_name, cxljdzj_startTime, cxljdzj_endTime) VALUES ('第二档期','2027-04-01','2027-06-30'),('第一档期','2027-01-01','2027-03-31');
+INSERT INTO jdzj_banner (cxljdzj_ypid, cxljdzj_lx, cxljdzj_title, cxljdzj_pic, cxljdzj_url, cxljdzj_sort) VALUES
+(1,1,'春季招聘会','/upload/banner/2.jpg','/news/2',2),(1,1,'名企校招','/upload/banner/1.jpg','/news/1',1),(1,2,'企业服务','/upload/banner/3.jpg','/news/3',1);
+INSERT INTO jdzj_adv (cxljdzj_title, cxljdzj_pic, cxljdzj_url, cxljdzj_lx, cxljdzj_sort) VALUES
+('求职首页','/upload/adv/1.jpg','/job',1,1),('企业招聘','/upload/adv/2.jpg','/company',2,1),('便宜聘','/upload/adv/3.jpg','/byj',3,1),
+('校园聘','/upload/adv/4.jpg','/xsp',4,1),('校招帮Web','/upload/adv/5.jpg','/xzb',5,1),('校招帮APP','/upload/adv/6.jpg','/xzb',6,1),('校友会','/upload/adv/7.jpg','/xyh',7,1);
+INSERT INTO jdzj_mobansite (cxljdzj_user, cxljdzj_sitename, cxljdzj_moban, cxljdzj_logo, cxljdzj_tel, cxljdzj_address, cxljdzj_intro) VALUES
+('demo','示例科技有限公司',2,'/upload/logo/demo.png','010-00000001','北京市东城区','示例企业模板站点');
+INSERT INTO jdzj_upfile (cxljdzj_ypid, cxljdzj_lan, cxljdzj_filename, cxljdzj_filesize, cxljdzj_fileadd, cxljdzj_date) VALUES
+(1,1,'招聘简章.pdf','120KB','/upload/file/1.pdf','2026-05-01 10:00:00'),(1,1,'报名表.doc','36KB','/upload/file/2.doc','2026-06-01 10:00:00'),(1,2,'Brochure.pdf','200KB','/upload/file/3.pdf','2026-06-02 10:00:00');
+INSERT INTO jdzj_integralquanyi (cxljdzj_name, cxljdzj_pic, cxljdzj_integral) VALUES ('简历置顶一天','/upload/gift/2.png',200),('短信10条','/upload/gift/1.png',100);
+INSERT INTO jdzj_bank (cxljdzj_name, cxljdzj_logo) VALUES ('中国工商银行','/upload/bank/icbc.png'),('中国建设银行','/upload/bank/ccb.png'),('中国农业银行','/upload/bank/abc.png');
+INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m1.png',1),('/upload/touxiang/m2.png',1),('/upload/touxiang/f1.png',2);
+INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
+('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
+INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');

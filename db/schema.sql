@@ -1,1 +1,24 @@
 -- 数据库结构：表名 jdzj_<实体>，列名 cxljdzj_<字段>
+
+-- Package 18：字典、查询与应用外壳
+CREATE TABLE jdzj_area (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_py VARCHAR(5) NOT NULL DEFAULT '', cxljdzj_xiaozhao INT NOT NULL DEFAULT 0, KEY (cxljdzj_pid));
+CREATE TABLE jdzj_trade (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_comsize (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_companyporperty (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_minzu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_qua (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_professional (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP);
+CREATE TABLE jdzj_welfare (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_lx INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_wtime (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_startTime DATETIME NULL, cxljdzj_endTime DATETIME NULL);
+CREATE TABLE jdzj_banner (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ypid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_adv (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_mobansite (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_user VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_sitename VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_moban INT NOT NULL DEFAULT 1, cxljdzj_logo VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_intro TEXT NULL, UNIQUE KEY (cxljdzj_user));
+CREATE TABLE jdzj_upfile (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ypid INT NOT NULL DEFAULT 0, cxljdzj_lan INT NOT NULL DEFAULT 1, cxljdzj_filename VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_filesize VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_fileadd VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE jdzj_integralquanyi (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_integral INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_bank (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_logo VARCHAR(255) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_touxiang (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sex INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_renshibu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_kefuName VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_kefuTel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_kefu400Tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_kefuQq VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_lx INT NOT NULL DEFAULT 1);
+CREATE TABLE jdzj_pushrecord (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_recordId VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_type VARCHAR(10) NOT NULL DEFAULT '', cxljdzj_title VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_pingtai VARCHAR(10) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE jdzj_useraction (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_action VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_action));
+CREATE TABLE jdzj_reporttext (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
+CREATE TABLE jdzj_report (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);

@@ -5,7 +5,6 @@ namespace CommonSocialAccount { }
 namespace Tencent { }
 namespace WxJsApiPay { }
 namespace Swagger.Net.Annotations { }
-namespace cn.jpush.api { }
 namespace cn.jpush.api.push.model { }
 namespace cn.jpush.api.push.model.audience { }
 namespace cn.jpush.com.thoughtworks.xstream.core.util { }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Web;
 
 namespace WebApi.Controllers
@@ -31,7 +31,7 @@ namespace WebApi.Controllers
             int pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             tempUpfileList resultlist = bllUpfile.GetUpfileList(item.ypid, HttpContext.Current.Server.UrlDecode(item.fileName), item.lan, pageIndex, pageSize);
             int count = resultlist.count;
-            SqlDataReader dr = resultlist.dr;
+            MySqlDataReader dr = resultlist.dr;
             if (count <= 0 || dr ==null || !dr.HasRows)
             {
                 if (dr != null)

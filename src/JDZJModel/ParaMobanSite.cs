@@ -1,0 +1,10 @@
+namespace JDZJModel
+{
+    /// <summary>
+    /// 模板站点参数
+    /// </summary>
+    public class ParaMobanSite
+    {
+        public string user { get; set; }
+    }
+}
