@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Security.Cryptography;
-using System.Text;
-using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -13,34 +9,6 @@ namespace Tests
 {
     public class LookupShellTests
     {
-        static string Setting(string key)
-        {
-            var d = AppContext.BaseDirectory;
-            while (!File.Exists(d + "/src/Web.config")) d = Path.GetDirectoryName(d);
-            return Regex.Match(File.ReadAllText(d + "/src/Web.config"), key + "\" value=\"([^\"]*)").Groups[1].Value;
-        }
-
-        static string B64(byte[] b) => Convert.ToBase64String(b).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-
-        static string Enc(object o)
-        {
-            using var aes = Aes.Create();
-            aes.Key = Encoding.UTF8.GetBytes(Setting("AesKey"));
-            aes.IV = Encoding.UTF8.GetBytes(Setting("AesIv"));
-            var data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(o));
-            return B64(aes.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
-        }
-
-        // Package 1's User/GetToken gives the token once merged; until then the test signs one with the Web.config secret
-        static string Token(int uid)
-        {
-            var r = P("User/GetToken", new { id = uid, uname = "t" + uid });
-            if ((int?)r["status"] == 10001) return (string)r["msg"];
-            var body = B64(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { id = uid, uname = "t" + uid, state = 0, exp = DateTimeOffset.Now.AddHours(1).ToUnixTimeSeconds() })));
-            using var h = new HMACSHA256(Encoding.UTF8.GetBytes(Setting("TokenSecret")));
-            return body + "." + B64(h.ComputeHash(Encoding.UTF8.GetBytes(body)));
-        }
-
         static JObject P(string path, object body = null, string token = null) => Api.Post(path, body, token);
         static JObject G(string path) => JObject.Parse(Api.Get("api/" + path).Content.ReadAsStringAsync().Result);
         static string F(JObject r, string f) => (string)r["dataList"][0][f];
@@ -99,7 +67,7 @@ namespace Tests
         {
             Assert.Equal("名企校招", F(P("Banner/GetBannerList", new { ypid = 1, lx = 1 }), "title"));
             Assert.Equal(30002, (int)P("Banner/GetBannerList", new { ypid = 9, lx = 1 })["status"]);
-            Assert.Equal("便宜聘", F(P("Advertisement/GetAdvListV2", new { data = Enc(new { lx = 3 }) }), "title"));
+            Assert.Equal("便宜聘", F(P("Advertisement/GetAdvListV2", new { data = Accounts.Encrypt(new { lx = 3 }) }), "title"));
             Assert.Equal("参数有误", (string)P("Advertisement/GetAdvListV2", new { data = "x" })["msg"]);
         }
 
@@ -117,10 +85,10 @@ namespace Tests
         [Fact]
         public void ServiceContactsAvatarsAndUpdatePrompts()
         {
-            Assert.Equal(Setting("kefuQq"), (string)P("Comm/GetKefuInfo")["data"]["kefuQq"]);
+            Assert.Equal("10000", (string)P("Comm/GetKefuInfo")["data"]["kefuQq"]);
             Assert.Equal(30001, (int)P("Comm/GetKefuInfo3")["status"]);
-            Assert.Equal("赵经理", (string)P("Comm/GetKefuInfoV2", new { lx = 2 }, Token(7))["data"]["kefuName"]);
-            Assert.Equal("李老师", (string)P("Comm/GetKefuInfo3", new { }, Token(7))["data"]["kefuName"]);
+            Assert.Equal("赵经理", (string)P("Comm/GetKefuInfoV2", new { lx = 2 }, Accounts.Register().token)["data"]["kefuName"]);
+            Assert.Equal("李老师", (string)P("Comm/GetKefuInfo3", new { }, Accounts.Register().token)["data"]["kefuName"]);
             Assert.Single(P("Comm/GetMorenTouxiangList", new { sex = 2 })["dataList"]);
             Assert.StartsWith("https://", (string)P("Comm/GetIsShowUpdateCompany")["msg"]);
         }
@@ -139,7 +107,7 @@ namespace Tests
         public void ComplaintsNeedLoginAndContent()
         {
             Assert.Contains("虚假职位", Names(P("Report/GetReportList")["dataList"]));
-            var t = Token(8);
+            var t = Accounts.Register().token;
             Assert.Equal(10001, (int)P("Report/Report", new { lx = 1, objId = 3, content = "职位信息不实" }, t)["status"]);
             Assert.Equal("参数有误", (string)P("Report/Report", new { content = "" }, t)["msg"]);
         }
@@ -148,7 +116,7 @@ namespace Tests
         public void ActionsOnlineAndOfflineCountInTheHotList()
         {
             var a = "act" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var t = Token(9);
+            var t = Accounts.Register().token;
             Assert.Equal(10001, (int)P("UserAction/InsertAction", new { action = a, objId = 1 }, t)["status"]);
             P("UserAction/InsertOffLineActions", new { actions = a + "," + a }, t);
             P("UserAction/InsertOffLineActions2", new { actionList = new[] { new { action = a, date = "2026-01-01 08:00:00" } } }, t);
