@@ -18,7 +18,7 @@ namespace JDZJBLL
         /// </summary>
         internal const string UserCols = "select u.cxljdzj_id, u.cxljdzj_mobile, u.cxljdzj_type, u.cxljdzj_state, u.cxljdzj_tuijian, u.cxljdzj_regdate as cxljdzj_addtime, coalesce(nullif(b.cxljdzj_name2,''), u.cxljdzj_uname) as cxljdzj_name, b.cxljdzj_photo";
 
-        private const string UserFrom = " from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id";
+        internal const string UserFrom = " from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id";
 
         /// <summary>
         /// 发布内容表：1 资讯、2 问答、3 视频
@@ -49,7 +49,7 @@ namespace JDZJBLL
         /// <summary>
         /// 用户分页：where 为条件（以 " where" 开头），order 为排序
         /// </summary>
-        private static YbhUserResult Users(string extraCols, string from, string order, int page, int pagesize, Dictionary<string, object> args)
+        internal static YbhUserResult Users(string extraCols, string from, string order, int page, int pagesize, Dictionary<string, object> args)
         {
             int p, size;
             Paging(page, pagesize, out p, out size);

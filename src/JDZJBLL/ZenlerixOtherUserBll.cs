@@ -1,4 +1,3 @@
-using System;
 using JALLARAModel;
 using JDZJDAL;
 
@@ -40,12 +39,7 @@ namespace JDZJBLL
                 dt = userBll.GetModel(userBll.Register("", item.type, item.wstype));
                 Bind(dt.id, item.openid, otype);
             }
-            if (dt.denyloginState != 0 || DateTime.Parse(dt.denylogin) > DateTime.Now)
-            {
-                return new UserList { status = 30003, msg = "对不起，您的账号已被禁用，请联系客服处理" };
-            }
-            userBll.UpdateLoginInfo(dt.id);
-            return userBll.LoginResult(dt, item.Origin);
+            return userBll.Login(dt, item.Origin);
         }
 
         /// <summary>

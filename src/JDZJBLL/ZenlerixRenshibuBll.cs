@@ -31,10 +31,6 @@ namespace JDZJBLL
         private static Dictionary<string, object> Select(int lx)
         {
             var user = ZenlerixAuthHelp.GenerateToken.GetTokenModel("");
-            if (user == null)
-            {
-                return new Dictionary<string, object> { { "status", 30001 }, { "msg", "未登录或登录已超时，请重新登录" } };
-            }
             int count = SqlHelper.ScalarInt("select count(*) from jdzj_renshibu where (@lx=0 or cxljdzj_lx=@lx)", new { lx });
             if (count <= 0)
             {

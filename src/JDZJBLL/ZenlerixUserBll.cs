@@ -198,10 +198,8 @@ namespace JDZJBLL
             }
             else if (current != null && current.id != target.id)
             {
-                var args = new { from = current.id, to = target.id };
-                SqlHelper.Execute("update jdzj_otheruser set cxljdzj_uid=@to where cxljdzj_uid=@from", args);
-                SqlHelper.Execute("delete from jdzj_userbasicinfo where cxljdzj_uid=@from", args);
-                SqlHelper.Execute("delete from jdzj_user where cxljdzj_id=@from", args);
+                SqlHelper.Execute("update jdzj_otheruser set cxljdzj_uid=@to where cxljdzj_uid=@from", new { from = current.id, to = target.id });
+                DeleteAccount(current.id);
             }
             if (!string.IsNullOrEmpty(item.openid))
             {
@@ -273,12 +271,20 @@ namespace JDZJBLL
             {
                 return new UserList { status = 30002, msg = "注册失败，请联系客服处理" };
             }
+            return Login(dt, HttpContext.Current.Request.Headers["Request-Origin"]);
+        }
+
+        /// <summary>
+        /// 未被禁用的账号登录：记录登录并返回令牌
+        /// </summary>
+        internal UserList Login(zenlerixUser dt, string origin)
+        {
             if (dt.denyloginState != 0 || DateTime.Parse(dt.denylogin) > DateTime.Now)
             {
                 return new UserList { status = 30003, msg = "对不起，您的账号已被禁用，请联系客服处理" };
             }
             UpdateLoginInfo(dt.id);
-            return LoginResult(dt, HttpContext.Current.Request.Headers["Request-Origin"]);
+            return LoginResult(dt, origin);
         }
 
         /// <summary>
@@ -318,7 +324,7 @@ namespace JDZJBLL
             {
                 args["m" + i] = mobiles[i];
             }
-            var list = SqlHelper.GetList<ybhUser>(YbhUserBll.UserCols + ", (select count(*) from jdzj_guanzhu g where g.cxljdzj_uid=@uid and g.cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_isFollow from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id where u.cxljdzj_id<>@uid and u.cxljdzj_mobile in (" + string.Join(",", args.Keys.Skip(1).Select(k => "@" + k)) + ")", args);
+            var list = SqlHelper.GetList<ybhUser>(YbhUserBll.UserCols + ", (select count(*) from jdzj_guanzhu g where g.cxljdzj_uid=@uid and g.cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_isFollow" + YbhUserBll.UserFrom + " where u.cxljdzj_id<>@uid and u.cxljdzj_mobile in (" + string.Join(",", args.Keys.Skip(1).Select(k => "@" + k)) + ")", args);
             return YbhUserBll.ListResult(list, list.Count);
         }
 
@@ -328,11 +334,8 @@ namespace JDZJBLL
         public YbhUserResult GetTuijianUserListByPage(ParaEncrypt item)
         {
             var p = Para(item) ?? new ParaYijian();
-            int page, size;
-            YbhUserBll.Paging(p.page, p.pagesize, out page, out size);
-            const string where = " from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id where u.cxljdzj_tuijian=1 and u.cxljdzj_type=0 and u.cxljdzj_denyloginState=0";
-            var list = SqlHelper.GetList<ybhUser>(YbhUserBll.UserCols + where + " order by u.cxljdzj_logindate desc, u.cxljdzj_id desc limit @skip,@size", new { skip = (page - 1) * size, size });
-            return YbhUserBll.ListResult(list, SqlHelper.ScalarInt("select count(*)" + where));
+            return YbhUserBll.Users("", YbhUserBll.UserFrom + " where u.cxljdzj_tuijian=1 and u.cxljdzj_type=0 and u.cxljdzj_denyloginState=0",
+                "u.cxljdzj_logindate desc, u.cxljdzj_id desc", p.page, p.pagesize, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -425,11 +428,18 @@ namespace JDZJBLL
         /// </summary>
         public Result DelUser()
         {
-            var uid = ZenlerixAuthHelp.GenerateToken.GetTokenModel("").id;
+            return DeleteAccount(ZenlerixAuthHelp.GenerateToken.GetTokenModel("").id) > 0
+                ? new Result { status = 10001, msg = "注销成功" } : new Result { status = 30002, msg = "未查到数据" };
+        }
+
+        /// <summary>
+        /// 删除账号及其第三方绑定、个人基本信息，返回删除的账号数
+        /// </summary>
+        private static int DeleteAccount(int uid)
+        {
             SqlHelper.Execute("delete from jdzj_otheruser where cxljdzj_uid=@uid", new { uid });
             SqlHelper.Execute("delete from jdzj_userbasicinfo where cxljdzj_uid=@uid", new { uid });
-            return SqlHelper.Execute("delete from jdzj_user where cxljdzj_id=@uid", new { uid }) > 0
-                ? new Result { status = 10001, msg = "注销成功" } : new Result { status = 30002, msg = "未查到数据" };
+            return SqlHelper.Execute("delete from jdzj_user where cxljdzj_id=@uid", new { uid });
         }
 
         /// <summary>

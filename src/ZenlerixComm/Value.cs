@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using System.Text.RegularExpressions;
 
 namespace ZenlerixComm
 {
@@ -88,7 +87,7 @@ namespace ZenlerixComm
         /// </summary>
         public static bool ValueIsNumber(string value)
         {
-            return !string.IsNullOrEmpty(value) && Regex.IsMatch(value, @"^\d+$");
+            return dataValidate.IsNumber(value);
         }
     }
 }
