@@ -33,3 +33,8 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+
+-- P5 企业资料与认证（世界五百强与天眼查导入的企业）
+INSERT INTO jdzj_company (cxljdzj_name, cxljdzj_tradeid, cxljdzj_address, cxljdzj_is500, cxljdzj_istyc, cxljdzj_state) VALUES
+('国家电网有限公司',4,'北京市西城区',1,0,1),('中国石油化工集团有限公司',4,'北京市朝阳区',1,0,1),('中国工商银行股份有限公司',2,'北京市西城区',1,0,1),
+('保定示例科技有限公司',1,'河北省保定市',0,1,1),('石家庄示例教育咨询有限公司',3,'河北省石家庄市',0,1,1);

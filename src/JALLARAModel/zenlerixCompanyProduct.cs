@@ -1,0 +1,15 @@
+namespace JALLARAModel
+{
+    /// <summary>
+    /// 企业产品
+    /// </summary>
+    public class zenlerixCompanyProduct
+    {
+        public int id { get; set; }
+        public int uid { get; set; }
+        public string name { get; set; }
+        public string pic { get; set; }
+        public string intro { get; set; }
+        public string addtime { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace JDZJModel
+{
+    /// <summary>
+    /// 营业执照返回结果
+    /// </summary>
+    public class BusinessLicenseResult : Result
+    {
+        public lsfBusinessLicense data { get; set; }
+    }
+}
