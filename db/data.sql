@@ -33,3 +33,8 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+-- P2 个人资料与隐私：高校、喜好、性别、单位类型
+INSERT IGNORE INTO jdzj_gaoxiao (cxljdzj_id, cxljdzj_name) VALUES (1,'北京大学'),(2,'河北大学');
+INSERT INTO jdzj_likes (cxljdzj_name) VALUES ('旅游'),('运动'),('阅读'),('音乐');
+INSERT INTO jdzj_sex (cxljdzj_id, cxljdzj_name) VALUES (1,'男'),(0,'女');
+INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('社会团体');

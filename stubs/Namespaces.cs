@@ -11,3 +11,5 @@ namespace cn.jpush.com.thoughtworks.xstream.core.util { }
 // Alipay util and Tencent push namespaces imported by UserController (their stand-ins come with their packages)
 namespace Aop.Api.Util { }
 namespace Tengxun.TPNS { }
+// Alipay request namespace imported by the boilerplate controllers (Danwei, DingYue, Gaoxiao...)
+namespace Aop.Api.Request { }

@@ -15,5 +15,22 @@ namespace JDZJBLL
             return SqlHelper.Insert("insert into jdzj_log (cxljdzj_logType,cxljdzj_logLaiyuan,cxljdzj_logUid,cxljdzj_logName,cxljdzj_logIp) values (@logType,@logLaiyuan,@logUid,@logName,@logIp)",
                 new { log.logType, log.logLaiyuan, log.logUid, logName = log.logName ?? "", logIp = log.logIp ?? "" });
         }
+
+        /// <summary>
+        /// 添加日志（JDZJModel 调用方），返回新 id
+        /// </summary>
+        public int AddLog(JDZJModel.yxlLog log)
+        {
+            return AddLog(new JALLARAModel.yxlLog { logType = log.logType, logLaiyuan = log.logLaiyuan, logUid = log.logUid, logName = log.logName, logIp = log.logIp });
+        }
+
+        /// <summary>
+        /// 同一用户、名称、类型、来源的日志条数（判断是否已记过）
+        /// </summary>
+        public int GetisLog(int uid, string logName, int logType, int logLaiyuan)
+        {
+            return SqlHelper.ScalarInt("select count(*) from jdzj_log where cxljdzj_logUid=@uid and cxljdzj_logName=@logName and cxljdzj_logType=@logType and cxljdzj_logLaiyuan=@logLaiyuan",
+                new { uid, logName = logName ?? "", logType, logLaiyuan });
+        }
     }
 }
