@@ -38,3 +38,8 @@ INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费�
 INSERT INTO jdzj_company (cxljdzj_name, cxljdzj_tradeid, cxljdzj_address, cxljdzj_is500, cxljdzj_istyc, cxljdzj_state) VALUES
 ('国家电网有限公司',4,'北京市西城区',1,0,1),('中国石油化工集团有限公司',4,'北京市朝阳区',1,0,1),('中国工商银行股份有限公司',2,'北京市西城区',1,0,1),
 ('保定示例科技有限公司',1,'河北省保定市',0,1,1),('石家庄示例教育咨询有限公司',3,'河北省石家庄市',0,1,1);
+-- P2 个人资料与隐私：高校、喜好、性别、单位类型
+INSERT IGNORE INTO jdzj_gaoxiao (cxljdzj_id, cxljdzj_name) VALUES (1,'北京大学'),(2,'河北大学');
+INSERT INTO jdzj_likes (cxljdzj_name) VALUES ('旅游'),('运动'),('阅读'),('音乐');
+INSERT INTO jdzj_sex (cxljdzj_id, cxljdzj_name) VALUES (1,'男'),(0,'女');
+INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('社会团体');
