@@ -33,3 +33,6 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+-- P6 职位发布（企业端）：企业宣传图片、宣传模板
+INSERT INTO jdzj_companypic (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公环境','/upload/companypic/1.jpg',1),('团队风采','/upload/companypic/2.jpg',2);
+INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);

@@ -180,3 +180,57 @@ CREATE TABLE jdzj_pushrecord (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj
 CREATE TABLE jdzj_useraction (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_action VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_action));
 CREATE TABLE jdzj_reporttext (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_report (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+-- P6 职位发布（企业端）：职位、工作地址、宣传图片、宣传模板、自动推送临时表、置顶通知邮箱；以及统计读到的投递、面试、双选会报名
+CREATE TABLE jdzj_releasejob (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_jobname VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_type INT NOT NULL DEFAULT 1,
+  cxljdzj_zwtype INT NOT NULL DEFAULT 0,
+  cxljdzj_tradeid INT NOT NULL DEFAULT 0,
+  cxljdzj_province INT NOT NULL DEFAULT 0,
+  cxljdzj_city INT NOT NULL DEFAULT 0,
+  cxljdzj_county INT NOT NULL DEFAULT 0,
+  cxljdzj_addressid INT NOT NULL DEFAULT 0,
+  cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_lng DOUBLE NOT NULL DEFAULT 0,
+  cxljdzj_lat DOUBLE NOT NULL DEFAULT 0,
+  cxljdzj_num INT NOT NULL DEFAULT 0,
+  cxljdzj_edu VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_exp VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_sex INT NOT NULL DEFAULT 0,
+  cxljdzj_age VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_salary VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_minsalary INT NOT NULL DEFAULT 0,
+  cxljdzj_maxsalary INT NOT NULL DEFAULT 0,
+  cxljdzj_welfare VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_content TEXT NULL,
+  cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '',
+  cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '',
+  cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_video VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_state INT NOT NULL DEFAULT 1,
+  cxljdzj_shenhe INT NOT NULL DEFAULT 1,
+  cxljdzj_dongjie INT NOT NULL DEFAULT 0,
+  cxljdzj_dongjiedate DATETIME NULL,
+  cxljdzj_hits INT NOT NULL DEFAULT 0,
+  cxljdzj_isfx INT NOT NULL DEFAULT 0,
+  cxljdzj_fxnum INT NOT NULL DEFAULT 0,
+  cxljdzj_istop INT NOT NULL DEFAULT 0,
+  cxljdzj_istuijian INT NOT NULL DEFAULT 0,
+  cxljdzj_wstype INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cxljdzj_updatetime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cxljdzj_refreshdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cxljdzj_enddate DATETIME NOT NULL DEFAULT '2099-12-31 00:00:00',
+  KEY (cxljdzj_uid)
+);
+CREATE TABLE jdzj_companyaddress (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_province INT NOT NULL DEFAULT 0, cxljdzj_city INT NOT NULL DEFAULT 0, cxljdzj_county INT NOT NULL DEFAULT 0, cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lng DOUBLE NOT NULL DEFAULT 0, cxljdzj_lat DOUBLE NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE jdzj_companypic (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_news_wordmoban (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL, cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_releasejobtemp (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_refreshTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE jdzj_releasejobemail (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE IF NOT EXISTS jdzj_jobapply (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE IF NOT EXISTS jdzj_jobinterview (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE IF NOT EXISTS jdzj_shuangxuanhuibaoming (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_sxhid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobids VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
