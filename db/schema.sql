@@ -281,7 +281,7 @@ CREATE TABLE jdzj_releasejob (
   KEY (cxljdzj_uid)
 );
 CREATE TABLE jdzj_companyaddress (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_province INT NOT NULL DEFAULT 0, cxljdzj_city INT NOT NULL DEFAULT 0, cxljdzj_county INT NOT NULL DEFAULT 0, cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lng DOUBLE NOT NULL DEFAULT 0, cxljdzj_lat DOUBLE NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
-CREATE TABLE jdzj_companypic (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_job (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_news_wordmoban (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL, cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_releasejobtemp (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_refreshTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
 CREATE TABLE jdzj_releasejobemail (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);

@@ -14,7 +14,7 @@ namespace JDZJBLL
         /// </summary>
         public List<zenlerixJob> GetCompanyPic()
         {
-            return SqlHelper.GetList<zenlerixJob>("select * from jdzj_companypic order by cxljdzj_sort,cxljdzj_id");
+            return SqlHelper.GetList<zenlerixJob>("select * from jdzj_job order by cxljdzj_sort,cxljdzj_id");
         }
     }
 }
