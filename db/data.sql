@@ -33,3 +33,6 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+
+-- P10 Notifications & push：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
+INSERT INTO jdzj_notice (cxljdzj_type, cxljdzj_title, cxljdzj_content, cxljdzj_look, cxljdzj_userType) VALUES (1,'欢迎使用','欢迎加入，完善资料可获得更多机会。',1,0);

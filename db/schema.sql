@@ -180,3 +180,53 @@ CREATE TABLE jdzj_pushrecord (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj
 CREATE TABLE jdzj_useraction (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_action VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_action));
 CREATE TABLE jdzj_reporttext (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_report (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+
+-- P10 Notifications & push（消息通知、交换微信/手机请求、订阅推送消息、设备推送令牌）
+CREATE TABLE jdzj_notice (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_cuid INT NOT NULL DEFAULT 0,
+  cxljdzj_lx INT NOT NULL DEFAULT 0,
+  cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_otherid INT NOT NULL DEFAULT 0,
+  cxljdzj_relid INT NOT NULL DEFAULT 0,
+  cxljdzj_resid INT NOT NULL DEFAULT 0,
+  cxljdzj_ncID INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '',
+  cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cxljdzj_index INT NOT NULL DEFAULT 0,
+  cxljdzj_look INT NOT NULL DEFAULT 0,
+  cxljdzj_isHuiHua INT NOT NULL DEFAULT 0,
+  cxljdzj_state INT NOT NULL DEFAULT 0,
+  cxljdzj_userType INT NOT NULL DEFAULT 0,
+  KEY (cxljdzj_uid), KEY (cxljdzj_cuid)
+);
+CREATE TABLE IF NOT EXISTS jdzj_jhmobileweixin (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_cuid INT NOT NULL DEFAULT 0,
+  cxljdzj_relid INT NOT NULL DEFAULT 0,
+  cxljdzj_resid INT NOT NULL DEFAULT 0,
+  cxljdzj_jsState INT NOT NULL DEFAULT 0,
+  cxljdzj_type INT NOT NULL DEFAULT 1,
+  cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+CREATE TABLE jdzj_dingyuenews (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_jobid INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '',
+  cxljdzj_look INT NOT NULL DEFAULT 0,
+  cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cxljdzj_uid)
+);
+CREATE TABLE jdzj_pushtoken (
+  cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
+  cxljdzj_uid INT NOT NULL DEFAULT 0,
+  cxljdzj_token VARCHAR(200) NOT NULL DEFAULT '',
+  cxljdzj_pingtai VARCHAR(20) NOT NULL DEFAULT '',
+  cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP,
+  UNIQUE KEY (cxljdzj_uid)
+);

@@ -17,5 +17,7 @@ namespace JALLARAModel
         public int siteid { get; set; }
         public string openid { get; set; }
         public string Origin { get; set; }
+        public int pageIndex { get; set; }
+        public int pageSize { get; set; }
     }
 }
