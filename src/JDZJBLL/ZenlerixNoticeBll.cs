@@ -34,8 +34,8 @@ namespace JDZJBLL
 
         private static string Cols(string other)
         {
-            return "select n.*, " + other + " as cxljdzj_otherUid, coalesce((select nullif(cxljdzj_name,'') from jdzj_company where cxljdzj_uid=" + other + " limit 1),(select nullif(cxljdzj_name2,'') from jdzj_userbasicinfo where cxljdzj_uid=" + other
-                + " limit 1),(select cxljdzj_uname from jdzj_user where cxljdzj_id=" + other + "),'') as cxljdzj_otherName from jdzj_notice n where ";
+            return "select n.*, " + other + " as cxljdzj_otherUid, coalesce(nullif((select max(cxljdzj_name) from jdzj_company where cxljdzj_uid=" + other + "),''),nullif((select max(cxljdzj_name2) from jdzj_userbasicinfo where cxljdzj_uid=" + other
+                + "),''),(select cxljdzj_uname from jdzj_user where cxljdzj_id=" + other + "),'') as cxljdzj_otherName from jdzj_notice n where ";
         }
 
         internal static NoticeResult Err()
