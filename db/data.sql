@@ -46,3 +46,5 @@ INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('
 -- P6 职位发布（企业端）：企业宣传图片、宣传模板
 INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公环境','/upload/companypic/1.jpg',1),('团队风采','/upload/companypic/2.jpg',2);
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
+-- P10 Notifications & push：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
+INSERT INTO jdzj_notice (cxljdzj_type, cxljdzj_title, cxljdzj_content, cxljdzj_look, cxljdzj_userType) VALUES (1,'欢迎使用','欢迎加入，完善资料可获得更多机会。',1,0);
