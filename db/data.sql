@@ -33,3 +33,13 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+-- P9 Chat & messaging：通用聊天语（lx 1-4 直聊：常规、幽默、礼貌、诚恳；5-8 自动回复：同上；幽默、诚恳仅限 VIP）
+INSERT INTO jdzj_changyongyu (cxljdzj_lx, cxljdzj_content, cxljdzj_pic, cxljdzj_px) VALUES
+(1,'您好，我们正在招聘，看了您的简历觉得很合适，方便聊聊吗？','',1),(1,'您好，请问您近期在考虑新的工作机会吗？','',2),
+(2,'千里马常有，伯乐也在线，来聊两句？','',1),
+(3,'您好，附上我们的岗位介绍，期待与您交流。','/upload/changyongyu/jobintro.png',1),
+(4,'诚挚邀请您了解我们团队，岗位详情见图。','/upload/changyongyu/team.png',1),
+(5,'您好，消息已收到，我会尽快回复您。','',1),(5,'感谢关注，稍后与您联系。','',2),
+(6,'已读不回不是我的风格，稍等片刻马上回来！','',1),
+(7,'您好，这是我们的公司介绍，请查收。','/upload/changyongyu/company.png',1),
+(8,'感谢您的耐心，附上面试须知，祝一切顺利。','/upload/changyongyu/interview.png',1);
