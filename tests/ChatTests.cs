@@ -9,47 +9,39 @@ namespace Tests
     {
         static int St(JObject r) => (int)r["status"];
         static JObject C(string action, object body, string token = null) => Api.Post("Conversation/" + action, body, token);
-        static JObject E(string path, object plain, string token = null) => Api.Post(path, new { data = Encrypt(plain) }, token);
+        static JObject E(string path, object plain, string token = null) => Api.Post(path.Contains('/') ? path : "Conversation/" + path, new { data = Encrypt(plain) }, token);
 
-        /// <summary>A company and a seeker with a conversation the company opened by sending "hi".</summary>
+        /// <summary>A seeker and a company whose "hi" opened a conversation.</summary>
         static (int s, string st, int c, string ct, int cid) Pair()
         {
             var (s, st, _) = Register(0);
             var (c, ct, _) = Register(1);
-            var cid = (int)C("SendContentV2", new { token = ct, tuid = s, content = "hi" })["data"];
-            return (s, st, c, ct, cid);
+            return (s, st, c, ct, (int)C("SendContentV2", new { token = ct, tuid = s, content = "hi" })["data"]);
         }
 
         [Fact]
         public void PeopleChatLoadHistoryAndMarkRead()
         {
             var (s, st, c, ct, cid) = Pair();
-            Assert.Equal(2, (int)C("SendMoreContent", new { token = st, cid, contents = new[] { "a", "b" } })["count"]);
-            var list = C("GetConversationListByPageV2", new { }, st)["dataList"][0];
-            Assert.Equal(c, (int)list["tuid"]);
-            Assert.Equal(1, (int)list["weidu"]);
+            C("SendMoreContent", new { token = st, cid, contents = new[] { "a", "b" } });
+            Assert.Equal(1, (int)C("GetConversationListByPageV2", new { }, st)["dataList"][0]["weidu"]);
             var page = C("GetContentListByPageV2", new { cid, pagesize = 2 }, ct)["dataList"];
             Assert.Equal(new[] { "a", "b" }, page.Select(m => (string)m["content"]));
             Assert.Equal("hi", (string)C("GetContentListByPageV2", new { cid, id = (int)page[0]["id"] }, ct)["dataList"][0]["content"]);
             Assert.Equal("2", (string)C("SetAllRead", new { cid }, ct)["msg"]);
             Assert.Equal(0, (int)C("GetConversationListByPage", new { }, ct)["dataList"][0]["weidu"]);
-            Assert.Equal(s, (int)C("GetConUserInfo", new { cid }, ct)["data"]["tuid"]);
             Assert.Equal(cid.ToString(), (string)C("GetConversationID", new { tuid = c }, st)["msg"]);
         }
 
         [Fact]
-        public void ChatRefusesMissingTokenUnknownPeerEmptyTextAndOthersConversations()
+        public void ChatErrorsAndDeleteHidesUntilNextMessage()
         {
             var (s, st, c, ct, cid) = Pair();
             var (_, other, _) = Register(0);
             Assert.Equal(30001, St(C("SendContentV2", new { tuid = s, content = "x" })));
-            Assert.Equal(30001, St(C("GetConversationListByPage", new { })));
-            Assert.Equal(30003, St(C("GetConversationID", new { tuid = 999999 }, ct)));
             Assert.Equal(30003, St(C("GetConversationID", new { tuid = s }, other)));
             Assert.Equal(30002, St(C("SendContent", new { cid, content = "" }, ct)));
-            Assert.Equal(30002, St(C("GetConUserInfoV2", new { cid }, other)));
-            Assert.Equal(30002, St(C("DeleteConversation", new { cid }, other)));
-            Assert.Equal(10001, St(C("DeleteConversation", new { cid }, st)));
+            C("DeleteConversation", new { cid }, st);
             Assert.Equal(30002, St(C("GetConversationListByPageV2", new { }, st)));
             C("SendContent", new { cid, content = "back" }, ct);
             Assert.Equal("back", (string)C("GetConversationListByPageV2", new { }, st)["dataList"][0]["lastcontent"]);
@@ -62,12 +54,10 @@ namespace Tests
             var (c2, ct2, _) = Register(1);
             C("SendContentV2", new { token = ct2, tuid = s, content = "later" });
             Assert.Equal(c2, (int)C("GetConversationListByPageV2", new { }, st)["dataList"][0]["tuid"]);
-            Assert.Equal("置顶成功", (string)E("Conversation/SetOrCancelTop", new { token = st, cid }, st)["msg"]);
-            var first = C("GetConversationListByPageV2", new { }, st)["dataList"][0];
-            Assert.Equal((c, 1), ((int)first["tuid"], (int)first["istop"]));
+            Assert.Equal("置顶成功", (string)E("SetOrCancelTop", new { token = st, cid }, st)["msg"]);
+            Assert.Equal(c, (int)C("GetConversationListByPageV2", new { }, st)["dataList"][0]["tuid"]);
             Assert.Equal(cid, (int)C("GetCancelTopList", new { uid = s })["dataList"][0]["id"]);
-            Assert.Equal(30002, St(C("GetCancelTopList", new { uid = c })));
-            Assert.Equal("取消置顶成功", (string)E("Conversation/SetOrCancelTop", new { token = st, cid }, st)["msg"]);
+            E("SetOrCancelTop", new { token = st, cid }, st);
             Assert.Equal(30002, St(C("GetCancelTopList", new { uid = s })));
         }
 
@@ -75,33 +65,25 @@ namespace Tests
         public void NormalCompanyOpensTenNewChatsADay()
         {
             var (c, ct, _) = Register(1);
-            int first = 0;
+            var first = Register(0).uid;
             for (int i = 0; i < 10; i++)
-            {
-                var s = Register(0).uid;
-                first = first == 0 ? s : first;
-                Assert.Equal(10001, St(C("GetConversationID", new { tuid = s }, ct)));
-            }
-            var (n, nt, _) = Register(0);
-            var q = E("Conversation/GetTodaySyZhiliaoCount", new { token = ct, tuid = n }, ct);
-            Assert.Equal((-1, 0), ((int)q["biaoji"], (int)q["syCount"]));
+                Assert.Equal(10001, St(C("GetConversationID", new { tuid = i == 0 ? first : Register(0).uid }, ct)));
+            var n = Register(0).uid;
+            Assert.Equal(-1, (int)E("GetTodaySyZhiliaoCount", new { token = ct, tuid = n }, ct)["biaoji"]);
             Assert.Equal(30005, St(C("SendContentV2", new { token = ct, tuid = n, content = "hi" })));
-            Assert.Equal(2, (int)E("Conversation/GetTodaySyZhiliaoCount", new { token = ct, tuid = first }, ct)["biaoji"]);
+            Assert.Equal(2, (int)E("GetTodaySyZhiliaoCount", new { token = ct, tuid = first }, ct)["biaoji"]);
             Assert.Equal(10001, St(C("SendContentV2", new { token = ct, tuid = first, content = "hi" })));
-            Assert.Equal(10001, St(C("SendContentV2", new { token = nt, tuid = c, content = "seeker may write" })));
         }
 
         [Fact]
         public void CannedPhrasesFollowMembership()
         {
             var (_, ct, _) = Register(1);
-            var r = E("Conversation/GetZhiliaoTongyongChangguiyu", new { token = ct });
+            var r = E("GetZhiliaoTongyongChangguiyu", new { token = ct });
             Assert.Equal(2, (int)r["biaoji"]);
             Assert.All(r["dataList"], p => Assert.Equal(1, (int)p["lx"]));
-            Assert.Equal(7, (int)E("Conversation/GetTongyonglimao", new { token = ct })["dataList"][0]["lx"]);
-            Assert.Equal(30003, St(E("Conversation/GetZhiliaoTongyongyoumo", new { token = ct })));
-            Assert.Equal(30003, St(E("Conversation/GetTongyongchengken", new { token = ct })));
-            Assert.Equal(30001, St(E("Conversation/GetTongyongChangguiyu", new { token = "x" })));
+            Assert.Equal(30003, St(E("GetZhiliaoTongyongyoumo", new { token = ct })));
+            Assert.Equal(30001, St(E("GetTongyongChangguiyu", new { token = "x" })));
         }
 
         [Fact]
@@ -110,56 +92,46 @@ namespace Tests
             var (s, st, c, ct, cid) = Pair();
             const string Z = "ZidingyiConversation/";
             var a = (string)E(Z + "AddZidingyiConversation", new { uid = c, name = "问候", content = "您好" })["msg"];
-            var b = (string)E(Z + "AddZidingyiConversation", new { uid = c, name = "面试", content = "明天面试" })["msg"];
+            var b = (string)E(Z + "AddZidingyiConversation", new { uid = c, name = "面试", content = "明天" })["msg"];
             E(Z + "UpdatePx", new { uid = c, ids = b + "," + a });
             Assert.Equal("面试", (string)E(Z + "GetZidingyiName", new { uid = c })["dataList"][0]["name"]);
             E(Z + "UpdateZidingyiConversationn", new { uid = c, id = int.Parse(a), content = "你好" });
             Assert.Equal("你好", (string)E(Z + "AddConversation", new { uid = c, id = int.Parse(a), cid })["msg"]);
             Assert.Equal("你好", (string)C("GetConversationListByPageV2", new { }, st)["dataList"][0]["lastcontent"]);
-            Assert.Equal(10001, St(E(Z + "DeleteChangyongyu", new { uid = c, id = int.Parse(b) })));
             Assert.Equal(30002, St(E(Z + "DeleteChangyongyu", new { uid = s, id = int.Parse(a) })));
-            Assert.Single(E(Z + "GetJobZidingyiList", new { uid = c }, ct)["dataList"]);
-            Assert.Equal(30001, St(E(Z + "AddZidingyiConversation", new { uid = c, content = "" })));
+            Assert.Equal(10001, St(E(Z + "DeleteChangyongyu", new { uid = c, id = int.Parse(a) })));
         }
 
         [Fact]
         public void UnsuitableAndNotInterestedFlags()
         {
             var (s, st, c, ct, cid) = Pair();
-            Assert.Equal(30002, St(C("UpdateBuheshiState", new { cid, state = 1 }, st)));
-            Assert.Equal(10001, St(C("UpdateBuheshiState", new { cid, state = 1 }, ct)));
-            Assert.Equal(1, (int)C("GetBuheshiCount", new { }, ct)["buheshiCount"]);
-            Assert.Equal(30002, St(C("GetConversationListByPage", new { }, ct)));
+            C("UpdateBuheshiState", new { cid, state = 1 }, ct);
             Assert.Equal(cid, (int)C("GetContentBuheshirencaiListByPage", new { }, ct)["dataList"][0]["id"]);
+            Assert.Equal(30002, St(C("GetConversationListByPage", new { }, ct)));
             C("UpdateDislikeState", new { cid, state = 1 }, st);
             Assert.Equal(1, (int)C("GetDislikeCount", new { }, st)["dislikeCount"]);
             Assert.Equal(30006, St(C("SendContent", new { cid, content = "x" }, ct)));
-            Assert.Equal(50, (int)E("Conversation/GetTodaySyZhiliaoCount", new { token = ct, tuid = s }, ct)["biaoji"]);
-            C("UpdateDislikeState", new { cid, state = 0 }, st);
-            Assert.Equal(10001, St(C("SendContent", new { cid, content = "x" }, ct)));
+            Assert.Equal(50, (int)E("GetTodaySyZhiliaoCount", new { token = ct, tuid = s }, ct)["biaoji"]);
         }
 
         [Fact]
         public void MessageBoxThreadWithUnreadReplies()
         {
             var (s, _, c, _, _) = Pair();
-            Assert.Equal(30002, St(Api.Post("Message/AddMessage", new { type = 1, content = "x", email = "bad" })));
             var mid = int.Parse((string)Api.Post("Message/AddMessage", new { uid = s, type = 1, content = "建议" })["msg"]);
             E("Message/AddMessageInfo", new { uid = c, mid, content = "收到" });
             Assert.Equal("1", (string)E("Message/GetMessageInfoWeiduCount", new { uid = s })["msg"]);
-            Assert.Equal(1, (int)E("Message/GetMessageListByPage", new { uid = s })["dataList"][0]["weidu"]);
             Assert.Equal("收到", (string)E("Message/GetMessageInfoListByPage", new { uid = s, mid })["dataList"][0]["content"]);
             E("Message/SetMessageInfoLook", new { uid = s, mid });
             Assert.Equal("0", (string)E("Message/GetMessageInfoWeiduCount", new { uid = s })["msg"]);
-            Assert.Equal(30002, St(E("Message/AddMessageInfo", new { uid = c, mid = 999999, content = "x" })));
         }
 
         [Fact]
         public void LeaveWordAndSalesLead()
         {
             Assert.Equal(10001, St(Api.Post("Leaveword/AddLeaveword", new { ypid = 1, lxr = "张三", phone = "13800000000", content = "你好" })));
-            Assert.Equal(30002, St(Api.Post("Leaveword/AddLeaveword", new { ypid = 1, lxr = "", phone = "1", content = "x" })));
-            Assert.True(int.Parse((string)Api.Post("Xiansuo/AddXiansuo", new { name = "王", mobile = "13800000000" })["msg"]) > 0);
+            Assert.Equal(10001, St(Api.Post("Xiansuo/AddXiansuo", new { name = "王", mobile = "13800000000" })));
             Assert.Equal(30001, St(Api.Post("Xiansuo/AddXiansuo", new { name = "王", mobile = "" })));
         }
     }

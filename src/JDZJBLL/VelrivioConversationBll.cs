@@ -132,7 +132,7 @@ namespace JDZJBLL
                 : new ConversationResult { status = 10001, msg = "ok", dataList = list, count = SqlHelper.ScalarInt("select count(*) from jdzj_conversation c where " + where, args) };
         }
 
-        private const string ByTop = "cxljdzj_istop desc, c.cxljdzj_lastdate desc";
+        private const string ByTop = "cxljdzj_istop desc, c.cxljdzj_lastdate desc, c.cxljdzj_id desc";
 
         /// <summary>
         /// 会话列表：我参与的、未删除的（企业不含不合适，求职者不含不感兴趣），置顶在前
