@@ -73,6 +73,7 @@ namespace Tests
             Assert.Equal(30005, St(C("SendContentV2", new { token = ct, tuid = n, content = "hi" })));
             Assert.Equal(2, (int)E("GetTodaySyZhiliaoCount", new { token = ct, tuid = first }, ct)["biaoji"]);
             Assert.Equal(10001, St(C("SendContentV2", new { token = ct, tuid = first, content = "hi" })));
+            Assert.Equal(10001, St(C("SendContentV2", new { token = Register(0).token, tuid = c, content = "hi" })));
         }
 
         [Fact]

@@ -59,11 +59,11 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 今日剩余沟通次数（企业今日新开的会话计入）
+        /// 今日剩余沟通次数（企业今日主动新开的会话计入）
         /// </summary>
         private static int SyCount(int me, bool vip)
         {
-            int used = SqlHelper.ScalarInt("select count(*) from jdzj_conversation where cxljdzj_cuid=@me and cxljdzj_addtime>=curdate()", new { me });
+            int used = SqlHelper.ScalarInt("select count(*) from jdzj_conversation where cxljdzj_cuid=@me and cxljdzj_fuid=@me and cxljdzj_addtime>=curdate()", new { me });
             return Math.Max((vip ? MaxZhiliaoCountVip : MaxZhiliaoCount) - used, 0);
         }
 
@@ -117,7 +117,7 @@ namespace JDZJBLL
                 {
                     return new Result { status = 30005, msg = "今日沟通次数已用完" };
                 }
-                cid = SqlHelper.Insert("insert into jdzj_conversation (cxljdzj_uid,cxljdzj_cuid,cxljdzj_relid,cxljdzj_resid) values (@uid,@cuid,@relid,@resid)", new { uid, cuid, relid, resid });
+                cid = SqlHelper.Insert("insert into jdzj_conversation (cxljdzj_uid,cxljdzj_cuid,cxljdzj_fuid,cxljdzj_relid,cxljdzj_resid) values (@uid,@cuid,@me,@relid,@resid)", new { uid, cuid, me, relid, resid });
             }
             return null;
         }
