@@ -48,3 +48,13 @@ INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公�
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
 -- P10 Notifications & push：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
 INSERT INTO jdzj_notice (cxljdzj_type, cxljdzj_title, cxljdzj_content, cxljdzj_look, cxljdzj_userType) VALUES (1,'欢迎使用','欢迎加入，完善资料可获得更多机会。',1,0);
+-- P9 Chat & messaging：通用聊天语（lx 1-4 直聊：常规、幽默、礼貌、诚恳；5-8 自动回复：同上；幽默、诚恳仅限 VIP）
+INSERT INTO jdzj_changyongyu (cxljdzj_lx, cxljdzj_content, cxljdzj_pic, cxljdzj_px) VALUES
+(1,'您好，我们正在招聘，看了您的简历觉得很合适，方便聊聊吗？','',1),(1,'您好，请问您近期在考虑新的工作机会吗？','',2),
+(2,'千里马常有，伯乐也在线，来聊两句？','',1),
+(3,'您好，附上我们的岗位介绍，期待与您交流。','/upload/changyongyu/jobintro.png',1),
+(4,'诚挚邀请您了解我们团队，岗位详情见图。','/upload/changyongyu/team.png',1),
+(5,'您好，消息已收到，我会尽快回复您。','',1),(5,'感谢关注，稍后与您联系。','',2),
+(6,'已读不回不是我的风格，稍等片刻马上回来！','',1),
+(7,'您好，这是我们的公司介绍，请查收。','/upload/changyongyu/company.png',1),
+(8,'感谢您的耐心，附上面试须知，祝一切顺利。','/upload/changyongyu/interview.png',1);
