@@ -33,3 +33,7 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+-- P14 视频与直播
+INSERT INTO jdzj_videotype (cxljdzj_name, cxljdzj_usertype, cxljdzj_sort) VALUES ('职场秀',-1,1),('企业宣传',1,2),('求职自荐',0,3);
+INSERT INTO jdzj_zhibojqr (cxljdzj_name, cxljdzj_photo) VALUES ('小星','/upload/touxiang/m1.png'),('阿才','/upload/touxiang/m2.png'),('晓雯','/upload/touxiang/f1.png');
+INSERT INTO jdzj_zhibomenu (cxljdzj_name, cxljdzj_url, cxljdzj_sort) VALUES ('直播详情','zhibo/info',1),('在招职位','zhibo/jobs',2),('收藏','zhibo/stow',3);
