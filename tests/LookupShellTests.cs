@@ -88,7 +88,8 @@ namespace Tests
             Assert.Equal("10000", (string)P("Comm/GetKefuInfo")["data"]["kefuQq"]);
             Assert.Equal(30001, (int)P("Comm/GetKefuInfo3")["status"]);
             Assert.Equal("赵经理", (string)P("Comm/GetKefuInfoV2", new { lx = 2 }, Accounts.Register().token)["data"]["kefuName"]);
-            Assert.Equal("李老师", (string)P("Comm/GetKefuInfo3", new { }, Accounts.Register().token)["data"]["kefuName"]);
+            var (uid, token, _) = Accounts.Register();
+            Assert.Equal(new[] { "王老师", "李老师", "赵经理" }[uid % 3], (string)P("Comm/GetKefuInfo3", new { }, token)["data"]["kefuName"]);
             Assert.Single(P("Comm/GetMorenTouxiangList", new { sex = 2 })["dataList"]);
             Assert.StartsWith("https://", (string)P("Comm/GetIsShowUpdateCompany")["msg"]);
         }
