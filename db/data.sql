@@ -58,3 +58,7 @@ INSERT INTO jdzj_changyongyu (cxljdzj_lx, cxljdzj_content, cxljdzj_pic, cxljdzj_
 (6,'已读不回不是我的风格，稍等片刻马上回来！','',1),
 (7,'您好，这是我们的公司介绍，请查收。','/upload/changyongyu/company.png',1),
 (8,'感谢您的耐心，附上面试须知，祝一切顺利。','/upload/changyongyu/interview.png',1);
+-- P14 视频与直播
+INSERT INTO jdzj_videotype (cxljdzj_name, cxljdzj_usertype, cxljdzj_sort) VALUES ('职场秀',-1,1),('企业宣传',1,2),('求职自荐',0,3);
+INSERT INTO jdzj_zhibojqr (cxljdzj_name, cxljdzj_photo) VALUES ('小星','/upload/touxiang/m1.png'),('阿才','/upload/touxiang/m2.png'),('晓雯','/upload/touxiang/f1.png');
+INSERT INTO jdzj_zhibomenu (cxljdzj_name, cxljdzj_url, cxljdzj_sort) VALUES ('直播详情','zhibo/info',1),('在招职位','zhibo/jobs',2),('收藏','zhibo/stow',3);
