@@ -33,3 +33,7 @@ INSERT INTO jdzj_touxiang (cxljdzj_pic, cxljdzj_sex) VALUES ('/upload/touxiang/m
 INSERT INTO jdzj_renshibu (cxljdzj_kefuName, cxljdzj_kefuTel, cxljdzj_kefu400Tel, cxljdzj_kefuQq, cxljdzj_lx) VALUES
 ('王老师','010-00000011','400-0000-001','10011',1),('李老师','010-00000012','400-0000-001','10012',1),('赵经理','010-00000021','400-0000-002','10021',2);
 INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费用'),('联系方式无效'),('功能建议');
+-- P11 资讯与文章（分类与频道；无发布入口的专区各一条：教职工招聘、好文、找导师、500 强资讯）
+INSERT INTO jdzj_newtype (cxljdzj_name,cxljdzj_lx,cxljdzj_sort,cxljdzj_isdefault) VALUES ('热点',1,1,0),('政策',1,2,0),('就业指导',2,1,0),('职场',2,2,0),('推荐',3,1,1),('校园',3,2,1),('科技',3,3,0);
+INSERT INTO jdzj_news (cxljdzj_lx,cxljdzj_typeid,cxljdzj_title,cxljdzj_content,cxljdzj_province,cxljdzj_city,cxljdzj_is500q,cxljdzj_tuijian) VALUES
+(2,0,'某大学2026年教职工招聘公告','招聘专任教师若干名','河北省','保定',0,1),(6,0,'写给毕业生的一封信','好文内容','','',0,1),(7,0,'计算机学院导师招收研究生','导师介绍','','',0,0),(1,1,'世界500强企业春招启动','500强资讯','','',1,0);

@@ -180,3 +180,17 @@ CREATE TABLE jdzj_pushrecord (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj
 CREATE TABLE jdzj_useraction (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_action VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_action));
 CREATE TABLE jdzj_reporttext (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_report (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+-- P11 资讯与文章（资讯表补列；资讯分类与频道、频道订阅、评论、评论点赞）
+-- jdzj_news.cxljdzj_lx：1 资讯 2 教职工招聘 3 双选会 4 灯塔招聘 5 校招 6 好文 7 找导师；cxljdzj_bankuai：版面 2-12，13 县市动态；cxljdzj_state：0 待审 1 通过 2 未通过
+ALTER TABLE jdzj_news ADD COLUMN IF NOT EXISTS cxljdzj_lx INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_typeid INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS cxljdzj_bankuai INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_content TEXT NULL,
+  ADD COLUMN IF NOT EXISTS cxljdzj_author VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_source VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_hits INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_state INT NOT NULL DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS cxljdzj_tuijian INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_is500q INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS cxljdzj_province VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_city VARCHAR(50) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_address VARCHAR(200) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_starttime DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS cxljdzj_endtime DATETIME NULL, ADD KEY IF NOT EXISTS ix_news_lx (cxljdzj_lx, cxljdzj_state);
+CREATE TABLE jdzj_newtype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_lx INT NOT NULL DEFAULT 1, cxljdzj_sort INT NOT NULL DEFAULT 0, cxljdzj_isdefault INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_unewtype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_tid INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0, KEY (cxljdzj_uid));
+CREATE TABLE jdzj_newspinglun (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_nid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_zan INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_nid));
+CREATE TABLE jdzj_newspinglunzan (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_pid, cxljdzj_uid));
