@@ -62,3 +62,7 @@ INSERT INTO jdzj_changyongyu (cxljdzj_lx, cxljdzj_content, cxljdzj_pic, cxljdzj_
 INSERT INTO jdzj_videotype (cxljdzj_name, cxljdzj_usertype, cxljdzj_sort) VALUES ('职场秀',-1,1),('企业宣传',1,2),('求职自荐',0,3);
 INSERT INTO jdzj_zhibojqr (cxljdzj_name, cxljdzj_photo) VALUES ('小星','/upload/touxiang/m1.png'),('阿才','/upload/touxiang/m2.png'),('晓雯','/upload/touxiang/f1.png');
 INSERT INTO jdzj_zhibomenu (cxljdzj_name, cxljdzj_url, cxljdzj_sort) VALUES ('直播详情','zhibo/info',1),('在招职位','zhibo/jobs',2),('收藏','zhibo/stow',3);
+-- P11 资讯与文章（分类与频道；无发布入口的专区各一条：教职工招聘、好文、找导师、500 强资讯）
+INSERT INTO jdzj_newtype (cxljdzj_name,cxljdzj_lx,cxljdzj_sort,cxljdzj_isdefault) VALUES ('热点',1,1,0),('政策',1,2,0),('就业指导',2,1,0),('职场',2,2,0),('推荐',3,1,1),('校园',3,2,1),('科技',3,3,0);
+INSERT INTO jdzj_news (cxljdzj_lx,cxljdzj_typeid,cxljdzj_title,cxljdzj_content,cxljdzj_province,cxljdzj_city,cxljdzj_is500q,cxljdzj_tuijian) VALUES
+(2,0,'某大学2026年教职工招聘公告','招聘专任教师若干名','河北省','保定',0,1),(6,0,'写给毕业生的一封信','好文内容','','',0,1),(7,0,'计算机学院导师招收研究生','导师介绍','','',0,0),(1,1,'世界500强企业春招启动','500强资讯','','',1,0);
