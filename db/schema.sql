@@ -356,7 +356,6 @@ CREATE TABLE jdzj_zhibo (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid 
 CREATE TABLE jdzj_zhiborz (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_idcard VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_uid));
 CREATE TABLE jdzj_zhibojqr (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_photo VARCHAR(255) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_zhibomenu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
-CREATE TABLE IF NOT EXISTS jdzj_releasejob (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobname VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_num INT NOT NULL DEFAULT 0, cxljdzj_salary VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 1, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 -- P11 资讯与文章（资讯表补列；资讯分类与频道、频道订阅、评论、评论点赞）
 -- jdzj_news.cxljdzj_lx：1 资讯 2 教职工招聘 3 双选会 4 灯塔招聘 5 校招 6 好文 7 找导师；cxljdzj_bankuai：版面 2-12，13 县市动态；cxljdzj_state：0 待审 1 通过 2 未通过
 ALTER TABLE jdzj_news ADD COLUMN IF NOT EXISTS cxljdzj_lx INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_typeid INT NOT NULL DEFAULT 0,
