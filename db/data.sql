@@ -43,3 +43,11 @@ INSERT IGNORE INTO jdzj_gaoxiao (cxljdzj_id, cxljdzj_name) VALUES (1,'北京大�
 INSERT INTO jdzj_likes (cxljdzj_name) VALUES ('旅游'),('运动'),('阅读'),('音乐');
 INSERT INTO jdzj_sex (cxljdzj_id, cxljdzj_name) VALUES (1,'男'),(0,'女');
 INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('社会团体');
+-- P13 社区：加精价格；分享文案（lx：1 站点 2 内容 3 企业封面 4 专区直播 5 E家工夫；url 中 {0} 为对象 id）
+INSERT INTO jdzj_jiajingprice (cxljdzj_days, cxljdzj_money) VALUES (1,5.00),(7,30.00),(30,100.00);
+INSERT INTO jdzj_share (cxljdzj_lx, cxljdzj_title, cxljdzj_content, cxljdzj_pic, cxljdzj_url) VALUES
+(1,'人才招聘网','找工作、招人才，就上人才招聘网','/images/share/site.png','https://m.recruit.example/'),
+(2,'人才招聘网','来自人才招聘网的分享','/images/share/site.png','https://m.recruit.example/share/{1}/{0}'),
+(3,'企业主页','欢迎了解我们的企业','/images/share/company.png','https://m.recruit.example/company/{0}'),
+(4,'专区直播','正在直播，快来围观','/images/share/zhibo.png','https://m.recruit.example/zhibo/{0}'),
+(5,'E家工夫','E家工夫，技能在身','/images/share/gongfu.png','https://m.recruit.example/gongfu/{0}');

@@ -62,7 +62,7 @@ namespace WebApi.Controllers
         [System.Web.Http.HttpPost]
         public System.Web.Http.IHttpActionResult UpdateShejiaoNewsOrderPayment([FromBody] lsfShejiaoNewsOrder item)
         {
-            return null;
+            return Json(bll.UpdateShejiaoNewsOrderPayment(item));
         }
     }
 }
