@@ -66,3 +66,11 @@ INSERT INTO jdzj_zhibomenu (cxljdzj_name, cxljdzj_url, cxljdzj_sort) VALUES ('�
 INSERT INTO jdzj_newtype (cxljdzj_name,cxljdzj_lx,cxljdzj_sort,cxljdzj_isdefault) VALUES ('热点',1,1,0),('政策',1,2,0),('就业指导',2,1,0),('职场',2,2,0),('推荐',3,1,1),('校园',3,2,1),('科技',3,3,0);
 INSERT INTO jdzj_news (cxljdzj_lx,cxljdzj_typeid,cxljdzj_title,cxljdzj_content,cxljdzj_province,cxljdzj_city,cxljdzj_is500q,cxljdzj_tuijian) VALUES
 (2,0,'某大学2026年教职工招聘公告','招聘专任教师若干名','河北省','保定',0,1),(6,0,'写给毕业生的一封信','好文内容','','',0,1),(7,0,'计算机学院导师招收研究生','导师介绍','','',0,0),(1,1,'世界500强企业春招启动','500强资讯','','',1,0);
+-- P13 社区：加精价格；分享文案（lx：1 站点 2 内容 3 企业封面 4 专区直播 5 E家工夫；url 中 {0} 为对象 id）
+INSERT INTO jdzj_jiajingprice (cxljdzj_days, cxljdzj_money) VALUES (1,5.00),(7,30.00),(30,100.00);
+INSERT INTO jdzj_share (cxljdzj_lx, cxljdzj_title, cxljdzj_content, cxljdzj_pic, cxljdzj_url) VALUES
+(1,'人才招聘网','找工作、招人才，就上人才招聘网','/images/share/site.png','https://m.recruit.example/'),
+(2,'人才招聘网','来自人才招聘网的分享','/images/share/site.png','https://m.recruit.example/share/{1}/{0}'),
+(3,'企业主页','欢迎了解我们的企业','/images/share/company.png','https://m.recruit.example/company/{0}'),
+(4,'专区直播','正在直播，快来围观','/images/share/zhibo.png','https://m.recruit.example/zhibo/{0}'),
+(5,'E家工夫','E家工夫，技能在身','/images/share/gongfu.png','https://m.recruit.example/gongfu/{0}');
