@@ -46,3 +46,5 @@ INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('
 -- P6 职位发布（企业端）：企业宣传图片、宣传模板
 INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公环境','/upload/companypic/1.jpg',1),('团队风采','/upload/companypic/2.jpg',2);
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
+-- P3 简历（核心）与人才管理平台：期望薪资选项
+INSERT INTO jdzj_resumemoney (cxljdzj_name) VALUES ('面议'),('3000以下'),('3000-5000'),('5000-8000'),('8000-12000'),('12000以上');

@@ -505,10 +505,10 @@ namespace WebApi.Controllers
             #region 异步根据简历编号修改简历名称
             Task task = new Task(new Action(delegate
             {
-                HuancunCommServiceReference.CommServiceClient proxy = null;
+                ZenlerixComm.HuancunCommServiceReference.CommServiceClient proxy = null;
                 try
                 {
-                    proxy = new HuancunCommServiceReference.CommServiceClient();
+                    proxy = new ZenlerixComm.HuancunCommServiceReference.CommServiceClient();
                     proxy.UpdateResumeName(item.id);
                     proxy.Close();
                 }
