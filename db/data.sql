@@ -74,3 +74,5 @@ INSERT INTO jdzj_share (cxljdzj_lx, cxljdzj_title, cxljdzj_content, cxljdzj_pic,
 (3,'企业主页','欢迎了解我们的企业','/images/share/company.png','https://m.recruit.example/company/{0}'),
 (4,'专区直播','正在直播，快来围观','/images/share/zhibo.png','https://m.recruit.example/zhibo/{0}'),
 (5,'E家工夫','E家工夫，技能在身','/images/share/gongfu.png','https://m.recruit.example/gongfu/{0}');
+-- P3 简历（核心）与人才管理平台：期望薪资选项
+INSERT INTO jdzj_resumemoney (cxljdzj_name) VALUES ('面议'),('3000以下'),('3000-5000'),('5000-8000'),('8000-12000'),('12000以上');
