@@ -46,3 +46,10 @@ INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('
 -- P6 职位发布（企业端）：企业宣传图片、宣传模板
 INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公环境','/upload/companypic/1.jpg',1),('团队风采','/upload/companypic/2.jpg',2);
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
+
+-- P8 职位搜索、订阅、收藏与关注（职位名称字典、站点收藏）
+INSERT INTO jdzj_jobtype (cxljdzj_id, cxljdzj_name, cxljdzj_pid, cxljdzj_type, cxljdzj_jianzhi, cxljdzj_hot, cxljdzj_sort) VALUES
+(1,'计算机/互联网',0,1,0,0,1),(2,'销售',0,1,0,0,2),(3,'兼职',0,1,1,0,3),
+(4,'Java开发工程师',1,1,0,1,1),(5,'前端开发工程师',1,1,0,1,2),(6,'测试工程师',1,1,0,0,3),(7,'销售代表',2,1,0,1,1),(8,'电话销售',2,1,0,0,2),(9,'促销员',3,1,1,0,1),(10,'家教',3,1,1,1,2);
+INSERT INTO jdzj_collection (cxljdzj_ypid, cxljdzj_lan, cxljdzj_name, cxljdzj_collection, cxljdzj_px) VALUES
+(1,1,'企业简介','/about',1),(1,1,'招聘职位','/job',2),(1,2,'About us','/en/about',1);

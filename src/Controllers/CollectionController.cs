@@ -35,7 +35,7 @@ namespace WebApi.Controllers
             int pageSize = item.pageSize <= 0 ? 1 : item.pageSize;
             tempCollectionList bl = bllCollection.GetCollectionList(item.ypid, item.px, item.lan, pageIndex, pageSize);
             int count = bl.count;
-            System.Data.SqlClient.SqlDataReader dr = bl.dr;
+            MySqlConnector.MySqlDataReader dr = bl.dr;
             if (count <= 0 || dr == null || !dr.HasRows)
             {
                 if (dr != null)

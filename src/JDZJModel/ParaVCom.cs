@@ -1,0 +1,10 @@
+namespace JDZJModel
+{
+    /// <summary>
+    /// 公司信息参数
+    /// </summary>
+    public class ParaVCom
+    {
+        public int id { get; set; }
+    }
+}

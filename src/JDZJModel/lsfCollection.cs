@@ -1,0 +1,12 @@
+namespace JDZJModel
+{
+    /// <summary>
+    /// 收藏
+    /// </summary>
+    public class lsfCollection
+    {
+        public int id { get; set; }
+        public string name { get; set; }
+        public string collection { get; set; }
+    }
+}
