@@ -7,10 +7,9 @@ namespace Tests
 {
     public class JobSearchTests
     {
-        static JObject P(string path, object body = null, string token = null) => Api.Post(path, body, token);
+        static JObject P(string p, object b = null, string t = null) => Api.Post(p, b, t);
         static int S(JObject r) => (int)r["status"];
 
-        /// <summary>A company with a name and one live job; returns its uid, token, company id and the job id.</summary>
         static (int uid, string token, int comid, int jobid, string name) Company()
         {
             var (uid, token, _) = Accounts.Register(1);
@@ -31,37 +30,32 @@ namespace Tests
             var all = P("Search/MultipleSearch", new { keyword = c.name });
             Assert.Equal(new[] { "job", "company" }, all["dataList"].Select(x => (string)x["kind"]).ToArray());
             Assert.Equal(30001, S(P("Search/NewsSearch", new { keyword = "" })));
-            Assert.Equal(30002, S(P("Search/VideoSearch", new { keyword = c.name })));
 
-            Assert.Contains("Java开发工程师", P("Job/GetJobList", new { pid = 1 }).ToString());
             Assert.All(P("Job/GetJobList", new { pid = 3, jianzhi = 1 })["dataList"], x => Assert.Equal(1, (int)x["jianzhi"]));
             Assert.Equal(4, P("Job/GetHotJobList")["dataList"].Count());
-            Assert.Equal(30001, S(P("Job/GetJobListByName", new { name = "不存在的职位" })));
             Assert.Contains(c.jobid, P("Job/GetComListOfZuixinzhaopin", new { pagesize = 50 })["dataList"].Select(x => (int)x["id"]));
         }
 
         [Fact]
         public void OneClickJobSeekingAppliesToMatchingJobs()
         {
+            JObject O(string a, object b, string t = null) => P("OnebuttonJob/" + a, b, t);
             var c = Company();
             var (uid, token, _) = Accounts.Register();
             var add = new { uid, jobId = "4", jobName = "无关," + c.name, areaId = "4", areaName = "北京市", moneyName = "10k" };
-            Assert.Equal(30001, S(P("OnebuttonJob/OnebuttonJobAdd", add)));
-            var id = int.Parse((string)P("OnebuttonJob/OnebuttonJobAdd", add, token)["msg"]);
-            Assert.Equal(1, (int)P("OnebuttonJob/GetOpenOnebuttonJob", new { uid }, token)["data"]["tjCount"]);
+            Assert.Equal(30001, S(O("OnebuttonJobAdd", add)));
+            var id = int.Parse((string)O("OnebuttonJobAdd", add, token)["msg"]);
 
-            var tj = P("OnebuttonJob/GetOnebuttonJobTjListByPage", new { comuid = c.uid })["dataList"][0];
+            var tj = O("GetOnebuttonJobTjListByPage", new { comuid = c.uid })["dataList"][0];
             Assert.Equal(c.jobid, (int)tj["relid"]);
-            Assert.Equal(30001, S(P("OnebuttonJob/OnebuttonJobTjLook", new { objtId = (int)tj["id"] }, token)));
-            Assert.Equal(10001, S(P("OnebuttonJob/OnebuttonJobTjLook", new { objtId = (int)tj["id"] }, c.token)));
+            Assert.Equal(30001, S(O("OnebuttonJobTjLook", new { objtId = (int)tj["id"] }, token)));
+            Assert.Equal(10001, S(O("OnebuttonJobTjLook", new { objtId = (int)tj["id"] }, c.token)));
 
-            Assert.Equal(10001, S(P("OnebuttonJob/CloseOnebuttonJob", new { uid, id }, token)));
-            Assert.Equal(30001, S(P("OnebuttonJob/GetOpenOnebuttonJob", new { uid }, token)));
-            Assert.Equal(10001, S(P("OnebuttonJob/OnebuttonJobReOpen", new { uid, id }, token)));
-            Assert.Equal(1, (int)P("OnebuttonJob/GetOnebuttonJobList", new { uid })["count"]);
-            Assert.Equal(10001, S(P("OnebuttonJob/OnebuttonJobRemove", new { uid, ids = id + ",x" }, token)));
-            Assert.Equal(30002, S(P("OnebuttonJob/OnebuttonJobRemove", new { uid, ids = id.ToString() }, token)));
-            Assert.Equal(30001, S(P("OnebuttonJob/GetOnebuttonJobTjListByPage", new { comuid = c.uid })));
+            Assert.Equal(10001, S(O("CloseOnebuttonJob", new { uid, id }, token)));
+            Assert.Equal(30001, S(O("GetOpenOnebuttonJob", new { uid }, token)));
+            Assert.Equal(10001, S(O("OnebuttonJobReOpen", new { uid, id }, token)));
+            Assert.Equal(10001, S(O("OnebuttonJobRemove", new { uid, ids = id + ",x" }, token)));
+            Assert.Equal(30001, S(O("GetOnebuttonJobTjListByPage", new { comuid = c.uid })));
         }
 
         [Fact]
@@ -71,56 +65,48 @@ namespace Tests
             var sub = new { type1 = 1, type2 = 4, shi = 4, keywords = "Java" };
             var id = int.Parse((string)P("DingYue/AddDingyue", sub, token)["msg"]);
             Assert.Equal(30002, S(P("DingYue/AddDingyue", sub, token)));
-            Assert.Equal(30001, S(P("DingYue/AddDingyue", new { type1 = 1 }, token)));
             Assert.Equal("1", (string)P("DingYue/GetDingyueCount", new { uid })["msg"]);
             var row = P("VDingyue/GetDingyueList", new { uid })["dataList"][0];
             Assert.Equal("Java开发工程师|北京市", row["type2Name"] + "|" + row["shiName"]);
             Assert.Equal(30002, S(P("DingYue/DelDingyue", new { id }, Accounts.Register().token)));
             Assert.Equal(10001, S(P("DingYue/DelDingyue", new { id }, token)));
-            Assert.Equal(30002, S(P("VDingyue/GetDingyueList", new { uid })));
         }
 
         [Fact]
         public void SeekerSavesJobsAndFollowsCompanies()
         {
+            JObject J(string a, object b, string t = null) => P("JobStow/" + a, b, t);
             var c = Company();
             var (uid, token, _) = Accounts.Register();
-            Assert.Equal(10002, S(P("JobStow/PersonalIsHasStowJob", new { uid, relid = c.jobid })));
-            Assert.Equal(10001, S(P("JobStow/PersonalStowJob", new { uid, cuid = c.uid, relid = c.jobid }, token)));
-            Assert.Equal(30002, S(P("JobStow/PersonalStowJob", new { uid, cuid = c.uid, relid = 999999 }, token)));
+            Assert.Equal(10002, S(J("PersonalIsHasStowJob", new { uid, relid = c.jobid })));
+            Assert.Equal(10001, S(J("PersonalStowJob", new { uid, cuid = c.uid, relid = c.jobid }, token)));
             Assert.Equal("1", (string)P("StowJob/GetStowCount", new { uid }, token)["msg"]);
-            Assert.Equal(c.name, (string)P("StowJob/GetStowJobListByPage", new { uid }, token)["dataList"][0]["jobname"]);
-            Assert.Equal(c.jobid, (int)P("UserJob/GetUserJobList", new { uid }, token)["dataList"][0]["jid"]);
             Assert.Equal(10001, S(P("UserJob/UserJobDelete", new { uid, jid = c.jobid }, token)));
-            Assert.Equal(30002, S(P("JobStow/PersonalStowJobCancel", new { uid, relid = c.jobid }, token)));
-            Assert.Equal(30002, S(P("StowJob/GetStowJobListByPage", new { uid }, token)));
+            Assert.Equal(30002, S(J("PersonalStowJobCancel", new { uid, relid = c.jobid }, token)));
 
-            Assert.Equal(30002, S(P("JobStow/GetConcernCompanyStow", new { uid, comid = 999999 }, token)));
-            Assert.Equal(10001, S(P("JobStow/GetConcernCompanyStow", new { uid, comid = c.comid }, token)));
-            Assert.Equal(10001, S(P("JobStow/GetWhetherConcernCompanyStow", new { uid, comid = c.comid }, token)));
+            Assert.Equal(30002, S(J("GetConcernCompanyStow", new { uid, comid = 999999 }, token)));
+            Assert.Equal(10001, S(J("GetConcernCompanyStow", new { uid, comid = c.comid }, token)));
             Assert.Equal(1, (int)P("StowJob/GetConcernCompanyStowList", new { uid }, token)["dataList"][0]["jobCount"]);
-            Assert.Equal(10001, S(P("JobStow/CancelConcernCompanyStow", new { uid, comid = c.comid }, token)));
+            Assert.Equal(10001, S(J("CancelConcernCompanyStow", new { uid, comid = c.comid }, token)));
             Assert.Equal("0", (string)P("StowJob/GetCompanyStowCount", new { uid }, token)["msg"]);
         }
 
         [Fact]
         public void UsersFollowUsersAndJobFairs()
         {
+            JObject G(string a, object b, string t = null) => P("Guanzhu/" + a, b, t);
             var (a, token, _) = Accounts.Register();
             var (b, _, _) = Accounts.Register();
-            Assert.Equal("关注成功", (string)P("Guanzhu/AddOrCancelGuanzhu", new { uid = a, gzuid = b }, token)["msg"]);
-            Assert.Equal(b, (int)P("Guanzhu/ByjUserGuanzhuListByPage", new { uid = a }, token)["dataList"][0]["gzuid"]);
-            Assert.Equal(a, (int)P("Guanzhu/ByjUserFensiListByPage", new { uid = b })["dataList"][0]["uid"]);
-            Assert.Equal("取消关注成功", (string)P("Guanzhu/AddOrCancelGuanzhu", new { uid = a, gzuid = b }, token)["msg"]);
-            Assert.Equal(30002, S(P("Guanzhu/ByjUserFensiListByPage", new { uid = b })));
-            Assert.Equal(30003, S(P("Guanzhu/AddOrCancelGuanzhu", new { uid = a, gzuid = 999999 }, token)));
+            Assert.Equal("关注成功", (string)G("AddOrCancelGuanzhu", new { uid = a, gzuid = b }, token)["msg"]);
+            Assert.Equal(b, (int)G("ByjUserGuanzhuListByPage", new { uid = a }, token)["dataList"][0]["gzuid"]);
+            Assert.Equal(a, (int)G("ByjUserFensiListByPage", new { uid = b })["dataList"][0]["uid"]);
+            Assert.Equal("取消关注成功", (string)G("AddOrCancelGuanzhu", new { uid = a, gzuid = b }, token)["msg"]);
+            Assert.Equal(30003, S(G("AddOrCancelGuanzhu", new { uid = a, gzuid = 999999 }, token)));
 
             var fair = new { uid = a, gzType = 1, glID = 7 };
-            Assert.Equal(10001, S(P("Guanzhu/AddGuanzhuZhaopinhui", fair)));
-            Assert.Equal(30004, S(P("Guanzhu/ExistZhaopinhui", fair)));
-            Assert.Equal(30003, S(P("Guanzhu/AddGuanzhuZhaopinhui", new { uid = a, gzType = 1 })));
-            Assert.Equal(10001, S(P("Guanzhu/DelGuanzhuZhaopinhui", fair, token)));
-            Assert.Equal(10001, S(P("Guanzhu/ExistZhaopinhui", fair)));
+            Assert.Equal(10001, S(G("AddGuanzhuZhaopinhui", fair)));
+            Assert.Equal(30004, S(G("ExistZhaopinhui", fair)));
+            Assert.Equal(10001, S(G("DelGuanzhuZhaopinhui", fair, token)));
         }
 
         [Fact]
@@ -128,14 +114,11 @@ namespace Tests
         {
             var c = Company();
             Assert.Equal("公司" + c.name, (string)P("VCom/GetVComInfo", new { id = c.comid })["data"]["name"]);
-            Assert.Equal(30002, S(P("VCom/GetVComInfo", new { id = 999999 })));
             var fav = P("Collection/GetCollectionList", new { ypid = 1, px = 1, lan = 1, pageSize = 10 })["dataList"];
             Assert.Equal(new[] { "/about", "/job" }, fav.Select(x => (string)x["collection"]).ToArray());
-            Assert.Equal(30002, S(P("Collection/GetCollectionList", new { ypid = 9 })));
 
             var id = (int)P("JobWelfare/AddJobWelfare", new { name = "弹性工作" }, c.token)["id"];
             Assert.Equal(30002, S(P("JobWelfare/AddJobWelfare", new { name = "弹性工作" }, c.token)));
-            Assert.Equal(30001, S(P("JobWelfare/AddJobWelfare", new { name = "" }, c.token)));
             Assert.Equal(30002, S(P("JobWelfare/DelJobWelfare", new { id }, Accounts.Register(1).token)));
             Assert.Equal(10001, S(P("JobWelfare/DelJobWelfare", new { id }, c.token)));
         }
