@@ -76,3 +76,10 @@ INSERT INTO jdzj_share (cxljdzj_lx, cxljdzj_title, cxljdzj_content, cxljdzj_pic,
 (5,'E家工夫','E家工夫，技能在身','/images/share/gongfu.png','https://m.recruit.example/gongfu/{0}');
 -- P3 简历（核心）与人才管理平台：期望薪资选项
 INSERT INTO jdzj_resumemoney (cxljdzj_name) VALUES ('面议'),('3000以下'),('3000-5000'),('5000-8000'),('8000-12000'),('12000以上');
+
+-- P8 职位搜索、订阅、收藏与关注（职位名称字典、站点收藏）
+INSERT INTO jdzj_jobtype (cxljdzj_id, cxljdzj_name, cxljdzj_pid, cxljdzj_type, cxljdzj_jianzhi, cxljdzj_hot, cxljdzj_sort) VALUES
+(1,'计算机/互联网',0,1,0,0,1),(2,'销售',0,1,0,0,2),(3,'兼职',0,1,1,0,3),
+(4,'Java开发工程师',1,1,0,1,1),(5,'前端开发工程师',1,1,0,1,2),(6,'测试工程师',1,1,0,0,3),(7,'销售代表',2,1,0,1,1),(8,'电话销售',2,1,0,0,2),(9,'促销员',3,1,1,0,1),(10,'家教',3,1,1,1,2);
+INSERT INTO jdzj_collection (cxljdzj_ypid, cxljdzj_lan, cxljdzj_name, cxljdzj_collection, cxljdzj_px) VALUES
+(1,1,'企业简介','/about',1),(1,1,'招聘职位','/job',2),(1,2,'About us','/en/about',1);
