@@ -38,3 +38,24 @@ INSERT INTO jdzj_reporttext (cxljdzj_name) VALUES ('虚假职位'),('收取费�
 INSERT INTO jdzj_company (cxljdzj_name, cxljdzj_tradeid, cxljdzj_address, cxljdzj_is500, cxljdzj_istyc, cxljdzj_state) VALUES
 ('国家电网有限公司',4,'北京市西城区',1,0,1),('中国石油化工集团有限公司',4,'北京市朝阳区',1,0,1),('中国工商银行股份有限公司',2,'北京市西城区',1,0,1),
 ('保定示例科技有限公司',1,'河北省保定市',0,1,1),('石家庄示例教育咨询有限公司',3,'河北省石家庄市',0,1,1);
+
+-- P17 课程、培训与商城（课程分类、课程、等级、学历课程、机构、商城类型/产品组/规格/站点、产品目录、弹窗、车单、导航）
+INSERT INTO jdzj_kechengclass (cxljdzj_pid, cxljdzj_name, cxljdzj_sort) VALUES (0,'语言课程',1),(0,'职业技能',2),(1,'汉语入门',1);
+INSERT INTO jdzj_kecheng (cxljdzj_classid, cxljdzj_kctype, cxljdzj_jibie, cxljdzj_title, cxljdzj_intro, cxljdzj_content, cxljdzj_price, cxljdzj_price1, cxljdzj_price2, cxljdzj_price3, cxljdzj_tuijian, cxljdzj_sort) VALUES
+(3,3,1,'学会汉语·入门','零基础汉语','拼音、声调与日常用语',99.00,199.00,89.00,79.00,1,1),(3,5,1,'实用对话','情景对话','购物、出行与面试对话',59.00,99.00,55.00,49.00,1,2),(2,0,2,'简历写作','求职技能','简历结构与案例',29.90,49.90,25.00,19.90,0,3);
+INSERT INTO jdzj_kechenglevel (cxljdzj_kcdj, cxljdzj_gxly) VALUES ('青铜',0),('白银',20),('黄金',60);
+INSERT INTO jdzj_school (cxljdzj_title, cxljdzj_schoolname, cxljdzj_cengci, cxljdzj_intro, cxljdzj_content, cxljdzj_price) VALUES ('工商管理（专升本）','示例大学',2,'业余学习两年半','课程设置与报名说明',6800.00),('计算机应用（高起专）','示例职业学院',1,'业余学习两年半','课程设置与报名说明',5200.00);
+INSERT INTO jdzj_jigou (cxljdzj_areaid, cxljdzj_name, cxljdzj_tel, cxljdzj_address, cxljdzj_intro) VALUES (1,'示例职业培训学校','0312-0000000','河北省保定市','职业技能与学历提升'),(1,'示例语言培训中心','0311-0000000','河北省石家庄市','语言培训');
+INSERT INTO jdzj_shangchengproducttype (cxljdzj_pid, cxljdzj_name, cxljdzj_sort) VALUES (0,'专业用工',1),(0,'企业服务',2),(1,'技工派遣',1);
+INSERT INTO jdzj_shangchengproductzu (cxljdzj_pid, cxljdzj_productcatid, cxljdzj_name, cxljdzj_price, cxljdzj_tjprice, cxljdzj_istj, cxljdzj_intro, cxljdzj_sort) VALUES
+(0,1,'电工用工',0,0,0,'持证电工',1),(1,1,'低压电工（日结）',300.00,260.00,1,'持低压电工证',1),(1,1,'高压电工（日结）',400.00,0,0,'持高压电工证',2),(0,2,'代理记账',200.00,0,0,'小规模纳税人',2);
+INSERT INTO jdzj_shangchengproduct (cxljdzj_zuid, cxljdzj_name, cxljdzj_price, cxljdzj_stock) VALUES (2,'1人1天',300.00,20),(2,'1人5天',1400.00,10),(3,'1人1天',400.00,10);
+INSERT INTO jdzj_shangchengyp (cxljdzj_ypid, cxljdzj_zuid, cxljdzj_sort) VALUES (1,2,1),(1,3,2);
+INSERT INTO jdzj_cpsort (cxljdzj_ypid, cxljdzj_cpsort, cxljdzj_ecpsort, cxljdzj_px) VALUES (1,'电子产品','Electronics',1),(1,'办公用品','Office',2);
+INSERT INTO jdzj_cpsort2 (cxljdzj_ypid, cxljdzj_sort_id, cxljdzj_cpsort2, cxljdzj_ecpsort2, cxljdzj_px) VALUES (1,1,'电脑','Computers',1),(1,2,'纸张','Paper',1);
+INSERT INTO jdzj_cp (cxljdzj_ypid, cxljdzj_sort_id, cxljdzj_sort2_id, cxljdzj_cpname, cxljdzj_htc, cxljdzj_cpsm, cxljdzj_cpgg, cxljdzj_cpcd, cxljdzj_cpsb, cxljdzj_cpjg, cxljdzj_cpjm) VALUES
+(1,1,1,'示例笔记本电脑',5,'轻薄办公本','14英寸','示例产地','示例品牌','4999','办公、学习'),(1,2,2,'示例复印纸',2,'A4 70g','500张/包','示例产地','示例品牌','25','打印、复印');
+INSERT INTO jdzj_yptanchuang (cxljdzj_ypid, cxljdzj_title, cxljdzj_url, cxljdzj_sort) VALUES (1,'春季招聘会','/news/1',1),(1,'在线课程上新','/kc/1',2);
+INSERT INTO jdzj_usercarorder (cxljdzj_uid, cxljdzj_fwzid, cxljdzj_carnum, cxljdzj_name, cxljdzj_tel, cxljdzj_content) VALUES (1,1,'冀F00000','示例车主','13000000000','年检代办');
+INSERT INTO jdzj_daohang (cxljdzj_name2) VALUES ('留学生求职'),('海外院校');
+INSERT INTO jdzj_gwypdaohang (cxljdzj_ypid, cxljdzj_lx, cxljdzj_dh_id, cxljdzj_name, cxljdzj_ename, cxljdzj_url, cxljdzj_px) VALUES (1,1,1,'归国招聘','Returnee Jobs','/gw/jobs',1),(1,1,2,'院校认证','Degree Check','/gw/check',2);

@@ -2,7 +2,7 @@ using JDZJBLL.Cp;
 using JALLARAModel;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
@@ -30,7 +30,7 @@ namespace WebApi.Controllers
             tempCpList temp = bllcp.GetCpList(item.ypid, item.sort1, item.sort2, proName, item.px, pageIndex, pageSize);
             int count = temp.count;
 
-            SqlDataReader dr = temp.dr;
+            MySqlDataReader dr = temp.dr;
 
             if (dr == null || dr.HasRows == false)
             {
@@ -77,7 +77,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetCpInfo([FromBody] ParaCpInfo item)
         {
-            SqlDataReader dr = bllcp.GetCpInfo(item.ypid, item.cpid);
+            MySqlDataReader dr = bllcp.GetCpInfo(item.ypid, item.cpid);
 
             if (dr == null || dr.HasRows == false)
             {

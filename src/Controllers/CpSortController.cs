@@ -2,7 +2,7 @@ using JDZJBLL.Cp;
 using JALLARAModel;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
@@ -22,7 +22,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetSortList([FromBody] ParaCpSort item)
         {
-            SqlDataReader dr = bllcpSort.GetSortList(item.ypid, item.px);
+            MySqlDataReader dr = bllcpSort.GetSortList(item.ypid, item.px);
 
             if (dr == null || dr.HasRows == false)
             {
@@ -66,7 +66,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetSort2List([FromBody] ParaCpSort item)
         {
-            SqlDataReader dr = bllcpSort2.GetSort2List(item.ypid, item.sortid, item.px);
+            MySqlDataReader dr = bllcpSort2.GetSort2List(item.ypid, item.sortid, item.px);
 
             if (dr == null || dr.HasRows == false)
             {

@@ -27,6 +27,10 @@ namespace WebApi.page.ashx
                 context.Response.Write("{\"status\":30001,\"msg\":\"非法操作\"}");
                 return;
             }
+            if (act == "AddKechengOrder")
+            {
+                context.Response.Write(AddKechengOrder(context));
+            }
         }
 
         public string AddKechengOrder(HttpContext context)

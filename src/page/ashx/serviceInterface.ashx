@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="serviceInterface.ashx.cs" Class="WebApi.page.ashx.serviceInterface" %>
