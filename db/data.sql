@@ -48,3 +48,19 @@ INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公�
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
 -- P10 Notifications & push：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
 INSERT INTO jdzj_notice (cxljdzj_type, cxljdzj_title, cxljdzj_content, cxljdzj_look, cxljdzj_userType) VALUES (1,'欢迎使用','欢迎加入，完善资料可获得更多机会。',1,0);
+-- P16 VIP、积分与付费推广：会员类型（level 0 为各类用户的免费档）、产品价格、任务、置顶位置与折扣、简历置顶折扣、推广关键词
+INSERT INTO jdzj_vip (cxljdzj_cardname, cxljdzj_type, cxljdzj_level, cxljdzj_lishi, cxljdzj_num, cxljdzj_money, cxljdzj_description, cxljdzj_givedou, cxljdzj_callcount, cxljdzj_goutong, cxljdzj_topdays) VALUES
+('普通会员',0,0,0,0,0,'个人免费会员',0,3,10,0),('普通企业',1,0,0,0,0,'企业免费会员',0,3,20,3),
+('银牌会员',1,1,0,3,999,'3个月，赠送100点',100,10,100,7),('金牌会员',1,2,0,12,2999,'12个月，赠送500点',500,30,300,30),
+('旧版年卡',1,1,1,12,1999,'历史产品',300,20,200,15),('求职VIP',0,1,0,1,30,'简历优先展示',0,10,50,0);
+INSERT INTO jdzj_product (cxljdzj_code, cxljdzj_name, cxljdzj_price, cxljdzj_dou, cxljdzj_integral, cxljdzj_sort) VALUES
+('refresh','职位刷新（每个职位一次）',1.00,1,10,1),('refresh30','30天每日18点自动刷新（每个职位）',20.00,20,200,2),
+('sms','短信10条',5.00,5,0,3),('shipin','视频面试5次',10.00,10,0,4),('call','电话沟通10次',8.00,8,0,5);
+INSERT INTO jdzj_renwu (cxljdzj_name, cxljdzj_des, cxljdzj_integral, cxljdzj_type, cxljdzj_sort) VALUES
+('签到','每日签到',10,1,1),('登录','每日登录',5,1,2),('完善简历','完善个人简历',20,2,3),('邀请注册','邀请好友注册',50,2,4);
+INSERT INTO jdzj_releasejobtopfee (cxljdzj_location, cxljdzj_name, cxljdzj_price, cxljdzj_dou, cxljdzj_integral, cxljdzj_sort) VALUES
+(0,'搜索结果置顶',10.00,5,10,1),(1,'预约面试下的精选人才',15.00,8,15,2),(2,'预约面试下的职位推荐',20.00,10,20,3);
+INSERT INTO jdzj_releasejobtopzhekou (cxljdzj_location, cxljdzj_type, cxljdzj_days, cxljdzj_zhekou) VALUES
+(0,1,1,0.50),(0,1,7,0.80),(0,1,30,0.60),(0,2,1,1.00),(0,2,7,0.90),(0,2,30,0.70),(1,1,7,0.80),(1,2,7,0.90),(2,1,7,0.80),(2,2,7,0.90);
+INSERT INTO jdzj_resumetopzhekou (cxljdzj_lanmu, cxljdzj_days, cxljdzj_price, cxljdzj_yuanjia) VALUES (1,1,2.00,2.00),(1,7,10.00,14.00),(1,30,30.00,60.00),(2,7,8.00,14.00);
+INSERT INTO jdzj_tuiguangkeywords (cxljdzj_name, cxljdzj_sort) VALUES ('急聘',1),('高薪',2),('双休',3),('应届生',4);
