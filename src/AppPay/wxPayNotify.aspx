@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="wxPayNotify.aspx.cs" Inherits="WebApi.AppPay.wxPayNotify" %>

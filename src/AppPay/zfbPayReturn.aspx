@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="zfbPayReturn.aspx.cs" Inherits="WebApi.AppPay.zfbPayReturn" %>
