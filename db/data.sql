@@ -120,10 +120,6 @@ INSERT INTO jdzj_releasejobtopzhekou (cxljdzj_location, cxljdzj_type, cxljdzj_da
 (0,1,1,0.50),(0,1,7,0.80),(0,1,30,0.60),(0,2,1,1.00),(0,2,7,0.90),(0,2,30,0.70),(1,1,7,0.80),(1,2,7,0.90),(2,1,7,0.80),(2,2,7,0.90);
 INSERT INTO jdzj_resumetopzhekou (cxljdzj_lanmu, cxljdzj_days, cxljdzj_price, cxljdzj_yuanjia) VALUES (1,1,2.00,2.00),(1,7,10.00,14.00),(1,30,30.00,60.00),(2,7,8.00,14.00);
 INSERT INTO jdzj_tuiguangkeywords (cxljdzj_name, cxljdzj_sort) VALUES ('急聘',1),('高薪',2),('双休',3),('应届生',4);
--- P15 订单、支付与钱包：会员类型与简历置顶价格（与 P16 相同的行，按 id 只插一次）、积分充值项、充值金额
-INSERT IGNORE INTO jdzj_vip (cxljdzj_id, cxljdzj_cardname, cxljdzj_type, cxljdzj_level, cxljdzj_lishi, cxljdzj_num, cxljdzj_money, cxljdzj_description, cxljdzj_givedou, cxljdzj_callcount, cxljdzj_goutong, cxljdzj_topdays) VALUES
-(1,'普通会员',0,0,0,0,0,'个人免费会员',0,3,10,0),(2,'普通企业',1,0,0,0,0,'企业免费会员',0,3,20,3),(3,'银牌会员',1,1,0,3,999,'3个月，赠送100点',100,10,100,7),
-(4,'金牌会员',1,2,0,12,2999,'12个月，赠送500点',500,30,300,30),(5,'旧版年卡',1,1,1,12,1999,'历史产品',300,20,200,15),(6,'求职VIP',0,1,0,1,30,'简历优先展示',0,10,50,0);
-INSERT IGNORE INTO jdzj_resumetopzhekou (cxljdzj_id, cxljdzj_lanmu, cxljdzj_days, cxljdzj_price, cxljdzj_yuanjia) VALUES (1,1,1,2.00,2.00),(2,1,7,10.00,14.00),(3,1,30,30.00,60.00),(4,2,7,8.00,14.00);
+-- P15 订单、支付与钱包：积分充值项、充值金额
 INSERT INTO jdzj_integralrechargeitem (cxljdzj_money, cxljdzj_integral, cxljdzj_give, cxljdzj_lx) VALUES (10,100,0,0),(50,500,50,0),(100,1000,150,0),(10,100,10,1),(50,500,80,1);
 INSERT INTO jdzj_jmoney (cxljdzj_money, cxljdzj_title) VALUES (50,'充50元'),(100,'充100元'),(200,'充200元'),(500,'充500元');

@@ -10,7 +10,7 @@ namespace JALLARAModel
         public int uid { get; set; }
         public int type { get; set; }
         public string content { get; set; }
-        public string contentValue { get { return content; } }
+        public string contentValue { get; set; }
         public int num { get; set; }
         public decimal price { get; set; }
         public int ispay { get; set; }

@@ -14,7 +14,7 @@ namespace JDZJBLL
         /// </summary>
         public zenlerixUserOrder GetOrderInfo(int uid, int orderid)
         {
-            return SqlHelper.GetModel<zenlerixUserOrder>("select * from jdzj_userorder where cxljdzj_id=@orderid and cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid, orderid });
+            return SqlHelper.GetModel<zenlerixUserOrder>("select *,cxljdzj_content as cxljdzj_contentValue from jdzj_userorder where cxljdzj_id=@orderid and cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid, orderid });
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace JDZJBLL
         /// </summary>
         public zenlerixUserOrder GetOrderInfo(int orderid)
         {
-            return SqlHelper.GetModel<zenlerixUserOrder>("select * from jdzj_userorder where cxljdzj_id=@orderid", new { orderid });
+            return SqlHelper.GetModel<zenlerixUserOrder>("select *,cxljdzj_content as cxljdzj_contentValue from jdzj_userorder where cxljdzj_id=@orderid", new { orderid });
         }
 
         /// <summary>
