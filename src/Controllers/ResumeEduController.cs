@@ -126,7 +126,7 @@ namespace WebApi.Controllers
                 return Json(new Result { status = 30008, msg = "修改失败" });
             }
 
-            if (bllResume.UpdateEditTime(item.uid, item.id) <= 0)
+            if (bllResume.UpdateEditTime(item.uid, item.resid) <= 0)
             {
                 return Json(new Result { status = 30009, msg = "修改失败" });
             }
@@ -343,7 +343,7 @@ namespace WebApi.Controllers
                 return Json(new Result { status = 30008, msg = "修改失败" });
             }
 
-            if (bllResume.UpdateEditTime(item.uid, item.id) <= 0)
+            if (bllResume.UpdateEditTime(item.uid, item.resid) <= 0)
             {
                 return Json(new Result { status = 30009, msg = "时间修改失败" });
             }

@@ -93,7 +93,7 @@ namespace WebApi.Controllers
                     try
                     {
                         client = new ZenlerixComm.HuancunCommServiceReference.CommServiceClient();
-                        client.UpdateResumeName(item.id);
+                        client.UpdateResumeName(item.resid);
                         client.Close();
                     }
                     catch (Exception ex)
@@ -153,7 +153,7 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 30008, msg = "修改失败" });
             }
-            if (bllResume.UpdateEditTime(item.uid, item.id) <= 0)
+            if (bllResume.UpdateEditTime(item.uid, item.resid) <= 0)
             {
                 return Json(new Result { status = 30009, msg = "修改时间失败" });
             }
@@ -380,7 +380,7 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 30008, msg = "修改失败" });
             }
-            if (bllResume.ByjUpdateEditTime(item.uid, item.id) <= 0)
+            if (bllResume.ByjUpdateEditTime(item.uid, item.resid) <= 0)
             {
                 return Json(new Result { status = 30009, msg = "修改时间失败" });
             }
