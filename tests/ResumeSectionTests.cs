@@ -8,7 +8,6 @@ namespace Tests
         static int S(JObject r) => (int)r["status"];
         static JObject P(string path, object body, string token = null) => Api.Post(path, body, token);
 
-        // a fresh seeker with one resume (byj: a graduation-season one)
         static (int uid, string token, int resid) Seeker(bool byj = false)
         {
             var (uid, token, _) = Accounts.Register();
@@ -30,15 +29,15 @@ namespace Tests
         [InlineData("Proj", "{date1:'2021-01',date2:'2021-06',name:'ERP',remark:'上线'}", "remark", "验收")]
         [InlineData("School", "{type:'社团',name:'学生会',remark:'干事'}", "remark", "部长")]
         [InlineData("Certi", "{type:'财会',name:'初级会计',remark:'2019'}", "name", "中级会计")]
-        public void SeekerListsOpensAddsUpdatesAndDeletesASection(string part, string fields, string key, string changed)
+        public void SectionEntriesListOpenAddUpdateDelete(string part, string fields, string key, string v)
         {
             var (uid, t, resid) = Seeker();
             var c = "Resume" + part + "/";
             var f = JObject.Parse(fields);
             var id = int.Parse((string)P(c + "AddResume" + part, With(f, uid, resid), t)["msg"]);
-            f[key] = changed;
+            f[key] = v;
             Assert.Equal(10001, S(P(c + "UpdateResume" + part, With(f, uid, resid, id), t)));
-            Assert.Equal(changed, (string)P(c + "GetResume" + part + "Info", new { uid, id })["data"][key]);
+            Assert.Equal(v, (string)P(c + "GetResume" + part + "Info", new { uid, id })["data"][key]);
             Assert.Single((JArray)P(c + "GetResume" + part + "List", new { uid, resid })["dataList"]);
             Assert.Equal(10001, S(P(c + "DelResume" + part, new { uid, id }, t)));
             Assert.Equal(30002, S(P(c + "GetResume" + part + "Info", new { uid, id })));
