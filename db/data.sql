@@ -123,3 +123,7 @@ INSERT INTO jdzj_tuiguangkeywords (cxljdzj_name, cxljdzj_sort) VALUES ('急聘',
 -- P15 订单、支付与钱包：积分充值项、充值金额
 INSERT INTO jdzj_integralrechargeitem (cxljdzj_money, cxljdzj_integral, cxljdzj_give, cxljdzj_lx) VALUES (10,100,0,0),(50,500,50,0),(100,1000,150,0),(10,100,10,1),(50,500,80,1);
 INSERT INTO jdzj_jmoney (cxljdzj_money, cxljdzj_title) VALUES (50,'充50元'),(100,'充100元'),(200,'充200元'),(500,'充500元');
+-- P7 投递、面试与简历查看（评价标签；下载简历的积分价格）
+INSERT INTO jdzj_pingjialabel (cxljdzj_name, cxljdzj_sort) VALUES ('简历真实',1),('沟通顺畅',2),('能力匹配',3),('按时到面',4),('信息不符',5);
+INSERT INTO jdzj_product (cxljdzj_code, cxljdzj_name, cxljdzj_price, cxljdzj_dou, cxljdzj_integral, cxljdzj_sort) VALUES ('resume','下载简历（每份）',2.00,2,20,6);
+UPDATE jdzj_vip SET cxljdzj_downnum=CASE cxljdzj_level WHEN 0 THEN 1 WHEN 1 THEN 10 ELSE 30 END WHERE cxljdzj_type=1;

@@ -17,11 +17,12 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 添加日志（JDZJModel 调用方），返回新 id
+        /// 添加日志（JDZJModel 调用方，含对方用户、企业、简历、职位），返回新 id
         /// </summary>
         public int AddLog(JDZJModel.yxlLog log)
         {
-            return AddLog(new JALLARAModel.yxlLog { logType = log.logType, logLaiyuan = log.logLaiyuan, logUid = log.logUid, logName = log.logName, logIp = log.logIp });
+            return SqlHelper.Insert("insert into jdzj_log (cxljdzj_logType,cxljdzj_logLaiyuan,cxljdzj_logUid,cxljdzj_logName,cxljdzj_logIp,cxljdzj_logUid2,cxljdzj_logComId,cxljdzj_logResId,cxljdzj_logRelId) values (@logType,@logLaiyuan,@logUid,@logName,@logIp,@logUid2,@logComId,@logResId,@logRelId)",
+                new { log.logType, log.logLaiyuan, log.logUid, logName = log.logName ?? "", logIp = log.logIp ?? "", log.logUid2, log.logComId, log.logResId, log.logRelId });
         }
 
         /// <summary>

@@ -13,5 +13,13 @@ namespace JDZJDAL
             return SqlHelper.Insert("insert into jdzj_smsrecord (cxljdzj_num,cxljdzj_state,cxljdzj_uid,cxljdzj_cid,cxljdzj_ip,cxljdzj_mobile,cxljdzj_code,cxljdzj_content,cxljdzj_type) values (@num,@state,@uid,@cid,@ip,@mobile,@code,@content,@type)",
                 new { num, state, uid, cid, ip = ip ?? "", mobile = mobile ?? "", code = code ?? "", content = content ?? "", type });
         }
+
+        /// <summary>
+        /// 今天同一类别、状态、用户与对方的记录条数
+        /// </summary>
+        public int GetTodayTimes(int num, int state, int uid, int cid)
+        {
+            return SqlHelper.ScalarInt("select count(*) from jdzj_smsrecord where cxljdzj_num=@num and cxljdzj_state=@state and cxljdzj_uid=@uid and cxljdzj_cid=@cid and cxljdzj_date>=curdate()", new { num, state, uid, cid });
+        }
     }
 }

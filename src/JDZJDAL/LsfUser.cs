@@ -13,5 +13,13 @@ namespace JDZJDAL
             var value = SqlHelper.Scalar("select cxljdzj_mobile from jdzj_user where cxljdzj_id=@uid", new { uid });
             return value == null ? "" : value.ToString();
         }
+
+        /// <summary>
+        /// 用户的禁止登录状态（0 正常）
+        /// </summary>
+        public int GetDenyloginState(int uid)
+        {
+            return SqlHelper.ScalarInt("select cxljdzj_denyloginState from jdzj_user where cxljdzj_id=@uid", new { uid });
+        }
     }
 }

@@ -10,5 +10,9 @@ namespace JDZJModel
         public int logUid { get; set; }
         public string logName { get; set; }
         public string logIp { get; set; }
+        public int logUid2 { get; set; }
+        public int logComId { get; set; }
+        public int logResId { get; set; }
+        public int logRelId { get; set; }
     }
 }
