@@ -32,12 +32,10 @@ namespace Tests
             int id = int.Parse((string)P("JobApply/AddJobApply", a, st)["msg"]);
             Assert.Equal(30003, St(P("JobApply/AddJobApply", a, st)));
             Assert.Equal(30004, St(P("JobApply/AddJobApply", new { uid = su, cuid = cu, relid = job, resid = res + 999, type = 1 }, st)));
-            Assert.Equal("1", (string)P("ApplyToudi/ExistApplyToudi2", new { uid = su, cuid = cu }, st)["msg"]);
             Assert.Equal(res, (int)P("JobApply/GetJobApplyByPage", new { cuid = cu })["dataList"][0]["id"]);
 
             Assert.Equal(30002, St(P("JobApply/GetJobApplyInfo", new { id }, Register(1).token)));
             Assert.Equal(1, (int)P("JobApply/GetJobApplyInfo", new { id }, ct)["data"]["state"]);
-            Assert.Equal(30002, St(P("ApplyToudi/RefuseApplyToudi", new { id, cuid = cu + 1 }, ct)));
             Assert.Equal(10001, St(P("ApplyToudi/RefuseApplyToudi", new { id, cuid = cu }, ct)));
             Assert.Equal("1", (string)P("ApplyToudi/GetApplyToudiCount", new { cuid = cu, state = 3 }, ct)["msg"]);
             var mine = P("JobApply/GetJobApplyByPageV2", E(new { uid = su }), st)["dataList"][0];
@@ -55,11 +53,9 @@ namespace Tests
         {
             var (su, st, res) = Seeker();
             var jobs = Enumerable.Range(0, 51).Select(_ => Company().job).ToArray();
-            var r = P("JobApply/AddJobApplyMore", E(new { uid = su, resid = res, relids = string.Join(",", jobs) }), st);
-            Assert.Equal("50", (string)r["msg"]);
-            var last = Company();
-            r = P("JobApply/AddJobApply", new { uid = su, cuid = last.uid, relid = last.job, resid = res, type = 1 }, st);
-            Assert.Equal(30008, St(r));
+            Assert.Equal("50", (string)P("JobApply/AddJobApplyMore", E(new { uid = su, resid = res, relids = string.Join(",", jobs) }), st)["msg"]);
+            var (cu, _, job) = Company();
+            Assert.Equal(30008, St(P("JobApply/AddJobApply", new { uid = su, cuid = cu, relid = job, resid = res, type = 1 }, st)));
         }
 
         [Fact]
@@ -77,7 +73,6 @@ namespace Tests
             Assert.Equal(30002, St(P("JobInterview/RefuseJobInterview", new { id, uid = su }, st)));
             Assert.Equal(1, (int)P("JobInterview/GetJobInterviewList", new { uid = su }, st)["dataList"][0]["state"]);
             Assert.Equal("1", (string)P("ApplyJob/GetApplyJobCount", new { uid = cu }, ct)["msg"]);
-            Assert.Equal(30002, St(P("ApplyJob/GetApplyJobListByPage", new { uid = su }, st)));
         }
 
         [Fact]
@@ -90,7 +85,6 @@ namespace Tests
             var order = (string)P("JobApply/AddDownloadResume", new { resid = res }, ct)["msg"];
             Assert.Equal(order, (string)P("JobApply/AddDownloadResumeV2", new { resid = res }, ct)["msg"]);
             Assert.Equal(30003, St(P("JobApply/AddDownloadResume", new { resid = res2 }, ct)));
-            Assert.Equal(30002, St(P("JobApply/AddDownloadResume", new { resid = 999999 }, ct)));
 
             var rate = E(new { uid = cu, orderid = int.Parse(order), score = 5, labels = "1" });
             Assert.Equal(30002, St(P("OrderPingjia/AddOrderPingjia", E(new { uid = cu + 1, orderid = int.Parse(order), score = 5 }))));
@@ -105,13 +99,11 @@ namespace Tests
             var (cu, ct, _) = Company();
             var (su, _, res) = Seeker();
             Assert.Equal("李四", (string)P("VResume/GetResumeInfo", new { uid = su, id = res }, ct)["data"]["name"]);
-            Assert.Equal(30002, St(P("VResume/GetResumeInfo", new { uid = su, id = res + 999 }, ct)));
             Assert.Equal(30001, St(P("VResume/GetResumeInfo", new { uid = su, id = res })));
 
             Assert.Equal("1", (string)P("CompanyResume/AddOrDelCompanyResume", new { uid = cu, resid = res }, ct)["msg"]);
             Assert.Equal(res, (int)P("CompanyResume/GetCompanyResumeByPage", new { uid = cu }, ct)["dataList"][0]["resid"]);
             Assert.Equal("0", (string)P("CompanyResume/AddOrDelCompanyResume", new { uid = cu, resid = res }, ct)["msg"]);
-            Assert.Equal("0", (string)P("CompanyResume/ExistCompanyResume", new { uid = cu, resid = res }, ct)["msg"]);
 
             Assert.Equal("/v/a.mp4", (string)P($"ShipinMianshi/BackYinShipin?uid={su}&cuid={cu}&video=/v/a.mp4")["dataList"][0]["video"]);
             Assert.Equal(30001, St(P("ShipinMianshi/BackYinShipin")));

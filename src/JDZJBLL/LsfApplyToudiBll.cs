@@ -8,8 +8,6 @@ namespace JDZJBLL
     /// </summary>
     public class LsfApplyToudiBll
     {
-        private const string Sel = "select a.*,a.cxljdzj_jobid as cxljdzj_relid,j.cxljdzj_jobname,r.cxljdzj_name from jdzj_jobapply a left join jdzj_releasejob j on j.cxljdzj_id=a.cxljdzj_jobid left join jdzj_resume r on r.cxljdzj_id=a.cxljdzj_resid";
-
         /// <summary>
         /// 个人 uid 的投递，或企业 cuid 收到的投递（state 为 0 时不限状态）
         /// </summary>
@@ -89,12 +87,8 @@ namespace JDZJBLL
 
         private static ApplyToudiResult SetState(lsfApplyToudi item, int state)
         {
-            if (item == null || item.id <= 0 || item.cuid <= 0)
-            {
-                return R(30001, "参数有误");
-            }
-            int n = SqlHelper.Execute("update jdzj_jobapply set cxljdzj_state=@state where cxljdzj_id=@id and cxljdzj_cuid=@cuid", new { state, item.id, item.cuid });
-            return n > 0 ? R(10001, "ok") : R(30002, "投递不存在");
+            var r = item == null ? new Result { status = 30001, msg = "参数有误" } : new LsfJobApplyBll().UpdateJobApplyState(new lsfJobApply { id = item.id, cuid = item.cuid, state = state });
+            return R(r.status, r.msg);
         }
 
         /// <summary>
@@ -102,20 +96,18 @@ namespace JDZJBLL
         /// </summary>
         public ApplyToudiResult GetApplyToudiListByPage(lsfApplyToudi item)
         {
-            if (item == null || (item.uid <= 0 && item.cuid <= 0))
-            {
-                return R(30001, "参数有误");
-            }
-            int page = item.page <= 0 ? 1 : item.page, pagesize = item.pagesize <= 0 ? 10 : item.pagesize;
-            var args = new { item.uid, item.cuid, item.state, skip = (page - 1) * pagesize, take = pagesize };
-            int count = SqlHelper.ScalarInt("select count(*) from jdzj_jobapply a" + Where, args);
-            if (count <= 0)
+            var r = GetApplyToudiCount(item);
+            if (r.status == 10001 && r.msg == "0")
             {
                 return R(30002, "未查到数据");
             }
-            var r = R(10001, "ok");
-            r.count = count;
-            r.dataList = SqlHelper.GetList<lsfApplyToudi>(Sel + Where + " order by a.cxljdzj_id desc limit @skip,@take", args);
+            if (r.status == 10001)
+            {
+                r.count = int.Parse(r.msg);
+                r.msg = "ok";
+                int page = item.page <= 0 ? 1 : item.page, pagesize = item.pagesize <= 0 ? 10 : item.pagesize;
+                r.dataList = SqlHelper.GetList<lsfJobApply>(LsfJobApplyBll.Sel + Where + " order by a.cxljdzj_id desc limit @skip,@take", new { item.uid, item.cuid, item.state, skip = (page - 1) * pagesize, take = pagesize });
+            }
             return r;
         }
 

@@ -8,6 +8,6 @@ namespace JDZJModel
         public int status { get; set; }
         public string msg { get; set; }
         public int count { get; set; }
-        public System.Collections.Generic.List<lsfApplyToudi> dataList { get; set; }
+        public System.Collections.Generic.List<lsfJobApply> dataList { get; set; }
     }
 }

@@ -16,7 +16,5 @@ namespace JDZJModel
         public int siteid { get; set; }
         public string ids { get; set; }
         public string relids { get; set; }
-        public int page { get; set; }
-        public int pagesize { get; set; }
     }
 }

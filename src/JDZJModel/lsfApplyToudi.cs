@@ -11,9 +11,6 @@ namespace JDZJModel
         public int relid { get; set; }
         public int resid { get; set; }
         public int state { get; set; }
-        public string addtime { get; set; }
-        public string jobname { get; set; }
-        public string name { get; set; }
         public int page { get; set; }
         public int pagesize { get; set; }
     }
