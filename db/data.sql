@@ -123,3 +123,22 @@ INSERT INTO jdzj_tuiguangkeywords (cxljdzj_name, cxljdzj_sort) VALUES ('急聘',
 -- P15 订单、支付与钱包：积分充值项、充值金额
 INSERT INTO jdzj_integralrechargeitem (cxljdzj_money, cxljdzj_integral, cxljdzj_give, cxljdzj_lx) VALUES (10,100,0,0),(50,500,50,0),(100,1000,150,0),(10,100,10,1),(50,500,80,1);
 INSERT INTO jdzj_jmoney (cxljdzj_money, cxljdzj_title) VALUES (50,'充50元'),(100,'充100元'),(200,'充200元'),(500,'充500元');
+-- P12 校园招聘：高校类型与资料、院系/专业/班级、无发布入口的专区（招聘会、事业单位招聘、招聘简章、高校双选会与校招）、精品与直播宣讲会、宣讲
+INSERT INTO jdzj_gaoxiaolx (cxljdzj_name, cxljdzj_sort) VALUES ('985',1),('211',2),('双一流',3),('普通本科',4),('高职高专',5);
+UPDATE jdzj_gaoxiao SET cxljdzj_lxid=1, cxljdzj_province='北京', cxljdzj_city='北京', cxljdzj_istop=1, cxljdzj_sort=1, cxljdzj_lxr='招生就业处', cxljdzj_phone='010-62751407' WHERE cxljdzj_id=1;
+UPDATE jdzj_gaoxiao SET cxljdzj_lxid=4, cxljdzj_province='河北', cxljdzj_city='保定', cxljdzj_sort=2 WHERE cxljdzj_id=2;
+INSERT INTO jdzj_yuanxi (cxljdzj_id, cxljdzj_gxid, cxljdzj_name) VALUES (1,1,'信息科学技术学院'),(2,1,'经济学院'),(3,2,'计算机学院');
+INSERT INTO jdzj_zhuanye (cxljdzj_id, cxljdzj_gxid, cxljdzj_yxid, cxljdzj_name) VALUES (1,1,1,'计算机科学与技术'),(2,1,1,'软件工程'),(3,1,2,'金融学'),(4,2,3,'网络工程');
+INSERT INTO jdzj_banji (cxljdzj_gxid, cxljdzj_zyid, cxljdzj_name) VALUES (1,1,'计科1班'),(1,1,'计科2班'),(1,2,'软工1班'),(2,4,'网工1班');
+INSERT INTO jdzj_news (cxljdzj_lx,cxljdzj_gxid,cxljdzj_title,cxljdzj_content,cxljdzj_province,cxljdzj_city,cxljdzj_address,cxljdzj_starttime,cxljdzj_endtime) VALUES
+  (8,1,'北京大学2027届秋季大型招聘会','百余家企业进校','北京','北京','北京大学百周年纪念讲堂','2027-09-20 09:00','2027-09-20 16:00'),
+  (8,0,'北京市人才市场综合招聘会','周末综合场','北京','北京','北京人才市场','2027-09-26 09:00','2027-09-26 15:00'),
+  (9,0,'河北省事业单位公开招聘公告','公开招聘工作人员','河北','石家庄','','2027-03-01 09:00','2027-03-20 17:00'),
+  (10,1,'某集团2027届校园招聘简章','面向应届毕业生','北京','北京','','2027-09-01 09:00','2027-11-30 17:00'),
+  (3,1,'北京大学2027届毕业生双选会','校内双选','北京','北京','北京大学体育馆','2099-10-15 09:00','2099-10-15 16:00'),
+  (3,1,'北京大学2020届毕业生双选会','往届双选','北京','北京','北京大学体育馆','2020-10-15 09:00','2020-10-15 16:00'),
+  (5,1,'某科技公司北京大学专场校招','专场宣讲与笔试','北京','北京','北京大学理科教学楼','2027-10-10 14:00','2027-10-10 17:00');
+INSERT INTO jdzj_xuanjianghui (cxljdzj_gxid,cxljdzj_type,cxljdzj_title,cxljdzj_companyname,cxljdzj_address,cxljdzj_province,cxljdzj_city,cxljdzj_starttime,cxljdzj_endtime,cxljdzj_state,cxljdzj_tuijian) VALUES
+  (1,0,'云宣讲：人工智能岗位专场','某智能科技有限公司','线上','北京','北京','2027-10-12 19:00','2027-10-12 21:00',2,1),
+  (1,2,'职教频道直播宣讲：智能制造','某制造集团','直播间','北京','北京','2027-10-18 19:00','2027-10-18 20:30',2,0);
+INSERT INTO jdzj_bizre (cxljdzj_ypid,cxljdzj_name,cxljdzj_pic,cxljdzj_px) VALUES (1,'企业宣讲：走进智能制造','/upload/bizre/1.jpg',2),(1,'企业宣讲：新能源的未来','/upload/bizre/2.jpg',1);

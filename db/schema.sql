@@ -457,3 +457,32 @@ CREATE TABLE jdzj_resumeproskill (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxl
 CREATE TABLE jdzj_resumeproj (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_date1 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_date2 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumeschool (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumecerti (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
+-- P12 校园招聘（高校补列、高校类型、院系、专业、班级、宣讲会/选拔会、校招职位投递、宣讲、就业记录；资讯补 cxljdzj_gxid 举办高校，lx 8 招聘会 9 事业单位招聘 10 招聘简章；双选会报名补列）
+-- jdzj_xuanjianghui.cxljdzj_type：0 云宣讲会 1 双选会 2 直播宣讲会；cxljdzj_state：0 草稿 1 审核中 2 已发布 3 业务员取消 4 管理员取消 5 订单完成；cxljdzj_status：1 允许报名 0 禁止
+-- jdzj_shuangxuanhuibaoming.cxljdzj_type：0 资讯专区的招聘会/双选会（sxhid 为资讯 id） 1 宣讲会/选拔会；cxljdzj_state：0 待审 1 通过 2 拒绝
+ALTER TABLE jdzj_gaoxiao ADD COLUMN IF NOT EXISTS cxljdzj_uid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_lxid INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS cxljdzj_logo VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_province VARCHAR(50) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_city VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_address VARCHAR(200) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_intro TEXT NULL, ADD COLUMN IF NOT EXISTS cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS cxljdzj_istop INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_sort INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, ADD KEY IF NOT EXISTS ix_gaoxiao_uid (cxljdzj_uid);
+ALTER TABLE jdzj_news ADD COLUMN IF NOT EXISTS cxljdzj_gxid INT NOT NULL DEFAULT 0;
+ALTER TABLE jdzj_shuangxuanhuibaoming ADD COLUMN IF NOT EXISTS cxljdzj_type INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_state INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '';
+CREATE TABLE jdzj_gaoxiaolx (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
+CREATE TABLE jdzj_yuanxi (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_gxid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', KEY (cxljdzj_gxid));
+CREATE TABLE jdzj_zhuanye (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_gxid INT NOT NULL DEFAULT 0, cxljdzj_yxid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', KEY (cxljdzj_yxid));
+CREATE TABLE jdzj_banji (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_gxid INT NOT NULL DEFAULT 0, cxljdzj_zyid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', KEY (cxljdzj_zyid));
+CREATE TABLE jdzj_xuanjianghui (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_gxid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 0,
+  cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_companyname VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL,
+  cxljdzj_address VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_province VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_city VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_starttime DATETIME NULL, cxljdzj_endtime DATETIME NULL, cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_status INT NOT NULL DEFAULT 1, cxljdzj_tuijian INT NOT NULL DEFAULT 0,
+  cxljdzj_hits INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid), KEY (cxljdzj_type, cxljdzj_state));
+CREATE TABLE jdzj_xiaozhaojobapply (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_type INT NOT NULL DEFAULT 0, cxljdzj_nid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0,
+  cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  UNIQUE KEY (cxljdzj_uid, cxljdzj_jobid, cxljdzj_nid, cxljdzj_type), KEY (cxljdzj_cuid));
+CREATE TABLE jdzj_bizre (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ypid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '',
+  cxljdzj_px INT NOT NULL DEFAULT 0, cxljdzj_hits INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_ypid));
+CREATE TABLE jdzj_jiuye (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_company VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_job VARCHAR(100) NOT NULL DEFAULT '',
+  cxljdzj_city VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_salary VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_jydate VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_uid));

@@ -35,7 +35,7 @@ namespace WebApi.Controllers
             int pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             tempBizreList bl = bllBizre.GetBizreList(item.ypid, item.px, pageIndex, pageSize);
             int count = bl.count;
-            System.Data.SqlClient.SqlDataReader dr = bl.dr;
+            MySqlConnector.MySqlDataReader dr = bl.dr;
             if (count <= 0 || dr == null || !dr.HasRows)
             {
                 if (dr != null)
