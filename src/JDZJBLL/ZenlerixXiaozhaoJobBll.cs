@@ -18,16 +18,9 @@ namespace JDZJBLL
             {
                 return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
             }
-            var list = SqlHelper.GetList<zenlerixXiaozhaoJob>("select j.cxljdzj_id, j.cxljdzj_uid, j.cxljdzj_jobname, j.cxljdzj_salary, j.cxljdzj_num, j.cxljdzj_edu, j.cxljdzj_address, j.cxljdzj_content, b.cxljdzj_type, b.cxljdzj_sxhid as cxljdzj_nid"
+            return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixXiaozhaoJob>("select j.cxljdzj_id, j.cxljdzj_uid, j.cxljdzj_jobname, j.cxljdzj_salary, j.cxljdzj_num, j.cxljdzj_edu, j.cxljdzj_address, j.cxljdzj_content, b.cxljdzj_type, b.cxljdzj_sxhid as cxljdzj_nid"
                 + " from jdzj_shuangxuanhuibaoming b join jdzj_releasejob j on j.cxljdzj_uid=b.cxljdzj_uid and find_in_set(j.cxljdzj_id, b.cxljdzj_jobids)"
-                + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and (@uid=0 or b.cxljdzj_uid=@uid) order by j.cxljdzj_id desc", new { type, nid, uid });
-            if (list.Count == 0)
-            {
-                return ZenlerixXuanjianghuiBll.D(30002, "返回数据为空");
-            }
-            var d = ZenlerixXuanjianghuiBll.D(10001, "ok");
-            d["dataList"] = list;
-            return d;
+                + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and (@uid=0 or b.cxljdzj_uid=@uid) order by j.cxljdzj_id desc", new { type, nid, uid }));
         }
     }
 }

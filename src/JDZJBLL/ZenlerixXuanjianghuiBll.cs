@@ -28,6 +28,20 @@ namespace JDZJBLL
         }
 
         /// <summary>
+        /// 列表结果：有数据时 10001 带 dataList，否则 30002
+        /// </summary>
+        internal static Dictionary<string, object> Rows<T>(List<T> list)
+        {
+            if (list.Count == 0)
+            {
+                return D(30002, "返回数据为空");
+            }
+            var d = D(10001, "ok");
+            d["dataList"] = list;
+            return d;
+        }
+
+        /// <summary>
         /// 当前登录用户 id，未登录为 0
         /// </summary>
         internal static int Uid()
@@ -270,14 +284,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetGxList(zenlerixXuanjianghui item)
         {
-            var list = SqlHelper.GetList<zenlerixXuanjianghui>("select distinct g.cxljdzj_id as cxljdzj_gxid, g.cxljdzj_name as cxljdzj_gxname from jdzj_xuanjianghui x join jdzj_gaoxiao g on g.cxljdzj_id=x.cxljdzj_gxid where x.cxljdzj_state=2 order by g.cxljdzj_id");
-            if (list.Count == 0)
-            {
-                return D(30002, "返回数据为空");
-            }
-            var d = D(10001, "ok");
-            d["dataList"] = list;
-            return d;
+            return Rows(SqlHelper.GetList<zenlerixXuanjianghui>("select distinct g.cxljdzj_id as cxljdzj_gxid, g.cxljdzj_name as cxljdzj_gxname from jdzj_xuanjianghui x join jdzj_gaoxiao g on g.cxljdzj_id=x.cxljdzj_gxid where x.cxljdzj_state=2 order by g.cxljdzj_id"));
         }
     }
 }

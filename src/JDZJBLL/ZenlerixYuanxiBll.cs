@@ -18,14 +18,7 @@ namespace JDZJBLL
             {
                 return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
             }
-            var list = SqlHelper.GetList<zenlerixYuanxi>("select * from jdzj_yuanxi where cxljdzj_gxid=@gxid order by cxljdzj_id", new { item.gxid });
-            if (list.Count == 0)
-            {
-                return ZenlerixXuanjianghuiBll.D(30002, "返回数据为空");
-            }
-            var d = ZenlerixXuanjianghuiBll.D(10001, "ok");
-            d["dataList"] = list;
-            return d;
+            return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixYuanxi>("select * from jdzj_yuanxi where cxljdzj_gxid=@gxid order by cxljdzj_id", new { item.gxid }));
         }
     }
 }

@@ -18,14 +18,7 @@ namespace JDZJBLL
             {
                 return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
             }
-            var list = SqlHelper.GetList<zenlerixZhuanye>("select * from jdzj_zhuanye where (@yxid=0 or cxljdzj_yxid=@yxid) and (@gxid=0 or cxljdzj_gxid=@gxid) order by cxljdzj_id", new { item.yxid, item.gxid });
-            if (list.Count == 0)
-            {
-                return ZenlerixXuanjianghuiBll.D(30002, "返回数据为空");
-            }
-            var d = ZenlerixXuanjianghuiBll.D(10001, "ok");
-            d["dataList"] = list;
-            return d;
+            return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixZhuanye>("select * from jdzj_zhuanye where (@yxid=0 or cxljdzj_yxid=@yxid) and (@gxid=0 or cxljdzj_gxid=@gxid) order by cxljdzj_id", new { item.yxid, item.gxid }));
         }
     }
 }
