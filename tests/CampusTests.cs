@@ -57,17 +57,17 @@ namespace Tests
         {
             var (_, a, _) = Accounts.Register(1);
             var (_, b, _) = Accounts.Register(1);
-            int mine = (int)E("Xuanjianghui/AddOrEditMyXuanjianghui", new { title = "P12草稿宣讲", state = 0 }, a)["msg"];
-            Assert.Equal(30002, S(E("Xuanjianghui/AddOrEditMyXuanjianghui", new { title = "第二场" }, a)));
-            Assert.Equal(30002, S(E("Xuanjianghui/GetXuanjianghuiInfo", new { id = mine })));
-            Assert.Equal(0, (int)E("Xuanjianghui/GetMyXuanjianghuiInfo", new { id = mine }, a)["data"]["state"]);
-            Assert.Equal(10001, S(E("Xuanjianghui/DelMyXuanjianghui", new { id = mine }, a)));
-
+            Assert.Equal(30002, S(E("Xuanjianghui/AddOrEditMyXuanjianghui", new { title = "非VIP新宣讲" }, a)));
             int id = (int)E("Xuanjianghui/AddOrEditXuanjianghui", new { title = "P12双选会", type = 1, gxid = 2 }, b)["msg"];
             Assert.Contains("P12双选会", Titles(E("Xuanjianghui/GetListByPage", new { type = 1, keyword = "P12" })));
             Assert.Equal(30002, S(E("Xuanjianghui/EditStatus", new { id, status = 0 }, a)));
             Assert.Equal(10001, S(E("Xuanjianghui/EditStatus", new { id, status = 0 }, b)));
             Assert.Equal(0, (int)P("Xuanjianghui/GetxuanjianghuiInfos", new { id })["data"]["status"]);
+            Assert.Equal(30002, S(E("Xuanjianghui/GetMyXuanjianghuiInfo", new { id }, a)));
+            Assert.Equal(10001, S(E("Xuanjianghui/AddOrEditMyXuanjianghui", new { id, title = "P12草稿", state = 0 }, b)));
+            Assert.Equal(30002, S(E("Xuanjianghui/GetXuanjianghuiInfo", new { id })));
+            Assert.Equal("P12草稿", (string)E("Xuanjianghui/GetMyXuanjianghuiListByPage", new { }, b)["dataList"][0]["title"]);
+            Assert.Equal(10001, S(E("Xuanjianghui/DelMyXuanjianghui", new { id }, b)));
         }
 
         [Fact]
