@@ -4,7 +4,7 @@
 INSERT INTO jdzj_guwen (cxljdzj_name, cxljdzj_mobile, cxljdzj_photo) VALUES
   ('王顾问', '13800000001', 'images_server/guwen/1.png'),
   ('李顾问', '13800000002', 'images_server/guwen/2.png');
--- Package 18：地区、行业、规模、性质、民族、证书、专业、福利、档期、轮播图、广告、模板站点、上传文件、礼品、银行、头像、客服、反馈文本
+-- P18 地区、行业、规模、性质、民族、证书、专业、福利、档期、轮播图、广告、模板站点、上传文件、礼品、银行、头像、客服、反馈文本
 INSERT INTO jdzj_area (cxljdzj_id, cxljdzj_name, cxljdzj_pid, cxljdzj_type, cxljdzj_py, cxljdzj_xiaozhao) VALUES
 (1,'北京',0,1,'B',0),(2,'河北',0,1,'H',0),(3,'上海',0,1,'S',0),
 (4,'北京市',1,2,'B',1),(5,'石家庄',2,2,'S',1),(6,'保定',2,2,'B',0),(7,'上海市',3,2,'S',1),
@@ -46,9 +46,9 @@ INSERT INTO jdzj_danweitype (cxljdzj_name) VALUES ('机关'),('事业单位'),('
 -- P6 职位发布（企业端）：企业宣传图片、宣传模板
 INSERT INTO jdzj_job (cxljdzj_title, cxljdzj_pic, cxljdzj_sort) VALUES ('办公环境','/upload/companypic/1.jpg',1),('团队风采','/upload/companypic/2.jpg',2);
 INSERT INTO jdzj_news_wordmoban (cxljdzj_title, cxljdzj_pic, cxljdzj_content, cxljdzj_sort) VALUES ('急聘模板','/upload/moban/1.jpg','诚聘英才，欢迎加入',1),('校招模板','/upload/moban/2.jpg','校园招聘火热进行中',2);
--- P10 Notifications & push：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
+-- P10 通知与推送：发给全体用户（uid=0、cuid=0、userType=0）的系统消息
 INSERT INTO jdzj_notice (cxljdzj_type, cxljdzj_title, cxljdzj_content, cxljdzj_look, cxljdzj_userType) VALUES (1,'欢迎使用','欢迎加入，完善资料可获得更多机会。',1,0);
--- P9 Chat & messaging：通用聊天语（lx 1-4 直聊：常规、幽默、礼貌、诚恳；5-8 自动回复：同上；幽默、诚恳仅限 VIP）
+-- P9 聊天与消息：通用聊天语（lx 1-4 直聊：常规、幽默、礼貌、诚恳；5-8 自动回复：同上；幽默、诚恳仅限 VIP）
 INSERT INTO jdzj_changyongyu (cxljdzj_lx, cxljdzj_content, cxljdzj_pic, cxljdzj_px) VALUES
 (1,'您好，我们正在招聘，看了您的简历觉得很合适，方便聊聊吗？','',1),(1,'您好，请问您近期在考虑新的工作机会吗？','',2),
 (2,'千里马常有，伯乐也在线，来聊两句？','',1),

@@ -158,7 +158,7 @@ CREATE TABLE jdzj_guwen (
   cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '',
   cxljdzj_photo VARCHAR(200) NOT NULL DEFAULT ''
 );
--- Package 18：字典、查询与应用外壳
+-- P18 字典、查询与应用外壳
 CREATE TABLE jdzj_area (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_py VARCHAR(5) NOT NULL DEFAULT '', cxljdzj_xiaozhao INT NOT NULL DEFAULT 0, KEY (cxljdzj_pid));
 CREATE TABLE jdzj_trade (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_comsize (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
@@ -288,7 +288,7 @@ CREATE TABLE jdzj_releasejobemail (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cx
 CREATE TABLE IF NOT EXISTS jdzj_jobapply (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_ly INT NOT NULL DEFAULT 0, cxljdzj_wstype INT NOT NULL DEFAULT 0, cxljdzj_tjUid INT NOT NULL DEFAULT 0, cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid), KEY (cxljdzj_cuid), KEY (cxljdzj_jobid));
 CREATE TABLE IF NOT EXISTS jdzj_jobinterview (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_jaid INT NOT NULL DEFAULT 0, cxljdzj_mstime VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid), KEY (cxljdzj_cuid));
 CREATE TABLE IF NOT EXISTS jdzj_shuangxuanhuibaoming (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_sxhid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobids VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P10 Notifications & push（消息通知、交换微信/手机请求、订阅推送消息、设备推送令牌）
+-- P10 通知与推送（消息通知、交换微信/手机请求、订阅推送消息、设备推送令牌）
 CREATE TABLE jdzj_notice (
   cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
   cxljdzj_uid INT NOT NULL DEFAULT 0,
@@ -337,7 +337,7 @@ CREATE TABLE jdzj_pushtoken (
   cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP,
   UNIQUE KEY (cxljdzj_uid)
 );
--- P9 Chat & messaging：会话、聊天内容、通用聊天语、自定义常用语、留言箱、站点留言、销售线索
+-- P9 聊天与消息：会话、聊天内容、通用聊天语、自定义常用语、留言箱、站点留言、销售线索
 CREATE TABLE jdzj_conversation (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_fuid INT NOT NULL DEFAULT 0, cxljdzj_relid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_lastdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_lastcontent VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_utop DATETIME NULL, cxljdzj_ctop DATETIME NULL, cxljdzj_udel INT NOT NULL DEFAULT 0, cxljdzj_cdel INT NOT NULL DEFAULT 0, cxljdzj_buheshi INT NOT NULL DEFAULT 0, cxljdzj_dislike INT NOT NULL DEFAULT 0, UNIQUE KEY (cxljdzj_uid, cxljdzj_cuid), KEY (cxljdzj_cuid));
 CREATE TABLE jdzj_conversationcontent (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_cid INT NOT NULL DEFAULT 0, cxljdzj_fuid INT NOT NULL DEFAULT 0, cxljdzj_tuid INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NOT NULL, cxljdzj_type INT NOT NULL DEFAULT 0, cxljdzj_look INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_cid), KEY (cxljdzj_tuid, cxljdzj_look));
 CREATE TABLE jdzj_changyongyu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_px INT NOT NULL DEFAULT 0);
