@@ -196,7 +196,7 @@ namespace JDZJBLL
             {
                 return Ret(30001, "参数有误");
             }
-            if (SqlHelper.ScalarInt("select count(*) from jdzj_resume where cxljdzj_id=@resid and cxljdzj_uid=@uid", new { uid, resid }) <= 0)
+            if (SqlHelper.ScalarInt("select count(*) from jdzj_resume where cxljdzj_id=@resid and cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid, resid }) <= 0)
             {
                 return Ret(30002, "简历不存在");
             }
