@@ -9,6 +9,9 @@ namespace WebApi
         {
             log4net.Config.XmlConfigurator.Configure();
             GlobalConfiguration.Configure(WebApiConfig.Register);
+            // Mono 并发读取 WCF 客户端配置会出错：启动时先各建一次客户端，读好配置
+            new belronexWebService.belronexWebServiceSoapClient().Close();
+            new ZenlerixComm.HuancunCommServiceReference.CommServiceClient().Close();
         }
     }
 }

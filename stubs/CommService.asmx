@@ -14,7 +14,7 @@ public class CommService : WebService
     {
         string dir = Path.Combine(HttpRuntime.AppDomainAppPath, "../.run/stubs");
         Directory.CreateDirectory(dir);
-        File.AppendAllText(Path.Combine(dir, "commservice.txt"), line + "\n");
+        lock (typeof(CommService)) File.AppendAllText(Path.Combine(dir, "commservice.txt"), line + "\n");
         return true;
     }
 

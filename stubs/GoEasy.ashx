@@ -11,7 +11,7 @@ public class GoEasyStub : IHttpHandler
         string body = new StreamReader(context.Request.InputStream).ReadToEnd();
         string dir = Path.Combine(HttpRuntime.AppDomainAppPath, "../.run/stubs");
         Directory.CreateDirectory(dir);
-        File.AppendAllText(Path.Combine(dir, "goeasy.txt"), body + "\n");
+        lock (typeof(GoEasyStub)) File.AppendAllText(Path.Combine(dir, "goeasy.txt"), body + "\n");
         context.Response.ContentType = "application/json";
         context.Response.Write(body.Contains("\"channel\"") ? "{\"code\":200,\"content\":\"success\"}" : "{\"code\":400,\"content\":\"channel is required\"}");
     }

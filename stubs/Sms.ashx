@@ -25,7 +25,7 @@ public class SmsStub : IHttpHandler
             return;
         }
         Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.AppendAllText(file, (context.Request["content"] ?? "").Replace("\n", " ") + "\n");
+        lock (typeof(SmsStub)) File.AppendAllText(file, (context.Request["content"] ?? "").Replace("\n", " ") + "\n");
         context.Response.Write("{\"Result\":0,\"Message\":\"提交成功\",\"MsgID\":\"" + DateTime.Now.Ticks + "\"}");
     }
 

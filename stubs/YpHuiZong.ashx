@@ -11,7 +11,7 @@ public class YpHuiZongStub : IHttpHandler
         string body = new StreamReader(context.Request.InputStream).ReadToEnd();
         string dir = Path.Combine(HttpRuntime.AppDomainAppPath, "../.run/stubs");
         Directory.CreateDirectory(dir);
-        File.AppendAllText(Path.Combine(dir, "yphuizong.txt"), body + "\n");
+        lock (typeof(YpHuiZongStub)) File.AppendAllText(Path.Combine(dir, "yphuizong.txt"), body + "\n");
         context.Response.ContentType = "application/json";
         context.Response.Write("{\"status\":10001,\"msg\":\"ok\"}");
     }

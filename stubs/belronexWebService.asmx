@@ -14,7 +14,7 @@ public class BelronexWebService : WebService
     {
         string dir = Path.Combine(HttpRuntime.AppDomainAppPath, "../.run/stubs");
         Directory.CreateDirectory(dir);
-        File.AppendAllText(Path.Combine(dir, "regfenpei.txt"), uid + "\n");
+        lock (typeof(BelronexWebService)) File.AppendAllText(Path.Combine(dir, "regfenpei.txt"), uid + "\n");
         return uid > 0;
     }
 }
