@@ -34,7 +34,7 @@ namespace JDZJBLL
 
         private static string Cols(string other)
         {
-            return "select n.*, " + other + " as cxljdzj_otherUid, coalesce(nullif((select max(cxljdzj_name) from jdzj_company where cxljdzj_uid=" + other + "),''),nullif((select max(cxljdzj_name2) from jdzj_userbasicinfo where cxljdzj_uid=" + other
+            return "select n.*, " + other + " as cxljdzj_otherUid, coalesce(nullif((select max(cxljdzj_name) from jdzj_company where cxljdzj_uid>0 and cxljdzj_uid=" + other + "),''),nullif((select max(cxljdzj_name2) from jdzj_userbasicinfo where cxljdzj_uid=" + other
                 + "),''),(select cxljdzj_uname from jdzj_user where cxljdzj_id=" + other + "),'') as cxljdzj_otherName from jdzj_notice n where ";
         }
 
