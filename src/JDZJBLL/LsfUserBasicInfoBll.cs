@@ -256,7 +256,7 @@ namespace JDZJBLL
             }
             var d = Ret(10001, "ok", "data", u);
             d.Add("fansCount", SqlHelper.ScalarInt("select count(*) from jdzj_guanzhu where cxljdzj_gzuid=@uid", new { item.uid }));
-            d.Add("guanzhuCount", SqlHelper.ScalarInt("select count(*) from jdzj_guanzhu where cxljdzj_uid=@uid", new { item.uid }));
+            d.Add("guanzhuCount", SqlHelper.ScalarInt("select count(*) from jdzj_guanzhu where cxljdzj_uid=@uid and cxljdzj_gzType=0", new { item.uid }));
             return d;
         }
 

@@ -116,7 +116,7 @@ namespace JDZJBLL
         /// </summary>
         internal static YbhUserResult PageInfo(int uid, int myuid)
         {
-            var cols = ", (select count(*) from jdzj_guanzhu where cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_fansCount, (select count(*) from jdzj_guanzhu where cxljdzj_uid=u.cxljdzj_id) as cxljdzj_followCount"
+            var cols = ", (select count(*) from jdzj_guanzhu where cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_fansCount, (select count(*) from jdzj_guanzhu where cxljdzj_uid=u.cxljdzj_id and cxljdzj_gzType=0) as cxljdzj_followCount"
                 + ", (select count(*) from jdzj_like o" + ObjJoin + " where coalesce(n.cxljdzj_uid,w.cxljdzj_uid,v.cxljdzj_uid)=u.cxljdzj_id) as cxljdzj_likeCount"
                 + ", (select count(*) from jdzj_video where cxljdzj_uid=u.cxljdzj_id) as cxljdzj_videoCount, (select count(*) from jdzj_news where cxljdzj_uid=u.cxljdzj_id) as cxljdzj_newsCount"
                 + ", (select count(*) from jdzj_wenda where cxljdzj_uid=u.cxljdzj_id) as cxljdzj_wendaCount, (select count(*) from jdzj_guanzhu where cxljdzj_uid=@myuid and cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_isFollow";
