@@ -106,6 +106,7 @@ namespace Tests
             var fair = new { uid = a, gzType = 1, glID = 7 };
             Assert.Equal(10001, S(G("AddGuanzhuZhaopinhui", fair)));
             Assert.Equal(30004, S(G("ExistZhaopinhui", fair)));
+            Assert.Equal(0, (int)P("UserBasicInfo/GetByjHomeUserInfo", new { uid = a }, token)["guanzhuCount"]);
             Assert.Equal(10001, S(G("DelGuanzhuZhaopinhui", fair, token)));
         }
 
