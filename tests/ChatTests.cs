@@ -109,6 +109,8 @@ namespace Tests
             var (s, st, c, ct, cid) = Pair();
             C("UpdateBuheshiState", new { cid, state = 1 }, ct);
             Assert.Equal(cid, (int)C("GetContentBuheshirencaiListByPage", new { }, ct)["dataList"][0]["id"]);
+            C("DeleteConversation", new { cid }, ct);
+            Assert.Equal(0, (int)C("GetBuheshiCount", new { }, ct)["buheshiCount"]);
             Assert.Equal(30002, St(C("GetConversationListByPage", new { }, ct)));
             C("UpdateDislikeState", new { cid, state = 1 }, st);
             Assert.Equal(1, (int)C("GetDislikeCount", new { }, st)["dislikeCount"]);

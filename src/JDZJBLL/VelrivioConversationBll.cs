@@ -446,7 +446,7 @@ namespace JDZJBLL
 
         public Dictionary<string, object> GetBuheshiCount(ParaConversation item)
         {
-            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "buheshiCount", SqlHelper.ScalarInt("select count(*) from jdzj_conversation where cxljdzj_cuid=@me and cxljdzj_buheshi=1", new { me = Me("") }) } };
+            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "buheshiCount", SqlHelper.ScalarInt("select count(*) from jdzj_conversation where cxljdzj_cuid=@me and cxljdzj_cdel=0 and cxljdzj_buheshi=1", new { me = Me("") }) } };
         }
 
         /// <summary>
