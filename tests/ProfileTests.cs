@@ -22,6 +22,8 @@ namespace Tests
             var d = U("GetPersonalinformationBasicInfo2", new { uid }, token)["data"];
             Assert.Equal("李四", (string)d["name"]);
             Assert.Equal("2022-06", (string)d["graduationTime"]);
+            Assert.Equal(10001, S(U("UpdateUbAndAddResume", new { uid, name = "李四", birthday = "2000-02-02", provinceJZ = 2, cityJZ = 3, quaId = 5 }, token)));
+            Assert.Equal(1, (int)P("Resume/GetResumeList", new { uid }, token)["dataList"][0]["isdefault"]);
             Assert.Equal("请填写您的名字", (string)U("UpdateMustPersonalAccountBasicInfo4", new { uid1 = E("" + uid), name = "" }, token)["msg"]);
             Assert.Equal(30002, S(U("GetPersonalinformationBasicInfo2", new { uid = 999999 }, token)));
             Assert.Equal(30001, S(U("GetPersonalinformationBasicInfo2", new { uid }, null)));

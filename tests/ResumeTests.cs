@@ -53,6 +53,8 @@ namespace Tests
             Assert.Equal(30015, St(r));
             Assert.Equal("最多只能创建3个简历", (string)r["msg"]);
             Assert.Equal(30013, St(Api.Post("Resume/ByjCreateJobIntention", Form(uid, "四"), t)));
+            Ok("Resume/DelResume", new { uid, id }, t);
+            Assert.Equal((int)Api.Post("Resume/GetResumeList", new { uid }, t)["dataList"][0]["id"], (int)Api.Post("UserBasicInfo/GetResumeDefaultInfo", new { uid }, t)["data"]["rid"]);
         }
 
         [Fact]

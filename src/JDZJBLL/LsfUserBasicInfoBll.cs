@@ -174,7 +174,7 @@ namespace JDZJBLL
             {
                 return 0;
             }
-            return SqlHelper.Insert("insert into jdzj_resume (cxljdzj_uid,cxljdzj_refreshdate) values (@uid,now())", new { item.uid });
+            return SqlHelper.Insert("insert into jdzj_resume (cxljdzj_uid,cxljdzj_refreshdate,cxljdzj_isdefault) values (@uid,now(),@isdefault)", new { item.uid, isdefault = new LsfResumeBll().GetCount(item.uid) == 0 ? 1 : 0 });
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetResumeDefaultInfo(lsfUserResumeDefault item)
         {
-            var m = item == null ? null : SqlHelper.GetModel<lsfUserResumeDefault>("select b.cxljdzj_uid,b.cxljdzj_name,b.cxljdzj_photo,r.cxljdzj_id as cxljdzj_rid from jdzj_userbasicinfo b left join jdzj_resume r on r.cxljdzj_uid=b.cxljdzj_uid and r.cxljdzj_isdel=0 where b.cxljdzj_uid=@uid order by r.cxljdzj_isdefault desc,r.cxljdzj_id limit 1", new { item.uid });
+            var m = item == null ? null : SqlHelper.GetModel<lsfUserResumeDefault>("select b.cxljdzj_uid,b.cxljdzj_name,b.cxljdzj_photo,r.cxljdzj_id as cxljdzj_rid from jdzj_userbasicinfo b left join jdzj_resume r on r.cxljdzj_uid=b.cxljdzj_uid and r.cxljdzj_isdel=0 where b.cxljdzj_uid=@uid order by r.cxljdzj_isdefault desc,r.cxljdzj_id desc limit 1", new { item.uid });
             return m == null ? Ret(30001, "未查到数据") : Ret(10001, "ok", "data", m);
         }
 
