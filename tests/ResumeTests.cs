@@ -77,6 +77,9 @@ namespace Tests
             var job = "岗" + NewMobile();
             var (uid, t, id) = Seeker(job);
             Assert.Equal(id, (int)Api.Post("Resume/GetResumeByPageV2", Enc(new { keyword = job }))["dataList"][0]["id"]);
+            var (cid, ct, _) = Register(1);
+            Ok("Xianzhi/AddBlackList", new { uid, cid }, t);
+            Assert.Equal(30002, St(Api.Post("Resume/GetResumeByPageV2", Enc(new { keyword = job }), ct)));
             Ok("Resume/EditResumeState", new { uid, id, state = 1 }, t);
             Assert.Equal(30002, St(Api.Post("Resume/GetResumeByPageV2", Enc(new { keyword = job }))));
             Assert.Equal(0, (int)Api.Post("Resume/GetResumeButtonState", Enc(new { uid = uid + 1, id }))["canView"]);

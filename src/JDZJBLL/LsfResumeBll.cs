@@ -61,7 +61,7 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 按条件搜索公开简历
+        /// 按条件搜索公开简历（不含屏蔽了当前登录企业的求职者）
         /// </summary>
         private static Dictionary<string, object> Search(ParaResume p, string extra, string order)
         {
@@ -69,8 +69,8 @@ namespace JDZJBLL
             {
                 return Msg(30001, "参数有误");
             }
-            var args = new Dictionary<string, object> { { "keyword", p.keyword ?? "" }, { "sheng", p.sheng }, { "shi", p.shi }, { "jobid1", p.jobid1 }, { "jobid2", p.jobid2 }, { "wtid", p.wtid }, { "uid", p.uid }, { "id", p.id } };
-            return Page(Open + Filter + extra, args, p.page, p.pagesize, order);
+            var args = new Dictionary<string, object> { { "keyword", p.keyword ?? "" }, { "sheng", p.sheng }, { "shi", p.shi }, { "jobid1", p.jobid1 }, { "jobid2", p.jobid2 }, { "wtid", p.wtid }, { "uid", p.uid }, { "id", p.id }, { "viewer", TokenUid() } };
+            return Page(Open + Filter + " and r.cxljdzj_uid not in (select cxljdzj_uid from jdzj_xianzhi where cxljdzj_cid=@viewer)" + extra, args, p.page, p.pagesize, order);
         }
 
         /// <summary>
