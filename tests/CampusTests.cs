@@ -39,6 +39,7 @@ namespace Tests
             int bid = (int)E("NewsBaoming/GetBaomingCompanyListByPage", new { sxhid = fair }, school)["dataList"][0]["id"];
             Assert.Equal(30002, S(E("NewsBaoming/GetBaomingShuangxuanhuiListByPage", new { sxhid = fair })));
             Assert.Equal(30002, S(E("NewsBaoming/SetBaomingState", new { id = bid, state = 1 }, com)));
+            Assert.Equal(30002, S(P("XiaozhaoJobApply/AddXiaozhaoJobApply", new { type = 0, nid = fair, jobid = job }, stu)));
             Assert.Equal(10001, S(E("NewsBaoming/SetBaomingState", new { id = bid, state = 1 }, school)));
             Assert.Equal("王", (string)E("NewsBaoming/GetBaomingShuangxuanhuiListByPage", new { sxhid = fair })["dataList"][0]["lxr"]);
 

@@ -72,7 +72,7 @@ namespace JDZJBLL
             }
             var args = new { item.type, item.nid, item.jobid, uid = ZenlerixXuanjianghuiBll.Uid(), content = item.content ?? "" };
             int cuid = SqlHelper.ScalarInt("select b.cxljdzj_uid from jdzj_shuangxuanhuibaoming b join jdzj_releasejob j on j.cxljdzj_uid=b.cxljdzj_uid and find_in_set(j.cxljdzj_id, b.cxljdzj_jobids)"
-                + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and j.cxljdzj_id=@jobid limit 1", args);
+                + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and b.cxljdzj_state=1 and j.cxljdzj_id=@jobid limit 1", args);
             if (cuid <= 0)
             {
                 return ZenlerixXuanjianghuiBll.D(30002, "未查到数据");
