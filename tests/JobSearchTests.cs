@@ -103,8 +103,10 @@ namespace Tests
             Assert.Equal("取消关注成功", (string)G("AddOrCancelGuanzhu", new { uid = a, gzuid = b }, token)["msg"]);
             Assert.Equal(30003, S(G("AddOrCancelGuanzhu", new { uid = a, gzuid = 999999 }, token)));
 
-            var fair = new { uid = a, gzType = 1, glID = 7 };
+            var glID = (int)P("Search/JobFairSearch", new { keyword = "秋季大型招聘会" })["dataList"][0]["id"];
+            var fair = new { uid = a, gzType = 1, glID };
             Assert.Equal(10001, S(G("AddGuanzhuZhaopinhui", fair)));
+            Assert.Equal(glID, (int)G("GetUserShuangxuanhuiListByPage", new { uid = a })["dataList"][0]["id"]);
             Assert.Equal(30004, S(G("ExistZhaopinhui", fair)));
             Assert.Equal(0, (int)P("UserBasicInfo/GetByjHomeUserInfo", new { uid = a }, token)["guanzhuCount"]);
             Assert.Equal(10001, S(G("DelGuanzhuZhaopinhui", fair, token)));

@@ -104,7 +104,7 @@ namespace JDZJBLL
                 return new NewsResult { status = 30001, msg = "参数有误" };
             int page = item.page <= 0 ? 1 : item.page;
             int pagesize = item.pagesize <= 0 ? 10 : item.pagesize;
-            const string from = " from jdzj_guanzhu g join jdzj_news n on n.cxljdzj_id=g.cxljdzj_glID where g.cxljdzj_uid=@uid and g.cxljdzj_gzType>0 and n.cxljdzj_lx=3";
+            const string from = " from jdzj_guanzhu g join jdzj_news n on n.cxljdzj_id=g.cxljdzj_glID where g.cxljdzj_uid=@uid and g.cxljdzj_gzType>0 and n.cxljdzj_lx in (3,8)";
             var args = new { item.uid, skip = (page - 1) * pagesize, size = pagesize };
             int count = SqlHelper.ScalarInt("select count(*)" + from, args);
             if (count <= 0)
