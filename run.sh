@@ -51,12 +51,6 @@ http {
   client_body_temp_path $RUN/nginx-body;
   fastcgi_temp_path $RUN/nginx-fastcgi;
   proxy_temp_path $RUN/nginx-proxy;
-  # Mono's fastcgi server now and then leaves one of the first requests after a start unanswered:
-  # after 20 s without an answer nginx hands the request to the same server once more.
-  upstream mono {
-    server 127.0.0.1:$FCGI_PORT max_fails=0;
-    server 127.0.0.1:$FCGI_PORT max_fails=0 backup;
-  }
   server {
     listen 127.0.0.1:$HTTP_PORT;
     root $ROOT/src;
@@ -64,9 +58,7 @@ http {
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-      fastcgi_pass mono;
-      fastcgi_read_timeout 20s;
-      fastcgi_next_upstream error timeout non_idempotent;
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
     }
   }
 }
