@@ -20,11 +20,6 @@ namespace JDZJBLL
 
         private const string Order = " order by g.cxljdzj_sort, g.cxljdzj_id";
 
-        private static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         private static lsfGaoxiao Para(ParaEncrypt obj)
         {
             return obj == null ? null : AESOperator.DecryptJson<lsfGaoxiao>(obj.data);
@@ -47,9 +42,9 @@ namespace JDZJBLL
         {
             if (m == null)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var d = Msg(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["data"] = m;
             return d;
         }
@@ -89,7 +84,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetGaoxiaoInfo(ParaEncrypt obj)
         {
             var m = Para(obj);
-            return m == null || m.id <= 0 ? Msg(30001, "参数有误") : Data(ByjGetGaoxiaoInfo(m.id));
+            return m == null || m.id <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Data(ByjGetGaoxiaoInfo(m.id));
         }
 
         /// <summary>
@@ -117,9 +112,9 @@ namespace JDZJBLL
             var list = ByjGetGaoxiaoListByPage(obj);
             if (list.Count == 0)
             {
-                return Msg(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var d = Msg(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["count"] = SqlHelper.ScalarInt("select count(*) from jdzj_gaoxiao g" + Where, Args(obj));
             d["dataList"] = list;
             return d;
@@ -133,7 +128,7 @@ namespace JDZJBLL
             var m = Para(obj);
             if (m == null || string.IsNullOrWhiteSpace(m.name))
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new
             {
@@ -145,11 +140,11 @@ namespace JDZJBLL
             {
                 int id = SqlHelper.Insert("insert into jdzj_gaoxiao (cxljdzj_uid,cxljdzj_name,cxljdzj_lxid,cxljdzj_logo,cxljdzj_province,cxljdzj_city,cxljdzj_address,cxljdzj_intro,cxljdzj_lxr,cxljdzj_phone,cxljdzj_email)"
                     + " values (@uid,@name,@lxid,@logo,@province,@city,@address,@intro,@lxr,@phone,@email)", args);
-                return Msg(10001, id.ToString());
+                return LsfUserBasicInfoBll.Ret(10001, id.ToString());
             }
             SqlHelper.Execute("update jdzj_gaoxiao set cxljdzj_name=@name,cxljdzj_lxid=@lxid,cxljdzj_logo=@logo,cxljdzj_province=@province,cxljdzj_city=@city,cxljdzj_address=@address,cxljdzj_intro=@intro,"
                 + "cxljdzj_lxr=@lxr,cxljdzj_phone=@phone,cxljdzj_email=@email where cxljdzj_uid=@uid", args);
-            return Msg(10001, mine.id.ToString());
+            return LsfUserBasicInfoBll.Ret(10001, mine.id.ToString());
         }
 
         /// <summary>
@@ -160,7 +155,7 @@ namespace JDZJBLL
             var m = Mine();
             if (m == null || string.IsNullOrEmpty(m.province) || string.IsNullOrEmpty(m.city) || string.IsNullOrEmpty(m.lxr) || string.IsNullOrEmpty(m.phone))
             {
-                return Msg(30002, "未完善高校信息");
+                return LsfUserBasicInfoBll.Ret(30002, "未完善高校信息");
             }
             return Data(m);
         }
@@ -173,7 +168,7 @@ namespace JDZJBLL
             var m = Para(obj);
             if (m == null || m.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Data(SqlHelper.GetModel<lsfGaoxiao>("select cxljdzj_id, cxljdzj_name, cxljdzj_lxr, cxljdzj_phone, cxljdzj_email from jdzj_gaoxiao where cxljdzj_id=@id", new { m.id }));
         }
@@ -186,11 +181,11 @@ namespace JDZJBLL
             var m = Para(obj);
             if (m == null || string.IsNullOrWhiteSpace(m.lxr))
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_gaoxiao set cxljdzj_lxr=@lxr,cxljdzj_phone=@phone,cxljdzj_email=@email where cxljdzj_uid=@uid and @uid>0",
                 new { m.lxr, phone = m.phone ?? "", email = m.email ?? "", uid = Uid() });
-            return n > 0 ? Msg(10001, "ok") : Msg(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
     }
 }

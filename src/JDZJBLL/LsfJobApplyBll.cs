@@ -16,11 +16,6 @@ namespace JDZJBLL
         /// </summary>
         internal const string Sel = "select a.*,a.cxljdzj_jobid as cxljdzj_relid,j.cxljdzj_jobname,c.cxljdzj_name as cxljdzj_comname,r.cxljdzj_name,r.cxljdzj_detailsName from jdzj_jobapply a left join jdzj_releasejob j on j.cxljdzj_id=a.cxljdzj_jobid left join jdzj_company c on c.cxljdzj_uid=a.cxljdzj_cuid left join jdzj_resume r on r.cxljdzj_id=a.cxljdzj_resid";
 
-        internal static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         /// <summary>
         /// 分页列表：sql 不含 limit，args 中加入 skip、take
         /// </summary>
@@ -31,11 +26,11 @@ namespace JDZJBLL
             int count = SqlHelper.ScalarInt("select count(*) from (" + sql + ") t", args);
             if (count <= 0)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             args["skip"] = (page - 1) * pagesize;
             args["take"] = pagesize;
-            var r = Msg(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["count"] = count;
             r["dataList"] = SqlHelper.GetList<T>(sql + " limit @skip,@take", args);
             return r;
@@ -145,7 +140,7 @@ namespace JDZJBLL
             var p = item == null ? null : AESOperator.DecryptJson<lsfJobApply>(item.data);
             if (p == null || p.uid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page<lsfJobApply>(Sel + " where a.cxljdzj_uid=@uid order by a.cxljdzj_id desc", new Dictionary<string, object> { { "uid", p.uid } }, p.page, p.pagesize);
         }
@@ -159,14 +154,14 @@ namespace JDZJBLL
             var m = item == null ? null : SqlHelper.GetModel<lsfJobApply>(Sel + " where a.cxljdzj_id=@id and (a.cxljdzj_uid=@me or a.cxljdzj_cuid=@me)", new { item.id, me });
             if (m == null)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             if (m.cuid == me && m.state == 0)
             {
                 SqlHelper.Execute("update jdzj_jobapply set cxljdzj_state=1 where cxljdzj_id=@id", new { m.id });
                 m.state = 1;
             }
-            var r = Msg(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["data"] = m;
             return r;
         }
@@ -192,7 +187,7 @@ namespace JDZJBLL
             int downnum = SqlHelper.ScalarInt("select v.cxljdzj_downnum from jdzj_user u left join jdzj_uservip uv on uv.cxljdzj_uid=u.cxljdzj_id join jdzj_vip v on v.cxljdzj_id=(case when uv.cxljdzj_enddate>now() then uv.cxljdzj_vipid else (select min(cxljdzj_id) from jdzj_vip where cxljdzj_level=0 and cxljdzj_type=u.cxljdzj_type) end) where u.cxljdzj_id=@uid", new { uid });
             int used = SqlHelper.ScalarInt("select count(*) from jdzj_downloadresume where cxljdzj_uid=@uid and cxljdzj_paytype=1 and cxljdzj_addtime>=curdate()", new { uid });
             var product = LsfUserVipBll.Product("resume");
-            var r = Msg(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["isdown"] = SqlHelper.ScalarInt("select cxljdzj_id from jdzj_downloadresume where cxljdzj_uid=@uid and cxljdzj_resid=@resid limit 1", new { uid, resid });
             r["times"] = downnum > used ? downnum - used : 0;
             r["integral"] = LsfUserVipBll.Balance(uid, 1);
@@ -207,7 +202,7 @@ namespace JDZJBLL
         {
             if (item == null || item.resid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Quota(LsfUserVipBll.LoginUid(), item.resid);
         }
@@ -227,11 +222,11 @@ namespace JDZJBLL
         {
             if (item == null || item.resid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_resume where cxljdzj_id=@resid and cxljdzj_isdel=0", new { item.resid }) <= 0)
             {
-                return Msg(30002, "简历不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "简历不存在");
             }
             int uid = LsfUserVipBll.LoginUid();
             var q = Quota(uid, item.resid);
@@ -249,10 +244,10 @@ namespace JDZJBLL
                 }
                 else
                 {
-                    return Msg(30003, "下载次数与积分不足");
+                    return LsfUserBasicInfoBll.Ret(30003, "下载次数与积分不足");
                 }
             }
-            return Msg(10001, id.ToString());
+            return LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -271,7 +266,7 @@ namespace JDZJBLL
             var p = item == null ? null : AESOperator.DecryptJson<lsfJobApply>(item.data);
             if (p == null)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page<lsfJobApply>("select j.cxljdzj_id as cxljdzj_relid,j.cxljdzj_uid as cxljdzj_cuid,j.cxljdzj_jobname,(select count(*) from jdzj_jobapply a where a.cxljdzj_jobid=j.cxljdzj_id) as cxljdzj_applycount from jdzj_releasejob j where j.cxljdzj_uid=@uid order by j.cxljdzj_id desc",
                 new Dictionary<string, object> { { "uid", LsfUserVipBll.LoginUid() } }, p.page, p.pagesize);
@@ -285,7 +280,7 @@ namespace JDZJBLL
             var p = item == null ? null : AESOperator.DecryptJson<lsfJobApply>(item.data);
             if (p == null || p.relid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page<lsfJobApply>(Sel + " where a.cxljdzj_jobid=@relid and a.cxljdzj_cuid=@uid order by a.cxljdzj_id desc",
                 new Dictionary<string, object> { { "relid", p.relid }, { "uid", LsfUserVipBll.LoginUid() } }, p.page, p.pagesize);

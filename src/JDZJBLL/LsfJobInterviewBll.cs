@@ -82,9 +82,9 @@ namespace JDZJBLL
             var m = item == null ? null : SqlHelper.GetModel<lsfJobInterview>(Sel + " where i.cxljdzj_id=@id and (i.cxljdzj_uid=@me or i.cxljdzj_cuid=@me)", new { item.id, me });
             if (m == null)
             {
-                return LsfJobApplyBll.Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var r = LsfJobApplyBll.Msg(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["data"] = m;
             return r;
         }
@@ -110,7 +110,7 @@ namespace JDZJBLL
         {
             if (item == null || (item.uid <= 0 && item.cuid <= 0))
             {
-                return LsfJobApplyBll.Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return LsfJobApplyBll.Page<lsfJobInterview>(Sel + " where (@uid=0 or i.cxljdzj_uid=@uid) and (@cuid=0 or i.cxljdzj_cuid=@cuid) order by i.cxljdzj_id desc",
                 new Dictionary<string, object> { { "uid", item.uid }, { "cuid", item.cuid } }, item.page, item.pagesize);

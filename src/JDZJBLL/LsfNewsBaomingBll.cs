@@ -17,11 +17,6 @@ namespace JDZJBLL
         private const string Cols = "select b.*, c.cxljdzj_name as cxljdzj_companyname, n.cxljdzj_title from jdzj_shuangxuanhuibaoming b join jdzj_news n on n.cxljdzj_id=b.cxljdzj_sxhid"
             + " left join jdzj_company c on c.cxljdzj_uid=b.cxljdzj_uid where b.cxljdzj_type=0";
 
-        private static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         private static int Uid()
         {
             var u = GenerateToken.GetTokenModel("");
@@ -35,7 +30,7 @@ namespace JDZJBLL
         {
             if (m == null || m.sxhid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int p, size;
             YbhUserBll.Paging(m.page, m.pagesize, out p, out size);
@@ -43,9 +38,9 @@ namespace JDZJBLL
             var list = SqlHelper.GetList<lsfNewsBaoming>(Cols + " and b.cxljdzj_sxhid=@sxhid" + cond + " order by b.cxljdzj_id desc limit @skip,@size", args);
             if (list.Count == 0)
             {
-                return Msg(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var d = Msg(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["count"] = SqlHelper.ScalarInt("select count(*) from (" + Cols + " and b.cxljdzj_sxhid=@sxhid" + cond + ") t", args);
             d["dataList"] = list;
             return d;
@@ -102,11 +97,11 @@ namespace JDZJBLL
             var m = obj == null ? null : AESOperator.DecryptJson<lsfNewsBaoming>(obj.data);
             if (m == null || m.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_shuangxuanhuibaoming b join jdzj_news n on n.cxljdzj_id=b.cxljdzj_sxhid set b.cxljdzj_state=@state where b.cxljdzj_id=@id and b.cxljdzj_type=0 and n.cxljdzj_uid=@uid",
                 new { m.id, m.state, uid = Uid() });
-            return n > 0 ? Msg(10001, "ok") : Msg(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -117,14 +112,14 @@ namespace JDZJBLL
             var m = obj == null ? null : AESOperator.DecryptJson<lsfNewsBaoming>(obj.data);
             if (m == null || m.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var data = SqlHelper.GetModel<lsfNewsBaoming>(Cols + " and b.cxljdzj_id=@id", new { m.id });
             if (data == null)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var d = Msg(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["data"] = data;
             return d;
         }

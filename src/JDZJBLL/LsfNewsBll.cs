@@ -18,17 +18,12 @@ namespace JDZJBLL.News
         /// </summary>
         private const string AreaCond = " and (@province='' or n.cxljdzj_province=@province) and (@city='' or n.cxljdzj_city=@city)";
 
-        private static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         /// <summary>
         /// 资讯结果转为字典
         /// </summary>
         private static Dictionary<string, object> Dict(NewsResult r)
         {
-            var d = Msg(r.status, r.msg);
+            var d = LsfUserBasicInfoBll.Ret(r.status, r.msg);
             if (r.dataList != null)
             {
                 d["count"] = r.count;
@@ -62,7 +57,7 @@ namespace JDZJBLL.News
             var m = Para(obj);
             if (m == null)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Dict(YbhNewsBll.List(lx, AreaCond, order, m.keyword, m.page, m.pagesize, Args(m.province, m.city)));
         }
@@ -74,7 +69,7 @@ namespace JDZJBLL.News
         {
             if (m == null || string.IsNullOrWhiteSpace(m.title))
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new
             {
@@ -85,11 +80,11 @@ namespace JDZJBLL.News
             {
                 int id = SqlHelper.Insert("insert into jdzj_news (cxljdzj_uid,cxljdzj_lx,cxljdzj_title,cxljdzj_content,cxljdzj_pic,cxljdzj_address,cxljdzj_province,cxljdzj_city,cxljdzj_starttime,cxljdzj_endtime)"
                     + " values (@uid,@lx,@title,@content,@pic,@address,@province,@city,@starttime,@endtime)", args);
-                return Msg(10001, id.ToString());
+                return LsfUserBasicInfoBll.Ret(10001, id.ToString());
             }
             int n = SqlHelper.Execute("update jdzj_news set cxljdzj_title=@title,cxljdzj_content=@content,cxljdzj_pic=@pic,cxljdzj_address=@address,cxljdzj_province=@province,cxljdzj_city=@city,"
                 + "cxljdzj_starttime=@starttime,cxljdzj_endtime=@endtime where cxljdzj_id=@id and cxljdzj_lx=@lx and cxljdzj_uid=@uid", args);
-            return n > 0 ? Msg(10001, m.id.ToString()) : Msg(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, m.id.ToString()) : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -167,7 +162,7 @@ namespace JDZJBLL.News
         public Dictionary<string, object> EditShuangxuanhui(ParaEncrypt obj)
         {
             var m = Para(obj);
-            return m == null || m.id <= 0 ? Msg(30001, "参数有误") : Save(3, m);
+            return m == null || m.id <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Save(3, m);
         }
 
         /// <summary>
@@ -213,10 +208,10 @@ namespace JDZJBLL.News
             var m = Para(obj);
             if (m == null || m.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("delete from jdzj_news where cxljdzj_id=@id and cxljdzj_lx=5 and cxljdzj_uid=@uid", new { m.id, uid = GenerateToken.GetTokenModel("").id });
-            return n > 0 ? Msg(10001, "删除成功") : Msg(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>

@@ -16,14 +16,14 @@ namespace JDZJBLL
         {
             if (item == null || item.nid <= 0 || item.uid <= 0 || string.IsNullOrEmpty(item.pic))
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_shejiaonews where cxljdzj_id=@nid and cxljdzj_uid=@uid", item) <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30002, "动态不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "动态不存在");
             }
             var id = SqlHelper.Insert("insert into jdzj_newspic (cxljdzj_nid,cxljdzj_uid,cxljdzj_pic,cxljdzj_sort) values (@nid,@uid,@pic,@sort)", item);
-            return LsfShejiaoNewsBll.Ret(10001, "ok", "id", id);
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "id", id);
         }
 
         /// <summary>
@@ -33,10 +33,10 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.uid <= 0 || string.IsNullOrEmpty(item.pic))
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return SqlHelper.Execute("update jdzj_newspic set cxljdzj_pic=@pic,cxljdzj_sort=@sort where cxljdzj_id=@id and cxljdzj_uid=@uid", item) > 0
-                ? LsfShejiaoNewsBll.Ret(10001, "修改成功") : LsfShejiaoNewsBll.Ret(30002, "修改失败");
+                ? LsfUserBasicInfoBll.Ret(10001, "修改成功") : LsfUserBasicInfoBll.Ret(30002, "修改失败");
         }
 
         /// <summary>
@@ -46,10 +46,10 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.uid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return SqlHelper.Execute("delete from jdzj_newspic where cxljdzj_id=@id and cxljdzj_uid=@uid", item) > 0
-                ? LsfShejiaoNewsBll.Ret(10001, "删除成功") : LsfShejiaoNewsBll.Ret(30002, "删除失败");
+                ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "删除失败");
         }
     }
 }

@@ -15,11 +15,6 @@ namespace JDZJBLL
         /// </summary>
         private const string From = " from jdzj_newspinglun p join jdzj_news n on n.cxljdzj_id=p.cxljdzj_nid left join jdzj_user u on u.cxljdzj_id=p.cxljdzj_uid left join jdzj_userbasicinfo b on b.cxljdzj_uid=p.cxljdzj_uid";
 
-        private static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         /// <summary>
         /// 评论分页：where 以 " where" 开头，参数 nid
         /// </summary>
@@ -32,9 +27,9 @@ namespace JDZJBLL
                 + From + where + " order by " + order + " limit @skip,@size", args);
             if (list.Count == 0)
             {
-                return Msg(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var d = Msg(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["count"] = SqlHelper.ScalarInt("select count(*)" + From + where, args);
             d["dataList"] = list;
             return d;
@@ -81,7 +76,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetNewsPinglunListByPage(lsfNewsPinglun item)
         {
-            return item == null || item.nid <= 0 ? Msg(30001, "参数有误") : Page(item, " where p.cxljdzj_nid=@nid", "p.cxljdzj_id desc");
+            return item == null || item.nid <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Page(item, " where p.cxljdzj_nid=@nid", "p.cxljdzj_id desc");
         }
 
         /// <summary>

@@ -26,11 +26,6 @@ namespace JDZJBLL
         /// </summary>
         private const string Filter = " and (@keyword='' or r.cxljdzj_name like concat('%',@keyword,'%') or r.cxljdzj_detailsName like concat('%',@keyword,'%')) and (@sheng=0 or r.cxljdzj_sheng=@sheng) and (@shi=0 or r.cxljdzj_shi=@shi) and (@jobid1=0 or r.cxljdzj_jobid1=@jobid1) and (@jobid2=0 or r.cxljdzj_jobid2=@jobid2) and (@wtid=0 or r.cxljdzj_wtid=@wtid)";
 
-        private static Dictionary<string, object> Msg(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         private static ParaResume Para(ParaEncrypt item)
         {
             return item == null ? null : AESOperator.DecryptJson<ParaResume>(item.data);
@@ -54,7 +49,7 @@ namespace JDZJBLL
             int count = SqlHelper.ScalarInt("select count(*) from jdzj_resume r left join jdzj_userbasicinfo b on b.cxljdzj_uid=r.cxljdzj_uid where" + where, args);
             if (count <= 0)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             var list = SqlHelper.GetList<lsfResume>(Sel + " where" + where + " order by " + order + " limit @skip,@take", args);
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "count", count }, { "dataList", list } };
@@ -67,7 +62,7 @@ namespace JDZJBLL
         {
             if (p == null)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new Dictionary<string, object> { { "keyword", p.keyword ?? "" }, { "sheng", p.sheng }, { "shi", p.shi }, { "jobid1", p.jobid1 }, { "jobid2", p.jobid2 }, { "wtid", p.wtid }, { "uid", p.uid }, { "id", p.id }, { "viewer", TokenUid() } };
             return Page(Open + Filter + " and r.cxljdzj_uid not in (select cxljdzj_uid from jdzj_xianzhi where cxljdzj_cid=@viewer)" + extra, args, p.page, p.pagesize, order);
@@ -288,15 +283,15 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || string.IsNullOrEmpty(item.name))
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int max = dataConversion.FormateInt(System.Configuration.ConfigurationManager.AppSettings["maxResumeCount"], 0);
             if (GetCount(item.uid) >= max)
             {
-                return Msg(30002, "最多只能创建" + max + "个简历");
+                return LsfUserBasicInfoBll.Ret(30002, "最多只能创建" + max + "个简历");
             }
             int id = SqlHelper.Insert("insert into jdzj_resume (cxljdzj_uid,cxljdzj_name,cxljdzj_isdefault,cxljdzj_byj) values (@uid,@name,@isdefault,1)", new { item.uid, item.name, isdefault = GetCount(item.uid) == 0 ? 1 : 0 });
-            return id <= 0 ? Msg(30003, "添加失败") : Msg(10001, id.ToString());
+            return id <= 0 ? LsfUserBasicInfoBll.Ret(30003, "添加失败") : LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -306,16 +301,16 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int max = dataConversion.FormateInt(System.Configuration.ConfigurationManager.AppSettings["maxResumeCount"], 0);
             if (GetCount(item.uid) >= max)
             {
-                return Msg(30002, "最多只能创建" + max + "个简历");
+                return LsfUserBasicInfoBll.Ret(30002, "最多只能创建" + max + "个简历");
             }
             int id = SqlHelper.Insert("insert into jdzj_resume (cxljdzj_uid,cxljdzj_name,cxljdzj_byj,cxljdzj_detailsName,cxljdzj_detailsName2,cxljdzj_jnid,cxljdzj_jobid1,cxljdzj_jobid2,cxljdzj_sheng,cxljdzj_shi,cxljdzj_zhen,cxljdzj_xiang,cxljdzj_wtid,cxljdzj_goalScore,cxljdzj_fujian,cxljdzj_video) select cxljdzj_uid,cxljdzj_name,1,cxljdzj_detailsName,cxljdzj_detailsName2,cxljdzj_jnid,cxljdzj_jobid1,cxljdzj_jobid2,cxljdzj_sheng,cxljdzj_shi,cxljdzj_zhen,cxljdzj_xiang,cxljdzj_wtid,cxljdzj_goalScore,cxljdzj_fujian,cxljdzj_video from jdzj_resume where cxljdzj_uid=@uid and cxljdzj_id=@id and cxljdzj_isdel=0",
                 new { item.uid, item.id });
-            return id <= 0 ? Msg(30003, "简历不存在") : Msg(10001, id.ToString());
+            return id <= 0 ? LsfUserBasicInfoBll.Ret(30003, "简历不存在") : LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -408,7 +403,7 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             p.jobid2 = SqlHelper.ScalarInt("select cxljdzj_jobid2 from jdzj_resume where cxljdzj_id=@id", new { p.id });
             return Search(p, " and r.cxljdzj_id<>@id", "r.cxljdzj_tuijian desc,r.cxljdzj_refreshdate desc");
@@ -429,7 +424,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page(Open + " and r.cxljdzj_video<>'' and b.cxljdzj_gaoxiaoid>0 and (@gaoxiaoid=0 or b.cxljdzj_gaoxiaoid=@gaoxiaoid)", new Dictionary<string, object> { { "gaoxiaoid", item.gaoxiaoid } }, item.page, item.pagesize, "r.cxljdzj_refreshdate desc,r.cxljdzj_id desc");
         }
@@ -441,10 +436,10 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int count = GetCount(item.uid);
-            return count <= 0 ? Msg(30002, "未创建简历") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "count", count } };
+            return count <= 0 ? LsfUserBasicInfoBll.Ret(30002, "未创建简历") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "count", count } };
         }
 
         /// <summary>
@@ -454,12 +449,12 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<lsfResume>("select * from jdzj_resume where cxljdzj_id=@id and cxljdzj_isdel=0", new { item.id });
             if (m == null)
             {
-                return Msg(30002, "简历不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "简历不存在");
             }
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "state", m.state }, { "refreshstate", m.refreshstate }, { "isdefault", m.isdefault } };
         }
@@ -472,12 +467,12 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<lsfResume>("select * from jdzj_resume where cxljdzj_id=@id and cxljdzj_isdel=0", new { p.id });
             if (m == null)
             {
-                return Msg(30002, "简历不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "简历不存在");
             }
             bool self = p.uid > 0 && p.uid == m.uid;
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "isSelf", self ? 1 : 0 }, { "canView", self || m.state == 0 ? 1 : 0 }, { "hasFujian", string.IsNullOrEmpty(m.fujian) ? 0 : 1 } };
@@ -501,17 +496,17 @@ namespace JDZJBLL
             int uid = TokenUid();
             if (p == null || p.rpouid <= 0 || p.rpouid == uid)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_user where cxljdzj_id=@rpouid", new { p.rpouid }) <= 0)
             {
-                return Msg(30002, "报名对象不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "报名对象不存在");
             }
             if (SqlHelper.Execute("update jdzj_user set cxljdzj_rpouid=@rpouid where cxljdzj_id=@uid", new { p.rpouid, uid }) <= 0)
             {
-                return Msg(30003, "报名失败");
+                return LsfUserBasicInfoBll.Ret(30003, "报名失败");
             }
-            return Msg(10001, "报名成功");
+            return LsfUserBasicInfoBll.Ret(10001, "报名成功");
         }
 
         /// <summary>
@@ -530,13 +525,13 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.id <= 0 || p.refreshstate < 0 || p.refreshstate > 1)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.Execute("update jdzj_resume set cxljdzj_refreshstate=@refreshstate where cxljdzj_uid=@uid and cxljdzj_id=@id and cxljdzj_isdel=0", new { p.refreshstate, uid = TokenUid(), p.id }) <= 0)
             {
-                return Msg(30002, "设置失败");
+                return LsfUserBasicInfoBll.Ret(30002, "设置失败");
             }
-            return Msg(10001, "设置成功");
+            return LsfUserBasicInfoBll.Ret(10001, "设置成功");
         }
 
         /// <summary>
@@ -546,9 +541,9 @@ namespace JDZJBLL
         {
             if (SqlHelper.Execute("update jdzj_resume set cxljdzj_isdel=1,cxljdzj_isdefault=0 where cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid = TokenUid() }) <= 0)
             {
-                return Msg(30002, "没有可删除的简历");
+                return LsfUserBasicInfoBll.Ret(30002, "没有可删除的简历");
             }
-            return Msg(10001, "删除成功");
+            return LsfUserBasicInfoBll.Ret(10001, "删除成功");
         }
 
         /// <summary>
@@ -559,7 +554,7 @@ namespace JDZJBLL
             var m = SqlHelper.GetModel<lsfResume>(Sel + " where r.cxljdzj_uid=@uid and r.cxljdzj_isdel=0 order by r.cxljdzj_isdefault desc,r.cxljdzj_id desc limit 1", new { uid = TokenUid() });
             if (m == null)
             {
-                return Msg(30002, "未创建简历");
+                return LsfUserBasicInfoBll.Ret(30002, "未创建简历");
             }
             var filled = new[] { !string.IsNullOrEmpty(m.ubname), !string.IsNullOrEmpty(m.detailsName), m.jobid2 > 0, m.shi > 0, m.wtid > 0, m.jnid > 0, !string.IsNullOrEmpty(m.goalScore), !string.IsNullOrEmpty(m.fujian), !string.IsNullOrEmpty(m.video), m.quaid > 0 };
             int n = 0;
@@ -587,7 +582,7 @@ namespace JDZJBLL
             var list = SqlHelper.GetList<lsfResumeMoney>("select * from jdzj_resumemoney order by cxljdzj_id");
             if (list.Count <= 0)
             {
-                return Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "dataList", list } };
         }
@@ -600,12 +595,12 @@ namespace JDZJBLL
             var p = Para(obj);
             if (p == null || p.id <= 0)
             {
-                return Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<lsfVResume>(Sel + " where r.cxljdzj_id=@id and r.cxljdzj_isdel=0 and (r.cxljdzj_state=0 or r.cxljdzj_uid=@uid)", new { p.id, uid = TokenUid() });
             if (m == null)
             {
-                return Msg(30002, "简历不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "简历不存在");
             }
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "title", m.ubname + "的简历：" + m.name }, { "content", m.detailsName }, { "data", m } };
         }

@@ -23,11 +23,6 @@ namespace JDZJBLL
         /// </summary>
         private const string Order = "(n.cxljdzj_isjing=1 and n.cxljdzj_jingend>now()) desc, n.cxljdzj_id desc";
 
-        internal static Dictionary<string, object> Ret(int status, string msg, string key = null, object value = null)
-        {
-            return LsfUserBasicInfoBll.Ret(status, msg, key, value);
-        }
-
         internal static T Decrypt<T>(ParaEncrypt obj) where T : class
         {
             return obj == null || string.IsNullOrEmpty(obj.data) ? null : AESOperator.DecryptJson<T>(obj.data);
@@ -45,9 +40,9 @@ namespace JDZJBLL
             var list = SqlHelper.GetList<T>(cols + from + " order by " + order + " limit @skip,@size", args);
             if (list.Count == 0)
             {
-                return Ret(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var d = Ret(10001, "ok", "dataList", list);
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok", "dataList", list);
             d["count"] = SqlHelper.ScalarInt("select count(*)" + from, args);
             return d;
         }
@@ -105,10 +100,10 @@ namespace JDZJBLL
             var list = SqlHelper.GetList<lsfShejiaoNews>(Cols + From + " where n.cxljdzj_id=@id", new { id });
             if (list.Count == 0)
             {
-                return Ret(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             Pics(list);
-            var d = Ret(10001, "ok", "data", list[0]);
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok", "data", list[0]);
             d["stowCount"] = SqlHelper.ScalarInt("select count(*) from jdzj_stow where cxljdzj_type=4 and cxljdzj_objid=@id", new { id });
             d["commentCount"] = SqlHelper.ScalarInt("select count(*) from jdzj_comment where cxljdzj_type=4 and cxljdzj_objid=@id", new { id });
             return d;
@@ -121,7 +116,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = Args(item.uid);
             args["lx"] = item.lx;
@@ -136,9 +131,9 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || string.IsNullOrEmpty(item.title) || string.IsNullOrEmpty(item.content))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return Ret(10001, "ok", "id", Add(item, item.lx > 0 ? item.lx : 2));
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "id", Add(item, item.lx > 0 ? item.lx : 2));
         }
 
         /// <summary>
@@ -146,7 +141,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetShejiaoNewsInfo(ParaShejiaoNews item)
         {
-            return item == null || item.id <= 0 ? Ret(30001, "参数有误") : Info(item.id);
+            return item == null || item.id <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Info(item.id);
         }
 
         /// <summary>
@@ -156,14 +151,14 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.Execute("delete from jdzj_shejiaonews where cxljdzj_id=@id and cxljdzj_uid=@uid", new { item.id, item.uid }) <= 0)
             {
-                return Ret(30002, "删除失败");
+                return LsfUserBasicInfoBll.Ret(30002, "删除失败");
             }
             SqlHelper.Execute("delete from jdzj_newspic where cxljdzj_nid=@id; delete from jdzj_stow where cxljdzj_type=4 and cxljdzj_objid=@id; delete from jdzj_comment where cxljdzj_type=4 and cxljdzj_objid=@id; delete from jdzj_like where cxljdzj_type=4 and cxljdzj_objid=@id", new { item.id });
-            return Ret(10001, "删除成功");
+            return LsfUserBasicInfoBll.Ret(10001, "删除成功");
         }
 
         /// <summary>
@@ -174,7 +169,7 @@ namespace JDZJBLL
             double lng, lat;
             if (item == null || !double.TryParse(item.lng, out lng) || !double.TryParse(item.lat, out lat))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = Args();
             args["lng"] = lng;
@@ -190,7 +185,7 @@ namespace JDZJBLL
         {
             if (item == null || string.IsNullOrEmpty(item.ids))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = Args();
             args["ids"] = item.ids.Replace(" ", "");
@@ -204,7 +199,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return News(" where n.cxljdzj_lx=2 and n.cxljdzj_uid in (select cxljdzj_gzuid from jdzj_guanzhu where cxljdzj_uid=@uid)", item.page, item.pagesize, Args(item.uid));
         }
@@ -217,9 +212,9 @@ namespace JDZJBLL
             var item = Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.uid <= 0 || (string.IsNullOrEmpty(item.content) && string.IsNullOrEmpty(item.pics)))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return Ret(10001, "ok", "id", Add(item, 1));
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "id", Add(item, 1));
         }
 
         /// <summary>
@@ -229,7 +224,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = Args(item.uid);
             args["city"] = item.city ?? "";
@@ -245,7 +240,7 @@ namespace JDZJBLL
             var item = Decrypt<ParaShejiaoNews>(obj);
             if (item == null)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return News(" where n.cxljdzj_lx=1 and (@uid=0 or n.cxljdzj_uid=@uid)", item.page, item.pagesize, Args(item.uid));
         }
@@ -258,7 +253,7 @@ namespace JDZJBLL
             var item = Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return News(" where n.cxljdzj_uid=@uid and (@lx=0 or n.cxljdzj_lx=@lx)", item.page, item.pagesize, new Dictionary<string, object> { { "uid", item.uid }, { "lx", item.lx } });
         }
@@ -271,13 +266,13 @@ namespace JDZJBLL
             var item = Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var uid = item.uid;
             var name = SqlHelper.Scalar(nameSql, new { uid });
             if (name == null)
             {
-                return Ret(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             var data = new Dictionary<string, object>
             {
@@ -291,7 +286,7 @@ namespace JDZJBLL
             {
                 data["fansCount"] = SqlHelper.ScalarInt("select count(*) from jdzj_guanzhu where cxljdzj_gzuid=@uid", new { uid });
             }
-            return Ret(10001, "ok", "data", data);
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "data", data);
         }
 
         private const string UserName = "select coalesce(nullif(b.cxljdzj_name2,''), u.cxljdzj_uname) from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id where u.cxljdzj_id=@uid limit 1";
@@ -315,7 +310,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetShuoshuoNewsInfo(ParaEncrypt obj)
         {
             var item = Decrypt<ParaShejiaoNews>(obj);
-            return item == null || item.id <= 0 ? Ret(30001, "参数有误") : Info(item.id);
+            return item == null || item.id <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Info(item.id);
         }
 
         /// <summary>
@@ -327,9 +322,9 @@ namespace JDZJBLL
             var tables = new[] { "", "jdzj_comment", "jdzj_newspic", "jdzj_like" };
             if (item == null || item.id <= 0 || item.uid <= 0 || item.type < 1 || item.type > 3)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return SqlHelper.Execute("delete from " + tables[item.type] + " where cxljdzj_id=@id and cxljdzj_uid=@uid", new { item.id, item.uid }) > 0 ? Ret(10001, "删除成功") : Ret(30002, "删除失败");
+            return SqlHelper.Execute("delete from " + tables[item.type] + " where cxljdzj_id=@id and cxljdzj_uid=@uid", new { item.id, item.uid }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "删除失败");
         }
     }
 }

@@ -19,21 +19,21 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.nid <= 0 || item.days <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_shejiaonews where cxljdzj_id=@nid and cxljdzj_uid=@uid", item) <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30002, "动态不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "动态不存在");
             }
             var money = SqlHelper.Scalar("select cxljdzj_money from jdzj_jiajingprice where cxljdzj_days=@days", item);
             if (money == null)
             {
-                return LsfShejiaoNewsBll.Ret(30003, "没有该加精天数");
+                return LsfUserBasicInfoBll.Ret(30003, "没有该加精天数");
             }
             var orderno = "JJ" + DateTime.Now.ToString("yyyyMMddHHmmss") + new Random().Next(1000, 9999);
             var id = SqlHelper.Insert("insert into jdzj_shejiaonewsorder (cxljdzj_orderno,cxljdzj_uid,cxljdzj_nid,cxljdzj_days,cxljdzj_money) values (@orderno,@uid,@nid,@days,@money)",
                 new { orderno, item.uid, item.nid, item.days, money });
-            return LsfShejiaoNewsBll.Ret(10001, "ok", "data", SqlHelper.GetModel<lsfShejiaoNewsOrder>(Cols + " from jdzj_shejiaonewsorder o left join jdzj_shejiaonews n on n.cxljdzj_id=o.cxljdzj_nid where o.cxljdzj_id=@id", new { id }));
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "data", SqlHelper.GetModel<lsfShejiaoNewsOrder>(Cols + " from jdzj_shejiaonewsorder o left join jdzj_shejiaonews n on n.cxljdzj_id=o.cxljdzj_nid where o.cxljdzj_id=@id", new { id }));
         }
 
         private static Dictionary<string, object> Orders(string where, int page, int pagesize, Dictionary<string, object> args)
@@ -48,7 +48,7 @@ namespace JDZJBLL
         {
             if (item == null || item.nid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Orders(" where o.cxljdzj_nid=@nid", item.page, item.pagesize, new Dictionary<string, object> { { "nid", item.nid } });
         }
@@ -60,7 +60,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Orders(" where o.cxljdzj_uid=@uid", item.page, item.pagesize, new Dictionary<string, object> { { "uid", item.uid } });
         }

@@ -19,7 +19,7 @@ namespace JDZJBLL
             int uid = dataConversion.FormateInt(req["uid"], 0), cuid = dataConversion.FormateInt(req["cuid"], 0);
             if (uid <= 0 || cuid <= 0)
             {
-                return LsfJobApplyBll.Msg(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (!string.IsNullOrEmpty(req["video"]))
             {
@@ -35,9 +35,9 @@ namespace JDZJBLL
             }
             if (list.Count == 0)
             {
-                return LsfJobApplyBll.Msg(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var r = LsfJobApplyBll.Msg(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["dataList"] = list;
             return r;
         }

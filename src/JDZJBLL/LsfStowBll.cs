@@ -16,18 +16,18 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.objid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.Execute("delete from jdzj_stow where cxljdzj_uid=@uid and cxljdzj_objid=@objid and cxljdzj_type=4", item) > 0)
             {
-                return LsfShejiaoNewsBll.Ret(10001, "取消收藏成功", "isStow", 0);
+                return LsfUserBasicInfoBll.Ret(10001, "取消收藏成功", "isStow", 0);
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_shejiaonews where cxljdzj_id=@objid", item) <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30002, "动态不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "动态不存在");
             }
             SqlHelper.Execute("insert into jdzj_stow (cxljdzj_uid,cxljdzj_objid,cxljdzj_type) values (@uid,@objid,4)", item);
-            return LsfShejiaoNewsBll.Ret(10001, "收藏成功", "isStow", 1);
+            return LsfUserBasicInfoBll.Ret(10001, "收藏成功", "isStow", 1);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return LsfShejiaoNewsBll.Page<lsfShejiaoNews>("select n.*, coalesce(nullif(b.cxljdzj_name2,''), u.cxljdzj_uname) as cxljdzj_name, b.cxljdzj_photo",
                 " from jdzj_stow o join jdzj_shejiaonews n on n.cxljdzj_id=o.cxljdzj_objid left join jdzj_user u on u.cxljdzj_id=n.cxljdzj_uid left join jdzj_userbasicinfo b on b.cxljdzj_uid=n.cxljdzj_uid where o.cxljdzj_type=4 and o.cxljdzj_uid=@uid",

@@ -9,14 +9,9 @@ namespace JDZJBLL
     /// </summary>
     internal static class ShangchengEnvelope
     {
-        public static Dictionary<string, object> Fail(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         public static Dictionary<string, object> List<T>(List<T> list, int count)
         {
-            return list.Count == 0 ? Fail(30002, "返回数据为空") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "dataList", list }, { "count", count } };
+            return list.Count == 0 ? LsfUserBasicInfoBll.Ret(30002, "返回数据为空") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "dataList", list }, { "count", count } };
         }
     }
 }

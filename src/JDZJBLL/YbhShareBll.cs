@@ -22,7 +22,7 @@ namespace JDZJBLL
             var m = SqlHelper.GetModel<lsfShareText>("select * from jdzj_share where cxljdzj_lx=@lx limit 1", new { lx });
             if (m == null)
             {
-                return LsfShejiaoNewsBll.Ret(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             var data = new Dictionary<string, object>
             {
@@ -31,7 +31,7 @@ namespace JDZJBLL
                 { "pic", pic == null || pic.ToString() == "" ? m.pic : pic.ToString() },
                 { "url", string.Format(m.url, id, type) }
             };
-            return LsfShejiaoNewsBll.Ret(10001, "ok", "data", data);
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "data", data);
         }
 
         /// <summary>
@@ -41,11 +41,11 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.type < 1 || item.type >= Tables.Length)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var pic = item.type == 2 ? "'' as cxljdzj_pic" : "cxljdzj_pic";
             var m = SqlHelper.GetModel<lsfShareText>("select cxljdzj_title, " + pic + " from " + Tables[item.type] + " where cxljdzj_id=@id", new { item.id });
-            return m == null ? LsfShejiaoNewsBll.Ret(30002, "未查到数据") : Share(2, item.id, item.type, m.title, m.pic);
+            return m == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : Share(2, item.id, item.type, m.title, m.pic);
         }
 
         /// <summary>
@@ -56,10 +56,10 @@ namespace JDZJBLL
             var item = LsfShejiaoNewsBll.Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.uid <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var name = SqlHelper.Scalar("select cxljdzj_name from jdzj_company where cxljdzj_uid=@uid limit 1", new { item.uid });
-            return name == null ? LsfShejiaoNewsBll.Ret(30002, "未查到数据")
+            return name == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据")
                 : Share(3, item.uid, 0, name, SqlHelper.Scalar("select cxljdzj_pic from jdzj_zhuyepic where cxljdzj_uid=@uid order by cxljdzj_id limit 1", new { item.uid }));
         }
 
@@ -79,10 +79,10 @@ namespace JDZJBLL
             var item = LsfShejiaoNewsBll.Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.id <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<lsfShareText>("select cxljdzj_title, cxljdzj_pic from jdzj_zhibo where cxljdzj_id=@id", new { item.id });
-            return m == null ? LsfShejiaoNewsBll.Ret(30002, "未查到数据") : Share(4, item.id, 0, m.title, m.pic);
+            return m == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : Share(4, item.id, 0, m.title, m.pic);
         }
 
         /// <summary>
@@ -93,10 +93,10 @@ namespace JDZJBLL
             var item = LsfShejiaoNewsBll.Decrypt<ParaShejiaoNews>(obj);
             if (item == null || item.id <= 0)
             {
-                return LsfShejiaoNewsBll.Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<lsfShareText>("select cxljdzj_title, cxljdzj_pic from jdzj_video where cxljdzj_id=@id", new { item.id });
-            return m == null ? LsfShejiaoNewsBll.Ret(30002, "未查到数据") : Share(5, item.id, 3, m.title, m.pic);
+            return m == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : Share(5, item.id, 3, m.title, m.pic);
         }
     }
 }

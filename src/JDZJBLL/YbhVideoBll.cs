@@ -22,18 +22,13 @@ namespace JDZJBLL
         private const string From = " from jdzj_video v left join jdzj_videotype t on t.cxljdzj_id=v.cxljdzj_typeid left join jdzj_user u on u.cxljdzj_id=v.cxljdzj_uid"
             + " left join jdzj_userbasicinfo b on b.cxljdzj_uid=v.cxljdzj_uid left join jdzj_company c on c.cxljdzj_uid=v.cxljdzj_uid";
 
-        private static Dictionary<string, object> R(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         private static Dictionary<string, object> ListResult(object list, int count)
         {
             if (count <= 0)
             {
-                return R(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var r = R(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["dataList"] = list;
             r["count"] = count;
             return r;
@@ -104,7 +99,7 @@ namespace JDZJBLL
         {
             if (item == null || item.cid <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new Dictionary<string, object> { { "cid", item.cid } };
             return Page(" where v.cxljdzj_typeid=" + XspType + " and (v.cxljdzj_uid=@cid or exists (select 1 from jdzj_xsprelation r where r.cxljdzj_vid=v.cxljdzj_id and r.cxljdzj_cid=@cid))", "v.cxljdzj_id desc", item.page, item.pagesize, args);
@@ -127,7 +122,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page(" where v.cxljdzj_uid=@uid", "v.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object> { { "uid", item.uid } });
         }
@@ -149,7 +144,7 @@ namespace JDZJBLL
             var v = item == null ? null : GetModel(item.id);
             if (v == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<ybhVideo>(Cols + From + " where v.cxljdzj_state=1 and v.cxljdzj_typeid=@typeid and v.cxljdzj_id<>@id order by v.cxljdzj_view desc, v.cxljdzj_id desc limit @size",
                 new { v.typeid, v.id, size = item.pagesize <= 0 || item.pagesize > 100 ? 10 : item.pagesize });
@@ -163,15 +158,15 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var v = GetModel(item.id);
             if (v == null)
             {
-                return R(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             v.isSignUp = SqlHelper.ScalarInt("select count(*) from jdzj_videosignup where cxljdzj_vid=@id and cxljdzj_uid=@uid", new { item.id, item.uid });
-            var r = R(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["data"] = v;
             return r;
         }
@@ -215,15 +210,15 @@ namespace JDZJBLL
         {
             if (item == null || string.IsNullOrEmpty(item.title) || string.IsNullOrEmpty(item.url))
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_videotype where cxljdzj_id=@typeid", new { typeid }) <= 0)
             {
-                return R(30002, "视频类型不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "视频类型不存在");
             }
             int id = SqlHelper.Insert("insert into jdzj_video (cxljdzj_uid,cxljdzj_typeid,cxljdzj_title,cxljdzj_pic,cxljdzj_url,cxljdzj_content) values (@uid,@typeid,@title,@pic,@url,@content)",
                 new { uid = TokenUid(), typeid, item.title, pic = item.pic ?? "", item.url, content = item.content ?? "" });
-            return R(10001, id.ToString());
+            return LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -235,13 +230,13 @@ namespace JDZJBLL
                 new { uid = TokenUid() });
             if (u == null || u.state != 0)
             {
-                return R(30002, "账号不可用");
+                return LsfUserBasicInfoBll.Ret(30002, "账号不可用");
             }
             if (u.typeid == 1 && string.IsNullOrEmpty(u.comName))
             {
-                return R(30003, "请先完善企业信息");
+                return LsfUserBasicInfoBll.Ret(30003, "请先完善企业信息");
             }
-            return R(10001, "ok");
+            return LsfUserBasicInfoBll.Ret(10001, "ok");
         }
 
         /// <summary>
@@ -267,9 +262,9 @@ namespace JDZJBLL
         {
             if (item == null || item.cid <= 0 || GetModel(item.vid) == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return R(10001, AddRelation(item.vid, item.cid, item.jobids).ToString());
+            return LsfUserBasicInfoBll.Ret(10001, AddRelation(item.vid, item.cid, item.jobids).ToString());
         }
 
         /// <summary>
@@ -281,10 +276,10 @@ namespace JDZJBLL
             var v = item == null ? null : GetModel(item.vid);
             if (v == null || v.uid != cid)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             SqlHelper.Execute("delete from jdzj_xsprelation where cxljdzj_vid=@vid and cxljdzj_cid=@cid", new { item.vid, cid });
-            return R(10001, AddRelation(item.vid, cid, item.jobids).ToString());
+            return LsfUserBasicInfoBll.Ret(10001, AddRelation(item.vid, cid, item.jobids).ToString());
         }
 
         private static int AddRelation(int vid, int cid, string jobids)
@@ -307,10 +302,10 @@ namespace JDZJBLL
             var args = new { id = item == null ? 0 : item.id, uid = TokenUid() };
             if (SqlHelper.Execute("delete from jdzj_video where cxljdzj_id=@id and cxljdzj_uid=@uid", args) <= 0)
             {
-                return R(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             SqlHelper.Execute("delete from jdzj_xsprelation where cxljdzj_vid=@id; delete from jdzj_videosignup where cxljdzj_vid=@id; delete from jdzj_videoview where cxljdzj_vid=@id", args);
-            return R(10001, "删除成功");
+            return LsfUserBasicInfoBll.Ret(10001, "删除成功");
         }
 
         /// <summary>
@@ -319,7 +314,7 @@ namespace JDZJBLL
         public Dictionary<string, object> DeleteXspRelation(ParaVideo item)
         {
             return SqlHelper.Execute("delete from jdzj_xsprelation where cxljdzj_vid=@id and cxljdzj_cid=@cid", new { id = item == null ? 0 : item.id, cid = TokenUid() }) > 0
-                ? R(10001, "删除成功") : R(30002, "未查到数据");
+                ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -328,7 +323,7 @@ namespace JDZJBLL
         public Dictionary<string, object> UpdateXspView(ParaVideo item)
         {
             return SqlHelper.Execute("update jdzj_video set cxljdzj_view=cxljdzj_view+1 where cxljdzj_id=@id", new { id = item == null ? 0 : item.id }) > 0
-                ? R(10001, "ok") : R(30002, "未查到数据");
+                ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -338,9 +333,9 @@ namespace JDZJBLL
         {
             if (item == null || item.view < 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return SqlHelper.Execute("update jdzj_video set cxljdzj_view=@view where cxljdzj_id=@id", new { item.id, item.view }) > 0 ? R(10001, "ok") : R(30002, "未查到数据");
+            return SqlHelper.Execute("update jdzj_video set cxljdzj_view=@view where cxljdzj_id=@id", new { item.id, item.view }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -351,10 +346,10 @@ namespace JDZJBLL
             var v = item == null ? null : GetModel(item.id);
             if (v == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("insert ignore into jdzj_videosignup (cxljdzj_vid,cxljdzj_uid,cxljdzj_cuid) values (@vid,@uid,@cuid)", new { vid = v.id, uid = TokenUid(), cuid = v.uid });
-            return n > 0 ? R(10001, "报名成功") : R(30003, "您已报名");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "报名成功") : LsfUserBasicInfoBll.Ret(30003, "您已报名");
         }
 
         /// <summary>
@@ -364,7 +359,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int p, size;
             YbhUserBll.Paging(item.page, item.pagesize, out p, out size);
@@ -382,9 +377,9 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || (item.state != 0 && item.state != 1))
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return SqlHelper.Execute("update jdzj_videosignup set cxljdzj_state=@state where cxljdzj_id=@id", new { item.id, item.state }) > 0 ? R(10001, "ok") : R(30002, "未查到数据");
+            return SqlHelper.Execute("update jdzj_videosignup set cxljdzj_state=@state where cxljdzj_id=@id", new { item.id, item.state }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -395,10 +390,10 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || GetModel(p.id) == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             SqlHelper.Execute("insert into jdzj_videoview (cxljdzj_vid,cxljdzj_uid) values (@id,@uid); update jdzj_video set cxljdzj_view=cxljdzj_view+1 where cxljdzj_id=@id", new { p.id, p.uid });
-            return R(10001, "ok");
+            return LsfUserBasicInfoBll.Ret(10001, "ok");
         }
 
         /// <summary>
@@ -409,10 +404,10 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.id <= 0 || p.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return SqlHelper.Execute("update jdzj_video set cxljdzj_isQixuan=@isQixuan where cxljdzj_id=@id and cxljdzj_uid=@uid", new { p.id, p.uid, p.isQixuan }) > 0
-                ? R(10001, "修改成功") : R(30002, "未查到数据");
+                ? LsfUserBasicInfoBll.Ret(10001, "修改成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         private static ParaVideo Para(ParaEncrypt item)

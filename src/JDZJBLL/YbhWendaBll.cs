@@ -30,11 +30,6 @@ namespace JDZJBLL
 
         private const string UFrom = " from jdzj_user u left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id";
 
-        private static Dictionary<string, object> Ret(int status, string msg, string key = null, object value = null)
-        {
-            return LsfShejiaoNewsBll.Ret(status, msg, key, value);
-        }
-
         private static Dictionary<string, object> Args(string key, object value)
         {
             return new Dictionary<string, object> { { key, value } };
@@ -52,7 +47,7 @@ namespace JDZJBLL
 
         private static Dictionary<string, object> Data(ybhWenda m)
         {
-            return m == null ? Ret(30002, "未查到数据") : Ret(10001, "ok", "data", m);
+            return m == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : LsfUserBasicInfoBll.Ret(10001, "ok", "data", m);
         }
 
         private static ybhWenda Question(int id)
@@ -67,7 +62,7 @@ namespace JDZJBLL
         {
             if (id <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             SqlHelper.Execute("update jdzj_wendaanswer set cxljdzj_hits=cxljdzj_hits+1 where cxljdzj_id=@id", new { id });
             return Data(SqlHelper.GetModel<ybhWenda>(ACols + AFrom + " where a.cxljdzj_id=@id", new { id }));
@@ -80,19 +75,19 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.wid <= 0 || string.IsNullOrEmpty(item.content))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (Question(item.wid) == null)
             {
-                return Ret(30002, "问题不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "问题不存在");
             }
             if (isquick == 1 && SqlHelper.ScalarInt("select count(*) from jdzj_wendaanswer where cxljdzj_wid=@wid and cxljdzj_isquick=1", new { item.wid }) > 0)
             {
-                return Ret(30003, "已被抢答");
+                return LsfUserBasicInfoBll.Ret(30003, "已被抢答");
             }
             var id = SqlHelper.Insert("insert into jdzj_wendaanswer (cxljdzj_wid,cxljdzj_uid,cxljdzj_content,cxljdzj_isquick) values (@wid,@uid,@content,@isquick)", new { item.wid, item.uid, item.content, isquick });
             SqlHelper.Execute("update jdzj_wendainvite set cxljdzj_isread=1 where cxljdzj_wid=@wid and cxljdzj_touid=@uid", new { item.wid, item.uid });
-            return Ret(10001, "ok", "id", id);
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "id", id);
         }
 
         /// <summary>
@@ -100,7 +95,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetWendaByPage(ParaWenda item)
         {
-            return item == null ? Ret(30001, "参数有误") : Questions("", "w.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
+            return item == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Questions("", "w.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -111,9 +106,9 @@ namespace JDZJBLL
             var q = item == null || item.id <= 0 ? null : Question(item.id);
             if (q == null)
             {
-                return item == null || item.id <= 0 ? Ret(30001, "参数有误") : Ret(30002, "未查到数据");
+                return item == null || item.id <= 0 ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var d = Ret(10001, "ok", "data", q);
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok", "data", q);
             d["dataList"] = SqlHelper.GetList<ybhWenda>(ACols + AFrom + " where a.cxljdzj_wid=@id order by a.cxljdzj_id", new { item.id });
             return d;
         }
@@ -129,9 +124,9 @@ namespace JDZJBLL
             }
             if (item == null || item.uid <= 0 || string.IsNullOrEmpty(item.title))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            return Ret(10001, "ok", "id", SqlHelper.Insert("insert into jdzj_wenda (cxljdzj_uid,cxljdzj_title,cxljdzj_content) values (@uid,@title,@content)", new { item.uid, item.title, content = item.content ?? "" }));
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "id", SqlHelper.Insert("insert into jdzj_wenda (cxljdzj_uid,cxljdzj_title,cxljdzj_content) values (@uid,@title,@content)", new { item.uid, item.title, content = item.content ?? "" }));
         }
 
         public Dictionary<string, object> AddQuickAnswer(ParaWendaPublish item) { return AddAnswer(item, 1); }
@@ -143,7 +138,7 @@ namespace JDZJBLL
         {
             if (item == null || item.wid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return LsfShejiaoNewsBll.Page<ybhWenda>(UCols, " from jdzj_wendainvite i join jdzj_user u on u.cxljdzj_id=i.cxljdzj_touid left join jdzj_userbasicinfo b on b.cxljdzj_uid=u.cxljdzj_id where i.cxljdzj_wid=@wid",
                 "i.cxljdzj_id desc", item.page, item.pagesize, Args("wid", item.wid));
@@ -156,13 +151,13 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.wid <= 0 || item.touid <= 0 || item.uid == item.touid)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (Question(item.wid) == null || SqlHelper.ScalarInt("select count(*) from jdzj_user where cxljdzj_id=@touid", item) <= 0)
             {
-                return Ret(30002, "问题或用户不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "问题或用户不存在");
             }
-            return SqlHelper.Execute("insert ignore into jdzj_wendainvite (cxljdzj_wid,cxljdzj_uid,cxljdzj_touid) values (@wid,@uid,@touid)", item) > 0 ? Ret(10001, "邀请成功") : Ret(30003, "已邀请过");
+            return SqlHelper.Execute("insert ignore into jdzj_wendainvite (cxljdzj_wid,cxljdzj_uid,cxljdzj_touid) values (@wid,@uid,@touid)", item) > 0 ? LsfUserBasicInfoBll.Ret(10001, "邀请成功") : LsfUserBasicInfoBll.Ret(30003, "已邀请过");
         }
 
         /// <summary>
@@ -172,7 +167,7 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             SqlHelper.Execute("update jdzj_wenda set cxljdzj_hits=cxljdzj_hits+1 where cxljdzj_id=@id", new { item.id });
             return Data(Question(item.id));
@@ -185,7 +180,7 @@ namespace JDZJBLL
         {
             if (item == null || item.wid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Answers(" where a.cxljdzj_wid=@wid", item.type == 1 ? "a.cxljdzj_zan desc, a.cxljdzj_hits desc, a.cxljdzj_id desc" : "a.cxljdzj_id desc", item.page, item.pagesize, Args("wid", item.wid));
         }
@@ -197,7 +192,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = Args("id", item.id);
             args["kw"] = "%" + (item.keyword ?? "") + "%";
@@ -209,7 +204,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetTopQuestionList(ParaNewsDetail item)
         {
-            return item == null ? Ret(30001, "参数有误") : Questions(" where w.cxljdzj_istop=1", "w.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
+            return item == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Questions(" where w.cxljdzj_istop=1", "w.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -217,7 +212,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetQuestionListByPage(ParaNewsDetail item)
         {
-            return item == null ? Ret(30001, "参数有误") : Questions(" where (@uid=0 or w.cxljdzj_uid=@uid)", "w.cxljdzj_istop desc, w.cxljdzj_id desc", item.page, item.pagesize, Args("uid", item.uid));
+            return item == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Questions(" where (@uid=0 or w.cxljdzj_uid=@uid)", "w.cxljdzj_istop desc, w.cxljdzj_id desc", item.page, item.pagesize, Args("uid", item.uid));
         }
 
         /// <summary>
@@ -227,7 +222,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Questions(" join jdzj_wendainvite i on i.cxljdzj_wid=w.cxljdzj_id where i.cxljdzj_touid=@uid", "i.cxljdzj_id desc", item.page, item.pagesize, Args("uid", item.uid));
         }
@@ -239,7 +234,7 @@ namespace JDZJBLL
         {
             if (item == null || string.IsNullOrEmpty(item.keyword))
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Questions(" where (w.cxljdzj_title like @kw or w.cxljdzj_content like @kw)", "w.cxljdzj_id desc", item.page, item.pagesize, Args("kw", "%" + item.keyword + "%"));
         }
@@ -251,10 +246,10 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var n = SqlHelper.Execute("update jdzj_wendainvite set cxljdzj_isread=1 where cxljdzj_touid=@uid and cxljdzj_isread=0 and (@id=0 or cxljdzj_wid=@id)", new { item.uid, item.id });
-            return Ret(10001, "ok", "count", n);
+            return LsfUserBasicInfoBll.Ret(10001, "ok", "count", n);
         }
 
         /// <summary>
@@ -264,7 +259,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return LsfShejiaoNewsBll.Page<ybhWenda>(UCols, UFrom + " where u.cxljdzj_id in (select cxljdzj_uid from jdzj_wendaanswer)", "cxljdzj_answers desc, cxljdzj_hits desc, u.cxljdzj_id", item.page, item.pagesize, new Dictionary<string, object>());
         }
@@ -276,7 +271,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var m = SqlHelper.GetModel<ybhWenda>(UCols + UFrom + " where u.cxljdzj_id=@uid", new { item.uid });
             var d = Data(m);
@@ -294,7 +289,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return Ret(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Answers(" where a.cxljdzj_uid=@uid", "a.cxljdzj_id desc", item.page, item.pagesize, Args("uid", item.uid));
         }
@@ -305,7 +300,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetryList(ParaWenda item)
         {
             var list = SqlHelper.GetList<ybhWenda>(ACols + AFrom + " order by a.cxljdzj_hits desc, a.cxljdzj_id desc limit 10");
-            return list.Count == 0 ? Ret(30002, "未查到数据") : Ret(10001, "ok", "dataList", list);
+            return list.Count == 0 ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : LsfUserBasicInfoBll.Ret(10001, "ok", "dataList", list);
         }
 
         /// <summary>
@@ -313,7 +308,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetryByPage(ParaWenda item)
         {
-            return item == null ? Ret(30001, "参数有误") : Answers("", "a.cxljdzj_hits desc, a.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
+            return item == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Answers("", "a.cxljdzj_hits desc, a.cxljdzj_id desc", item.page, item.pagesize, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -321,7 +316,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetryDetail(ParaWenda item)
         {
-            return item == null ? Ret(30001, "参数有误") : Answer(item.id);
+            return item == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : Answer(item.id);
         }
     }
 }

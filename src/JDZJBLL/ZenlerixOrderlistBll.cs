@@ -16,12 +16,12 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.proid <= 0 || string.IsNullOrEmpty(item.tel))
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var pro = SqlHelper.GetModel<zenlerixShangchengProduct>("select p.*,concat(z.cxljdzj_name,' ',p.cxljdzj_name) as cxljdzj_name from jdzj_shangchengproduct p join jdzj_shangchengproductzu z on z.cxljdzj_id=p.cxljdzj_zuid where p.cxljdzj_id=@proid", new { item.proid });
             if (pro == null)
             {
-                return ShangchengEnvelope.Fail(30002, "产品不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "产品不存在");
             }
             int num = item.num <= 0 ? 1 : item.num;
             item.id = SqlHelper.Insert("insert into jdzj_orderlist (cxljdzj_uid,cxljdzj_zuid,cxljdzj_proid,cxljdzj_proname,cxljdzj_num,cxljdzj_price,cxljdzj_name,cxljdzj_tel,cxljdzj_address) values (@uid,@zuid,@proid,@proname,@num,@price,@name,@tel,@address)",
@@ -36,7 +36,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             var args = new { item.uid, skip = (pageIndex - 1) * pageSize, size = pageSize };
@@ -50,7 +50,7 @@ namespace JDZJBLL
         public object GetOrderInfo(zenlerixOrderlist item)
         {
             var model = item == null || item.id <= 0 ? null : SqlHelper.GetModel<zenlerixOrderlist>("select * from jdzj_orderlist where cxljdzj_id=@id and cxljdzj_uid=@uid", new { item.id, item.uid });
-            return model == null ? ShangchengEnvelope.Fail(30002, "未查到数据") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
+            return model == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
         }
 
         /// <summary>
@@ -60,10 +60,10 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.uid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_orderlist set cxljdzj_state=1 where cxljdzj_id=@id and cxljdzj_uid=@uid", new { item.id, item.uid });
-            return n > 0 ? ShangchengEnvelope.Fail(10001, "ok") : ShangchengEnvelope.Fail(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
     }
 }

@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null || item.zuid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<zenlerixShangchengProduct>("select * from jdzj_shangchengproduct where cxljdzj_zuid=@zuid order by cxljdzj_id", new { item.zuid });
             return ShangchengEnvelope.List(list, list.Count);

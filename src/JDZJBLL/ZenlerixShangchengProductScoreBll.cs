@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null || item.zuid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             var args = new { item.zuid, skip = (pageIndex - 1) * pageSize, size = pageSize };
@@ -32,21 +32,21 @@ namespace JDZJBLL
             var para = obj == null ? null : ZenlerixComm.AESOperator.DecryptJson<zenlerixShangchengProductScore>(obj.data);
             if (para == null || para.uid <= 0 || para.orderid <= 0 || para.score <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var order = SqlHelper.GetModel<zenlerixOrderlist>("select * from jdzj_orderlist where cxljdzj_id=@orderid and cxljdzj_uid=@uid", new { para.orderid, para.uid });
             if (order == null)
             {
-                return ShangchengEnvelope.Fail(30002, "订单不存在");
+                return LsfUserBasicInfoBll.Ret(30002, "订单不存在");
             }
             if (order.pingjia > 0)
             {
-                return ShangchengEnvelope.Fail(30003, "订单已评价");
+                return LsfUserBasicInfoBll.Ret(30003, "订单已评价");
             }
             SqlHelper.Insert("insert into jdzj_shangchengproductscore (cxljdzj_uid,cxljdzj_orderid,cxljdzj_zuid,cxljdzj_score,cxljdzj_content) values (@uid,@orderid,@zuid,@score,@content)",
                 new { para.uid, para.orderid, order.zuid, para.score, content = para.content ?? "" });
             SqlHelper.Execute("update jdzj_orderlist set cxljdzj_pingjia=1 where cxljdzj_id=@orderid", new { para.orderid });
-            return ShangchengEnvelope.Fail(10001, "评价成功");
+            return LsfUserBasicInfoBll.Ret(10001, "评价成功");
         }
     }
 }

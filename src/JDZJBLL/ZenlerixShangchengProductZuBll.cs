@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             var args = new { item.pid, item.productcatid, skip = (pageIndex - 1) * pageSize, size = pageSize };
@@ -32,7 +32,7 @@ namespace JDZJBLL
         {
             if (item == null)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<zenlerixShangchengProductZu>("select cxljdzj_id,cxljdzj_pid,cxljdzj_name from jdzj_shangchengproductzu where cxljdzj_pid=@pid order by cxljdzj_sort,cxljdzj_id", new { item.pid });
             return ShangchengEnvelope.List(list, list.Count);

@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null || item.ypid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             var args = new { item.ypid, skip = (pageIndex - 1) * pageSize, size = pageSize };

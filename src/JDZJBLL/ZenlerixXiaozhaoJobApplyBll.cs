@@ -41,10 +41,10 @@ namespace JDZJBLL
             var m = Para(item);
             if (m == null || m.id <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("delete from jdzj_xiaozhaojobapply where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = ZenlerixXuanjianghuiBll.Uid() });
-            return n > 0 ? ZenlerixXuanjianghuiBll.D(10001, "删除成功") : ZenlerixXuanjianghuiBll.D(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace JDZJBLL
             var m = Para(item);
             if (m == null || m.nid <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new Dictionary<string, object> { { "cuid", ZenlerixXuanjianghuiBll.Uid() }, { "type", m.type }, { "nid", m.nid } };
             return ZenlerixXuanjianghuiBll.Page<zenlerixXiaozhaoJobApply>(Select, From + "a.cxljdzj_cuid=@cuid and a.cxljdzj_type=@type and a.cxljdzj_nid=@nid", " order by a.cxljdzj_id desc", args, m.page, m.pagesize);
@@ -68,18 +68,18 @@ namespace JDZJBLL
         {
             if (item == null || item.nid <= 0 || item.jobid <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new { item.type, item.nid, item.jobid, uid = ZenlerixXuanjianghuiBll.Uid(), content = item.content ?? "" };
             int cuid = SqlHelper.ScalarInt("select b.cxljdzj_uid from jdzj_shuangxuanhuibaoming b join jdzj_releasejob j on j.cxljdzj_uid=b.cxljdzj_uid and find_in_set(j.cxljdzj_id, b.cxljdzj_jobids)"
                 + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and b.cxljdzj_state=1 and j.cxljdzj_id=@jobid limit 1", args);
             if (cuid <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             int n = SqlHelper.Execute("insert ignore into jdzj_xiaozhaojobapply (cxljdzj_type,cxljdzj_nid,cxljdzj_jobid,cxljdzj_cuid,cxljdzj_uid,cxljdzj_content) values (@type,@nid,@jobid,@cuid,@uid,@content)",
                 new { args.type, args.nid, args.jobid, cuid, args.uid, args.content });
-            return n > 0 ? ZenlerixXuanjianghuiBll.D(10001, "投递成功") : ZenlerixXuanjianghuiBll.D(30002, "已投递");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "投递成功") : LsfUserBasicInfoBll.Ret(30002, "已投递");
         }
     }
 }

@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (nid <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixXiaozhaoJob>("select j.cxljdzj_id, j.cxljdzj_uid, j.cxljdzj_jobname, j.cxljdzj_salary, j.cxljdzj_num, j.cxljdzj_edu, j.cxljdzj_address, j.cxljdzj_content, b.cxljdzj_type, b.cxljdzj_sxhid as cxljdzj_nid"
                 + " from jdzj_shuangxuanhuibaoming b join jdzj_releasejob j on j.cxljdzj_uid=b.cxljdzj_uid and find_in_set(j.cxljdzj_id, b.cxljdzj_jobids)"

@@ -22,11 +22,6 @@ namespace JDZJBLL
 
         private const string Order = " order by x.cxljdzj_starttime desc, x.cxljdzj_id desc";
 
-        internal static Dictionary<string, object> D(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         /// <summary>
         /// 列表结果：有数据时 10001 带 dataList，否则 30002
         /// </summary>
@@ -34,9 +29,9 @@ namespace JDZJBLL
         {
             if (list.Count == 0)
             {
-                return D(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var d = D(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["dataList"] = list;
             return d;
         }
@@ -62,9 +57,9 @@ namespace JDZJBLL
             var list = SqlHelper.GetList<T>(select + from + order + " limit @skip,@size", args);
             if (list.Count == 0)
             {
-                return D(30002, "返回数据为空");
+                return LsfUserBasicInfoBll.Ret(30002, "返回数据为空");
             }
-            var d = D(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["count"] = SqlHelper.ScalarInt("select count(*) " + from, args);
             d["dataList"] = list;
             return d;
@@ -92,20 +87,20 @@ namespace JDZJBLL
         {
             if (id <= 0)
             {
-                return D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new { id, uid = Uid() };
             var m = SqlHelper.GetModel<zenlerixXuanjianghui>(Select + From + "x.cxljdzj_id=@id and " + cond, args);
             if (m == null)
             {
-                return D(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             if (published)
             {
                 SqlHelper.Execute("update jdzj_xuanjianghui set cxljdzj_hits=cxljdzj_hits+1 where cxljdzj_id=@id", args);
                 m.hits++;
             }
-            var d = D(10001, "ok");
+            var d = LsfUserBasicInfoBll.Ret(10001, "ok");
             d["data"] = m;
             return d;
         }
@@ -117,7 +112,7 @@ namespace JDZJBLL
         {
             if (m == null || string.IsNullOrWhiteSpace(m.title))
             {
-                return D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var args = new
             {
@@ -128,11 +123,11 @@ namespace JDZJBLL
             {
                 int id = SqlHelper.Insert("insert into jdzj_xuanjianghui (cxljdzj_uid,cxljdzj_gxid,cxljdzj_type,cxljdzj_title,cxljdzj_companyname,cxljdzj_pic,cxljdzj_content,cxljdzj_address,cxljdzj_province,cxljdzj_city,cxljdzj_url,cxljdzj_starttime,cxljdzj_endtime,cxljdzj_state)"
                     + " values (@uid,@gxid,@type,@title,@companyname,@pic,@content,@address,@province,@city,@url,@starttime,@endtime,@state)", args);
-                return D(10001, id.ToString());
+                return LsfUserBasicInfoBll.Ret(10001, id.ToString());
             }
             int n = SqlHelper.Execute("update jdzj_xuanjianghui set cxljdzj_gxid=@gxid,cxljdzj_type=@type,cxljdzj_title=@title,cxljdzj_companyname=@companyname,cxljdzj_pic=@pic,cxljdzj_content=@content,cxljdzj_address=@address,"
                 + "cxljdzj_province=@province,cxljdzj_city=@city,cxljdzj_url=@url,cxljdzj_starttime=@starttime,cxljdzj_endtime=@endtime,cxljdzj_state=@state where cxljdzj_id=@id and cxljdzj_uid=@uid", args);
-            return n > 0 ? D(10001, m.id.ToString()) : D(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, m.id.ToString()) : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -141,7 +136,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetListByPage(ParaEncrypt obj)
         {
             var m = Para(obj);
-            return m == null ? D(30001, "参数有误") : List(m, Published + " and x.cxljdzj_type=@type");
+            return m == null ? LsfUserBasicInfoBll.Ret(30001, "参数有误") : List(m, Published + " and x.cxljdzj_type=@type");
         }
 
         /// <summary>
@@ -152,10 +147,10 @@ namespace JDZJBLL
             var m = Para(obj);
             if (m == null || m.id <= 0)
             {
-                return D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_xuanjianghui set cxljdzj_status=@status where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, status = m.status == 1 ? 1 : 0, uid = Uid() });
-            return n > 0 ? D(10001, "ok") : D(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -191,10 +186,10 @@ namespace JDZJBLL
             var m = Para(obj);
             if (m == null || m.id <= 0)
             {
-                return D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("delete from jdzj_xuanjianghui where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = Uid() });
-            return n > 0 ? D(10001, "删除成功") : D(30002, "未查到数据");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>

@@ -17,10 +17,10 @@ namespace JDZJBLL.Yp
             var para = item == null ? null : ZenlerixComm.AESOperator.DecryptJson<zenlerixShangchengYp>(item.data);
             if (para == null || para.ypid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var model = SqlHelper.GetModel<zenlerixYpTanchuang>("select * from jdzj_yptanchuang where cxljdzj_ypid=@ypid and cxljdzj_state=1 order by cxljdzj_sort,cxljdzj_id limit 1", new { para.ypid });
-            return model == null ? ShangchengEnvelope.Fail(30002, "返回数据为空") : new System.Collections.Generic.Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
+            return model == null ? LsfUserBasicInfoBll.Ret(30002, "返回数据为空") : new System.Collections.Generic.Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace JDZJBLL.Yp
             var para = item == null ? null : ZenlerixComm.AESOperator.DecryptJson<zenlerixShangchengYp>(item.data);
             if (para == null || para.ypid <= 0)
             {
-                return ShangchengEnvelope.Fail(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<zenlerixYpTanchuang>("select * from jdzj_yptanchuang where cxljdzj_ypid=@ypid and cxljdzj_state=1 order by cxljdzj_sort,cxljdzj_id", new { para.ypid });
             return ShangchengEnvelope.List(list, list.Count);

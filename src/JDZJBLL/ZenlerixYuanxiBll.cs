@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null || item.gxid <= 0)
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixYuanxi>("select * from jdzj_yuanxi where cxljdzj_gxid=@gxid order by cxljdzj_id", new { item.gxid }));
         }

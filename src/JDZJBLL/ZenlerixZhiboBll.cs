@@ -30,18 +30,13 @@ namespace JDZJBLL
 
         private const string From = " from jdzj_zhibo z left join jdzj_user u on u.cxljdzj_id=z.cxljdzj_uid left join jdzj_userbasicinfo b on b.cxljdzj_uid=z.cxljdzj_uid";
 
-        private static Dictionary<string, object> R(int status, string msg)
-        {
-            return new Dictionary<string, object> { { "status", status }, { "msg", msg } };
-        }
-
         private static Dictionary<string, object> Data(string key, object value, int count)
         {
             if (value == null || count <= 0)
             {
-                return R(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
-            var r = R(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r[key] = value;
             if (key == "dataList")
             {
@@ -96,18 +91,18 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_user where cxljdzj_id=@uid", new { p.uid }) <= 0)
             {
-                return R(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             return SigResult(p.uid.ToString());
         }
 
         private static Dictionary<string, object> SigResult(string identifier)
         {
-            var r = R(10001, "ok");
+            var r = LsfUserBasicInfoBll.Ret(10001, "ok");
             r["sdkAppId"] = long.Parse(ConfigurationManager.AppSettings["ZhiboSdkAppId"]);
             r["identifier"] = identifier;
             r["userSig"] = UserSig(identifier);
@@ -161,11 +156,11 @@ namespace JDZJBLL
             DateTime begin;
             if (p == null || string.IsNullOrEmpty(p.title) || !DateTime.TryParse(p.begintime, out begin))
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int id = SqlHelper.Insert("insert into jdzj_zhibo (cxljdzj_uid,cxljdzj_title,cxljdzj_pic,cxljdzj_begintime,cxljdzj_jobids) values (@uid,@title,@pic,@begin,@jobids)",
                 new { uid = TokenUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" });
-            return R(10001, id.ToString());
+            return LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -187,7 +182,7 @@ namespace JDZJBLL
             if (SqlHelper.Execute("update jdzj_zhibo set cxljdzj_state=1, cxljdzj_starttime=now(), cxljdzj_streamName=concat('zb_', cxljdzj_id) where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0",
                 new { id, uid = TokenUid() }) <= 0)
             {
-                return R(30002, "未查到可开始的直播预告");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到可开始的直播预告");
             }
             return Data("data", GetModel(id), 1);
         }
@@ -199,7 +194,7 @@ namespace JDZJBLL
         {
             var p = Para(item);
             return SqlHelper.Execute("update jdzj_zhibo set cxljdzj_state=2, cxljdzj_endtime=now() where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=1", new { id = p == null ? 0 : p.id, uid = TokenUid() }) > 0
-                ? R(10001, "直播已结束") : R(30002, "未查到直播中的直播");
+                ? LsfUserBasicInfoBll.Ret(10001, "直播已结束") : LsfUserBasicInfoBll.Ret(30002, "未查到直播中的直播");
         }
 
         /// <summary>
@@ -210,7 +205,7 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return Page(" where (@uid<=0 or z.cxljdzj_uid=@uid) and (@state<0 or z.cxljdzj_state=@state) and z.cxljdzj_state<3", "z.cxljdzj_id desc", p, new Dictionary<string, object> { { "uid", p.uid }, { "state", p.state } });
         }
@@ -232,16 +227,16 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.uid <= 0 || string.IsNullOrEmpty(p.name) || string.IsNullOrEmpty(p.idcard))
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_user where cxljdzj_id=@uid", new { p.uid }) <= 0)
             {
-                return R(30002, "未查到数据");
+                return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
             }
             int n = SqlHelper.Execute("insert into jdzj_zhiborz (cxljdzj_uid,cxljdzj_name,cxljdzj_idcard,cxljdzj_pic) values (@uid,@name,@idcard,@pic)"
                 + " on duplicate key update cxljdzj_name=if(cxljdzj_state=1,cxljdzj_name,values(cxljdzj_name)), cxljdzj_idcard=if(cxljdzj_state=1,cxljdzj_idcard,values(cxljdzj_idcard)), cxljdzj_pic=if(cxljdzj_state=1,cxljdzj_pic,values(cxljdzj_pic)), cxljdzj_addtime=if(cxljdzj_state=1,cxljdzj_addtime,now())",
                 new { p.uid, p.name, p.idcard, pic = p.pic ?? "" });
-            return n > 0 ? R(10001, "提交成功，请等待审核") : R(30003, "已通过认证");
+            return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "提交成功，请等待审核") : LsfUserBasicInfoBll.Ret(30003, "已通过认证");
         }
 
         /// <summary>
@@ -252,7 +247,7 @@ namespace JDZJBLL
             var p = Para(item);
             if (p == null || p.id <= 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             SqlHelper.Execute("update jdzj_zhibo set cxljdzj_viewCount=cxljdzj_viewCount+1 where cxljdzj_id=@id and cxljdzj_state=1", new { p.id });
             return Data("data", GetModel(p.id), 1);
@@ -277,7 +272,7 @@ namespace JDZJBLL
             var z = p == null ? null : GetModel(p.id);
             if (z == null)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int page, size;
             YbhUserBll.Paging(p.page, p.pagesize, out page, out size);
@@ -312,17 +307,17 @@ namespace JDZJBLL
             DateTime begin;
             if (p == null || p.id <= 0 || string.IsNullOrEmpty(p.title) || !DateTime.TryParse(p.begintime, out begin))
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return SqlHelper.Execute("update jdzj_zhibo set cxljdzj_title=@title, cxljdzj_pic=@pic, cxljdzj_begintime=@begin, cxljdzj_jobids=@jobids where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0",
-                new { p.id, uid = TokenUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" }) > 0 ? R(10001, "修改成功") : R(30002, "未查到数据");
+                new { p.id, uid = TokenUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "修改成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         public Dictionary<string, object> DelZhiboYugao(ParaEncrypt item)
         {
             var p = Para(item);
             return SqlHelper.Execute("delete from jdzj_zhibo where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0", new { id = p == null ? 0 : p.id, uid = TokenUid() }) > 0
-                ? R(10001, "删除成功") : R(30002, "未查到数据");
+                ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         /// <summary>
@@ -343,7 +338,7 @@ namespace JDZJBLL
             var uids = p == null || p.uids == null ? new int[0] : p.uids.Split(',').Select(s => dataConversion.FormateInt(s.Trim(), 0)).Where(i => i > 0).Distinct().Take(200).ToArray();
             if (uids.Length == 0)
             {
-                return R(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<ybhUser>(YbhUserBll.UserCols + ", (select count(*) from jdzj_guanzhu g where g.cxljdzj_uid=@me and g.cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_isFollow"
                 + YbhUserBll.UserFrom + " where find_in_set(u.cxljdzj_id, @uids)", new { me = TokenUid(), uids = string.Join(",", uids) });
@@ -399,7 +394,7 @@ namespace JDZJBLL
         /// </summary>
         private static Dictionary<string, object> Back(int code, string msg)
         {
-            var r = R(code == 0 ? 10001 : 30001, msg);
+            var r = LsfUserBasicInfoBll.Ret(code == 0 ? 10001 : 30001, msg);
             r["code"] = code;
             return r;
         }

@@ -16,7 +16,7 @@ namespace JDZJBLL
         {
             if (item == null || (item.yxid <= 0 && item.gxid <= 0))
             {
-                return ZenlerixXuanjianghuiBll.D(30001, "参数有误");
+                return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return ZenlerixXuanjianghuiBll.Rows(SqlHelper.GetList<zenlerixZhuanye>("select * from jdzj_zhuanye where (@yxid=0 or cxljdzj_yxid=@yxid) and (@gxid=0 or cxljdzj_gxid=@gxid) order by cxljdzj_id", new { item.yxid, item.gxid }));
         }
