@@ -16,12 +16,6 @@ namespace JDZJBLL
             return obj == null || string.IsNullOrEmpty(obj.data) ? null : AESOperator.DecryptJson<lsfDanwei>(obj.data);
         }
 
-        private static int LoginUid()
-        {
-            var user = LsfAuthHelp.GenerateToken.GetTokenModel("");
-            return user == null ? 0 : user.id;
-        }
-
         /// <summary>
         /// 按名称模糊查找单位（data 解密后含 name）
         /// </summary>
@@ -41,7 +35,7 @@ namespace JDZJBLL
         /// </summary>
         public object GetDanweiInfo(ParaEncrypt obj)
         {
-            var m = SqlHelper.GetModel<lsfDanwei>(Sel + "where d.cxljdzj_uid=@uid limit 1", new { uid = LoginUid() });
+            var m = SqlHelper.GetModel<lsfDanwei>(Sel + "where d.cxljdzj_uid=@uid limit 1", new { uid = LsfUserVipBll.LoginUid() });
             return m == null ? LsfUserBasicInfoBll.Ret(30002, "未查到数据") : LsfUserBasicInfoBll.Ret(10001, "ok", "data", m);
         }
 
@@ -55,7 +49,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var args = new { uid = LoginUid(), name = item.name.Trim(), item.typeId, lxr = item.lxr ?? "", phone = item.phone ?? "", address = item.address ?? "" };
+            var args = new { uid = LsfUserVipBll.LoginUid(), name = item.name.Trim(), item.typeId, lxr = item.lxr ?? "", phone = item.phone ?? "", address = item.address ?? "" };
             if (SqlHelper.Execute("update jdzj_danwei set cxljdzj_name=@name,cxljdzj_typeId=@typeId,cxljdzj_lxr=@lxr,cxljdzj_phone=@phone,cxljdzj_address=@address where cxljdzj_uid=@uid", args) > 0)
             {
                 return LsfUserBasicInfoBll.Ret(10001, "编辑成功");
@@ -69,7 +63,7 @@ namespace JDZJBLL
         /// </summary>
         public object IsHasFinishedDanwei(ParaEncrypt obj)
         {
-            var n = SqlHelper.ScalarInt("select count(*) from jdzj_danwei where cxljdzj_uid=@uid and cxljdzj_name<>'' and cxljdzj_typeId>0", new { uid = LoginUid() });
+            var n = SqlHelper.ScalarInt("select count(*) from jdzj_danwei where cxljdzj_uid=@uid and cxljdzj_name<>'' and cxljdzj_typeId>0", new { uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "单位信息已完善") : LsfUserBasicInfoBll.Ret(30002, "单位信息未完善");
         }
 

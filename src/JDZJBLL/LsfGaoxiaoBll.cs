@@ -25,12 +25,6 @@ namespace JDZJBLL
             return obj == null ? null : AESOperator.DecryptJson<lsfGaoxiao>(obj.data);
         }
 
-        private static int Uid()
-        {
-            var u = GenerateToken.GetTokenModel("");
-            return u == null ? 0 : u.id;
-        }
-
         private static Dictionary<string, object> Args(lsfGaoxiao item)
         {
             int p, size;
@@ -54,7 +48,7 @@ namespace JDZJBLL
         /// </summary>
         private static lsfGaoxiao Mine()
         {
-            return SqlHelper.GetModel<lsfGaoxiao>(Cols + " where g.cxljdzj_uid=@uid limit 1", new { uid = Uid() });
+            return SqlHelper.GetModel<lsfGaoxiao>(Cols + " where g.cxljdzj_uid=@uid limit 1", new { uid = LsfUserVipBll.LoginUid() });
         }
 
         /// <summary>
@@ -132,7 +126,7 @@ namespace JDZJBLL
             }
             var args = new
             {
-                uid = Uid(), m.name, m.lxid, logo = m.logo ?? "", province = m.province ?? "", city = m.city ?? "", address = m.address ?? "", intro = m.intro ?? "",
+                uid = LsfUserVipBll.LoginUid(), m.name, m.lxid, logo = m.logo ?? "", province = m.province ?? "", city = m.city ?? "", address = m.address ?? "", intro = m.intro ?? "",
                 lxr = m.lxr ?? "", phone = m.phone ?? "", email = m.email ?? ""
             };
             var mine = Mine();
@@ -184,7 +178,7 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_gaoxiao set cxljdzj_lxr=@lxr,cxljdzj_phone=@phone,cxljdzj_email=@email where cxljdzj_uid=@uid and @uid>0",
-                new { m.lxr, phone = m.phone ?? "", email = m.email ?? "", uid = Uid() });
+                new { m.lxr, phone = m.phone ?? "", email = m.email ?? "", uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
     }

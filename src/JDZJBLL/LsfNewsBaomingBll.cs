@@ -17,12 +17,6 @@ namespace JDZJBLL
         private const string Cols = "select b.*, c.cxljdzj_name as cxljdzj_companyname, n.cxljdzj_title from jdzj_shuangxuanhuibaoming b join jdzj_news n on n.cxljdzj_id=b.cxljdzj_sxhid"
             + " left join jdzj_company c on c.cxljdzj_uid=b.cxljdzj_uid where b.cxljdzj_type=0";
 
-        private static int Uid()
-        {
-            var u = GenerateToken.GetTokenModel("");
-            return u == null ? 0 : u.id;
-        }
-
         /// <summary>
         /// 报名分页（cond 为附加条件）
         /// </summary>
@@ -55,7 +49,7 @@ namespace JDZJBLL
             {
                 return new Result { status = 30001, msg = "参数有误" };
             }
-            int n = SqlHelper.ScalarInt("select count(*) from jdzj_shuangxuanhuibaoming where cxljdzj_type=0 and cxljdzj_sxhid=@sxhid and cxljdzj_uid=@uid", new { item.sxhid, uid = Uid() });
+            int n = SqlHelper.ScalarInt("select count(*) from jdzj_shuangxuanhuibaoming where cxljdzj_type=0 and cxljdzj_sxhid=@sxhid and cxljdzj_uid=@uid", new { item.sxhid, uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? new Result { status = 10001, msg = "已报名" } : new Result { status = 30002, msg = "未报名" };
         }
 
@@ -77,7 +71,7 @@ namespace JDZJBLL
                 return new Result { status = 30002, msg = "已报名" };
             }
             SqlHelper.Insert("insert into jdzj_shuangxuanhuibaoming (cxljdzj_sxhid,cxljdzj_uid,cxljdzj_type,cxljdzj_jobids,cxljdzj_lxr,cxljdzj_phone) values (@sxhid,@uid,0,@jobids,@lxr,@phone)",
-                new { item.sxhid, uid = Uid(), jobids = item.jobids ?? "", lxr = item.lxr ?? "", phone = item.phone ?? "" });
+                new { item.sxhid, uid = LsfUserVipBll.LoginUid(), jobids = item.jobids ?? "", lxr = item.lxr ?? "", phone = item.phone ?? "" });
             return new Result { status = 10001, msg = "报名成功" };
         }
 
@@ -86,7 +80,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetBaomingCompanyListByPage(ParaEncrypt obj)
         {
-            return Page(obj == null ? null : AESOperator.DecryptJson<lsfNewsBaoming>(obj.data), " and n.cxljdzj_uid=@uid", Uid());
+            return Page(obj == null ? null : AESOperator.DecryptJson<lsfNewsBaoming>(obj.data), " and n.cxljdzj_uid=@uid", LsfUserVipBll.LoginUid());
         }
 
         /// <summary>
@@ -100,7 +94,7 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_shuangxuanhuibaoming b join jdzj_news n on n.cxljdzj_id=b.cxljdzj_sxhid set b.cxljdzj_state=@state where b.cxljdzj_id=@id and b.cxljdzj_type=0 and n.cxljdzj_uid=@uid",
-                new { m.id, m.state, uid = Uid() });
+                new { m.id, m.state, uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 

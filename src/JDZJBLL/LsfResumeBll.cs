@@ -31,12 +31,6 @@ namespace JDZJBLL
             return item == null ? null : AESOperator.DecryptJson<ParaResume>(item.data);
         }
 
-        private static int TokenUid()
-        {
-            var user = LsfAuthHelp.GenerateToken.GetTokenModel("");
-            return user == null ? 0 : user.id;
-        }
-
         /// <summary>
         /// 分页查询简历：where 为固定的条件文本，值在 args 中
         /// </summary>
@@ -64,7 +58,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var args = new Dictionary<string, object> { { "keyword", p.keyword ?? "" }, { "sheng", p.sheng }, { "shi", p.shi }, { "jobid1", p.jobid1 }, { "jobid2", p.jobid2 }, { "wtid", p.wtid }, { "uid", p.uid }, { "id", p.id }, { "viewer", TokenUid() } };
+            var args = new Dictionary<string, object> { { "keyword", p.keyword ?? "" }, { "sheng", p.sheng }, { "shi", p.shi }, { "jobid1", p.jobid1 }, { "jobid2", p.jobid2 }, { "wtid", p.wtid }, { "uid", p.uid }, { "id", p.id }, { "viewer", LsfUserVipBll.LoginUid() } };
             return Page(Open + Filter + " and r.cxljdzj_uid not in (select cxljdzj_uid from jdzj_xianzhi where cxljdzj_cid=@viewer)" + extra, args, p.page, p.pagesize, order);
         }
 
@@ -382,7 +376,7 @@ namespace JDZJBLL
             var p = Para(item);
             if (p != null)
             {
-                p.uid = TokenUid();
+                p.uid = LsfUserVipBll.LoginUid();
             }
             return Search(p, " and r.cxljdzj_tuijian=1 and r.cxljdzj_uid<>@uid", "r.cxljdzj_edittime desc,r.cxljdzj_id desc");
         }
@@ -484,7 +478,7 @@ namespace JDZJBLL
         public object GetMyResumeListByPageOfRpoV1(ParaEncrypt item)
         {
             var p = Para(item) ?? new ParaResume();
-            return Page(" r.cxljdzj_isdel=0 and r.cxljdzj_uid in (select cxljdzj_id from jdzj_user where cxljdzj_rpouid=@rpouid)", new Dictionary<string, object> { { "rpouid", TokenUid() } }, p.page, p.pagesize, "r.cxljdzj_id desc");
+            return Page(" r.cxljdzj_isdel=0 and r.cxljdzj_uid in (select cxljdzj_id from jdzj_user where cxljdzj_rpouid=@rpouid)", new Dictionary<string, object> { { "rpouid", LsfUserVipBll.LoginUid() } }, p.page, p.pagesize, "r.cxljdzj_id desc");
         }
 
         /// <summary>
@@ -493,7 +487,7 @@ namespace JDZJBLL
         public object AddUserOfRpoV1(ParaEncrypt item)
         {
             var p = Para(item);
-            int uid = TokenUid();
+            int uid = LsfUserVipBll.LoginUid();
             if (p == null || p.rpouid <= 0 || p.rpouid == uid)
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
@@ -527,7 +521,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            if (SqlHelper.Execute("update jdzj_resume set cxljdzj_refreshstate=@refreshstate where cxljdzj_uid=@uid and cxljdzj_id=@id and cxljdzj_isdel=0", new { p.refreshstate, uid = TokenUid(), p.id }) <= 0)
+            if (SqlHelper.Execute("update jdzj_resume set cxljdzj_refreshstate=@refreshstate where cxljdzj_uid=@uid and cxljdzj_id=@id and cxljdzj_isdel=0", new { p.refreshstate, uid = LsfUserVipBll.LoginUid(), p.id }) <= 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "设置失败");
             }
@@ -539,7 +533,7 @@ namespace JDZJBLL
         /// </summary>
         public object DelResume()
         {
-            if (SqlHelper.Execute("update jdzj_resume set cxljdzj_isdel=1,cxljdzj_isdefault=0 where cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid = TokenUid() }) <= 0)
+            if (SqlHelper.Execute("update jdzj_resume set cxljdzj_isdel=1,cxljdzj_isdefault=0 where cxljdzj_uid=@uid and cxljdzj_isdel=0", new { uid = LsfUserVipBll.LoginUid() }) <= 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "没有可删除的简历");
             }
@@ -551,7 +545,7 @@ namespace JDZJBLL
         /// </summary>
         public object GetResumeJzl()
         {
-            var m = SqlHelper.GetModel<lsfResume>(Sel + " where r.cxljdzj_uid=@uid and r.cxljdzj_isdel=0 order by r.cxljdzj_isdefault desc,r.cxljdzj_id desc limit 1", new { uid = TokenUid() });
+            var m = SqlHelper.GetModel<lsfResume>(Sel + " where r.cxljdzj_uid=@uid and r.cxljdzj_isdel=0 order by r.cxljdzj_isdefault desc,r.cxljdzj_id desc limit 1", new { uid = LsfUserVipBll.LoginUid() });
             if (m == null)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "未创建简历");
@@ -570,7 +564,7 @@ namespace JDZJBLL
         /// </summary>
         public object GetIsResume()
         {
-            int count = GetCount(TokenUid());
+            int count = GetCount(LsfUserVipBll.LoginUid());
             return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "isResume", count > 0 ? 1 : 0 }, { "count", count } };
         }
 
@@ -597,7 +591,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var m = SqlHelper.GetModel<lsfVResume>(Sel + " where r.cxljdzj_id=@id and r.cxljdzj_isdel=0 and (r.cxljdzj_state=0 or r.cxljdzj_uid=@uid)", new { p.id, uid = TokenUid() });
+            var m = SqlHelper.GetModel<lsfVResume>(Sel + " where r.cxljdzj_id=@id and r.cxljdzj_isdel=0 and (r.cxljdzj_state=0 or r.cxljdzj_uid=@uid)", new { p.id, uid = LsfUserVipBll.LoginUid() });
             if (m == null)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "简历不存在");

@@ -29,6 +29,9 @@ namespace JDZJBLL
 
         private const string CardSel = "select cxljdzj_id as cxljdzj_vipid,cxljdzj_cardname,cxljdzj_type,cxljdzj_level,cxljdzj_lishi,cxljdzj_num,cxljdzj_money,cxljdzj_description,cxljdzj_givedou,cxljdzj_callcount,cxljdzj_goutong,cxljdzj_topdays from jdzj_vip ";
 
+        /// <summary>
+        /// 当前登录用户 id，未登录为 0
+        /// </summary>
         internal static int LoginUid()
         {
             var user = GenerateToken.GetTokenModel("");

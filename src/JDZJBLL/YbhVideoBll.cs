@@ -57,12 +57,6 @@ namespace JDZJBLL
             return " where v.cxljdzj_state=1 and (@typeid<=0 or v.cxljdzj_typeid=@typeid) and v.cxljdzj_title like @kw";
         }
 
-        private static int TokenUid()
-        {
-            var u = LsfAuthHelp.GenerateToken.GetTokenModel("");
-            return u == null ? 0 : u.id;
-        }
-
         private static ybhVideo GetModel(int id)
         {
             return id <= 0 ? null : SqlHelper.GetModel<ybhVideo>(Cols + From + " where v.cxljdzj_id=@id", new { id });
@@ -201,7 +195,7 @@ namespace JDZJBLL
             var r = Insert(item, XspType);
             if ((int)r["status"] == 10001 && !string.IsNullOrEmpty(item.jobids))
             {
-                AddRelation(int.Parse((string)r["msg"]), item.cid > 0 ? item.cid : TokenUid(), item.jobids);
+                AddRelation(int.Parse((string)r["msg"]), item.cid > 0 ? item.cid : LsfUserVipBll.LoginUid(), item.jobids);
             }
             return r;
         }
@@ -217,7 +211,7 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30002, "视频类型不存在");
             }
             int id = SqlHelper.Insert("insert into jdzj_video (cxljdzj_uid,cxljdzj_typeid,cxljdzj_title,cxljdzj_pic,cxljdzj_url,cxljdzj_content) values (@uid,@typeid,@title,@pic,@url,@content)",
-                new { uid = TokenUid(), typeid, item.title, pic = item.pic ?? "", item.url, content = item.content ?? "" });
+                new { uid = LsfUserVipBll.LoginUid(), typeid, item.title, pic = item.pic ?? "", item.url, content = item.content ?? "" });
             return LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
@@ -227,7 +221,7 @@ namespace JDZJBLL
         public Dictionary<string, object> CheckBeforePublish(ParaVideo item)
         {
             var u = SqlHelper.GetModel<ybhVideo>("select u.cxljdzj_id, u.cxljdzj_type as cxljdzj_typeid, u.cxljdzj_denyloginState as cxljdzj_state, c.cxljdzj_name as cxljdzj_comName from jdzj_user u left join jdzj_company c on c.cxljdzj_uid=u.cxljdzj_id where u.cxljdzj_id=@uid",
-                new { uid = TokenUid() });
+                new { uid = LsfUserVipBll.LoginUid() });
             if (u == null || u.state != 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "账号不可用");
@@ -272,7 +266,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> AddXspRelationOnPublish(ParaXspVideo item)
         {
-            int cid = TokenUid();
+            int cid = LsfUserVipBll.LoginUid();
             var v = item == null ? null : GetModel(item.vid);
             if (v == null || v.uid != cid)
             {
@@ -299,7 +293,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> DeleteXspVideo(ParaVideo item)
         {
-            var args = new { id = item == null ? 0 : item.id, uid = TokenUid() };
+            var args = new { id = item == null ? 0 : item.id, uid = LsfUserVipBll.LoginUid() };
             if (SqlHelper.Execute("delete from jdzj_video where cxljdzj_id=@id and cxljdzj_uid=@uid", args) <= 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "未查到数据");
@@ -313,7 +307,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> DeleteXspRelation(ParaVideo item)
         {
-            return SqlHelper.Execute("delete from jdzj_xsprelation where cxljdzj_vid=@id and cxljdzj_cid=@cid", new { id = item == null ? 0 : item.id, cid = TokenUid() }) > 0
+            return SqlHelper.Execute("delete from jdzj_xsprelation where cxljdzj_vid=@id and cxljdzj_cid=@cid", new { id = item == null ? 0 : item.id, cid = LsfUserVipBll.LoginUid() }) > 0
                 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
@@ -348,7 +342,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            int n = SqlHelper.Execute("insert ignore into jdzj_videosignup (cxljdzj_vid,cxljdzj_uid,cxljdzj_cuid) values (@vid,@uid,@cuid)", new { vid = v.id, uid = TokenUid(), cuid = v.uid });
+            int n = SqlHelper.Execute("insert ignore into jdzj_videosignup (cxljdzj_vid,cxljdzj_uid,cxljdzj_cuid) values (@vid,@uid,@cuid)", new { vid = v.id, uid = LsfUserVipBll.LoginUid(), cuid = v.uid });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "报名成功") : LsfUserBasicInfoBll.Ret(30003, "您已报名");
         }
 

@@ -20,12 +20,6 @@ namespace JDZJBLL
             + "cxljdzj_salary=ifnull(@salary,''),cxljdzj_minsalary=@minsalary,cxljdzj_maxsalary=@maxsalary,cxljdzj_welfare=ifnull(@welfare,''),cxljdzj_content=@content,cxljdzj_lxr=ifnull(@lxr,''),cxljdzj_phone=ifnull(@phone,''),"
             + "cxljdzj_email=ifnull(@email,''),cxljdzj_pic=ifnull(@pic,''),cxljdzj_video=ifnull(@video,''),cxljdzj_isfx=@isfx,cxljdzj_wstype=@wstype,cxljdzj_updatetime=now()";
 
-        private static int Uid()
-        {
-            zenlerixUser user = ZenlerixAuthHelp.GenerateToken.GetTokenModel("");
-            return user == null ? 0 : user.id;
-        }
-
         private static ParaReleaseJob Para(ParaEncrypt item)
         {
             return item == null ? null : AESOperator.DecryptJson<ParaReleaseJob>(item.data);
@@ -372,7 +366,7 @@ namespace JDZJBLL
         /// </summary>
         public object GetIndexTongji(zenlerixReleaseJobTongji item)
         {
-            return D(10001, "ok", "data", Tongji(Uid(), item == null ? 0 : item.days));
+            return D(10001, "ok", "data", Tongji(LsfUserVipBll.LoginUid(), item == null ? 0 : item.days));
         }
 
         /// <summary>
@@ -383,7 +377,7 @@ namespace JDZJBLL
             zenlerixReleaseJobTongji para = item == null ? null : AESOperator.DecryptJson<zenlerixReleaseJobTongji>(item.data);
             if (para == null)
                 return D(30001, "参数有误");
-            int uid = Uid();
+            int uid = LsfUserVipBll.LoginUid();
             var list = Rows("select j.cxljdzj_id as id,j.cxljdzj_jobname as jobname,j.cxljdzj_state as state,j.cxljdzj_hits as hits,"
                 + "(select count(*) from jdzj_jobapply a where a.cxljdzj_jobid=j.cxljdzj_id) as applycount,"
                 + "(select count(*) from jdzj_jobinterview i where i.cxljdzj_jobid=j.cxljdzj_id) as interviewcount "
@@ -455,7 +449,7 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
                 return D(30001, "参数有误");
-            zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid", new { item.id, uid = Uid() });
+            zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid", new { item.id, uid = LsfUserVipBll.LoginUid() });
             if (model == null)
                 return D(30002, "未查到数据");
             return D(10001, "ok", "data", new { model.id, model.jobname, model.address, model.lxr, model.phone, model.companyname });
@@ -468,7 +462,7 @@ namespace JDZJBLL
         {
             if (item == null || string.IsNullOrWhiteSpace(item.jobname))
                 return new Result() { status = 30001, msg = "请填写职位名称" };
-            if (SqlHelper.ScalarInt("select count(*) from jdzj_releasejob where cxljdzj_uid=@uid and cxljdzj_jobname=@jobname and cxljdzj_id<>@id", new { uid = Uid(), jobname = item.jobname.Trim(), item.id }) > 0)
+            if (SqlHelper.ScalarInt("select count(*) from jdzj_releasejob where cxljdzj_uid=@uid and cxljdzj_jobname=@jobname and cxljdzj_id<>@id", new { uid = LsfUserVipBll.LoginUid(), jobname = item.jobname.Trim(), item.id }) > 0)
                 return new Result() { status = 30002, msg = "职位名称已存在" };
             return new Result() { status = 10001, msg = "ok" };
         }
@@ -480,7 +474,7 @@ namespace JDZJBLL
         {
             if (item == null || string.IsNullOrWhiteSpace(item.jobname) || string.IsNullOrWhiteSpace(item.content) || (edit && item.id <= 0))
                 return new Result() { status = 30001, msg = "参数有误" };
-            item.uid = Uid();
+            item.uid = LsfUserVipBll.LoginUid();
             item.jobname = item.jobname.Trim();
             if (checkName)
             {
@@ -567,7 +561,7 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
                 return new ReleaseJobResult() { status = 30001, msg = "参数有误" };
-            ReleaseJobResult r = GetTopJobInfo(Uid(), item.id);
+            ReleaseJobResult r = GetTopJobInfo(LsfUserVipBll.LoginUid(), item.id);
             return r ?? new ReleaseJobResult() { status = 30002, msg = "未查到数据" };
         }
 
@@ -610,7 +604,7 @@ namespace JDZJBLL
             if (para == null || para.id <= 0)
                 return D(30001, "参数有误");
             int n = SqlHelper.Execute("update jdzj_releasejob set cxljdzj_istop=@istop,cxljdzj_istuijian=@istuijian where cxljdzj_id=@id and cxljdzj_uid=@uid",
-                new { istop = para.istop > 0 ? 1 : 0, istuijian = para.istuijian > 0 ? 1 : 0, para.id, uid = Uid() });
+                new { istop = para.istop > 0 ? 1 : 0, istuijian = para.istuijian > 0 ? 1 : 0, para.id, uid = LsfUserVipBll.LoginUid() });
             if (n <= 0)
                 return D(30002, "设置失败");
             return D(10001, "设置成功");
@@ -624,7 +618,7 @@ namespace JDZJBLL
             ParaReleaseJob para = Para(item);
             if (para == null || para.id <= 0)
                 return D(30001, "参数有误");
-            var rows = Rows("select cxljdzj_id as id,cxljdzj_jobname as jobname,cxljdzj_istop as istop,cxljdzj_istuijian as istuijian from jdzj_releasejob where cxljdzj_id=@id and cxljdzj_uid=@uid", new { para.id, uid = Uid() });
+            var rows = Rows("select cxljdzj_id as id,cxljdzj_jobname as jobname,cxljdzj_istop as istop,cxljdzj_istuijian as istuijian from jdzj_releasejob where cxljdzj_id=@id and cxljdzj_uid=@uid", new { para.id, uid = LsfUserVipBll.LoginUid() });
             if (rows.Count <= 0)
                 return D(30002, "未查到数据");
             return D(10001, "ok", "data", rows[0]);
@@ -635,7 +629,7 @@ namespace JDZJBLL
         /// </summary>
         public object ReleaseJobRefreshOfOneClick()
         {
-            int n = SqlHelper.Execute("update jdzj_releasejob set cxljdzj_refreshdate=now() where cxljdzj_uid=@uid and cxljdzj_state=1", new { uid = Uid() });
+            int n = SqlHelper.Execute("update jdzj_releasejob set cxljdzj_refreshdate=now() where cxljdzj_uid=@uid and cxljdzj_state=1", new { uid = LsfUserVipBll.LoginUid() });
             if (n <= 0)
                 return D(30002, "没有可刷新的职位");
             return D(10001, "刷新成功", "count", n);
@@ -649,7 +643,7 @@ namespace JDZJBLL
             ParaReleaseJob para = Para(item);
             if (para == null)
                 return D(30001, "参数有误");
-            return Of(Query("j.cxljdzj_uid=@uid and j.cxljdzj_state=1", A("uid", Uid()), para.page, para.pagesize));
+            return Of(Query("j.cxljdzj_uid=@uid and j.cxljdzj_state=1", A("uid", LsfUserVipBll.LoginUid()), para.page, para.pagesize));
         }
 
         /// <summary>
@@ -659,7 +653,7 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0)
                 return D(30001, "参数有误");
-            zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid and j.cxljdzj_state=1", new { item.id, uid = Uid() });
+            zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid and j.cxljdzj_state=1", new { item.id, uid = LsfUserVipBll.LoginUid() });
             if (model == null)
                 return D(30002, "未查到数据");
             return D(10001, "ok", "data", model);
@@ -671,7 +665,7 @@ namespace JDZJBLL
         public ReleaseJobResult GetJobTopList(ParaReleaseJob item)
         {
             item = item ?? new ParaReleaseJob();
-            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_istop=1", A("uid", Uid()), item.page, item.pagesize);
+            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_istop=1", A("uid", LsfUserVipBll.LoginUid()), item.page, item.pagesize);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetGerenToudiList(ParaEncrypt item)
         {
             var m = Para(item) ?? new zenlerixXiaozhaoJobApply();
-            var args = new Dictionary<string, object> { { "uid", ZenlerixXuanjianghuiBll.Uid() } };
+            var args = new Dictionary<string, object> { { "uid", LsfUserVipBll.LoginUid() } };
             return ZenlerixXuanjianghuiBll.Page<zenlerixXiaozhaoJobApply>(Select, From + "a.cxljdzj_uid=@uid", " order by a.cxljdzj_id desc", args, m.page, m.pagesize);
         }
 
@@ -43,7 +43,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            int n = SqlHelper.Execute("delete from jdzj_xiaozhaojobapply where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = ZenlerixXuanjianghuiBll.Uid() });
+            int n = SqlHelper.Execute("delete from jdzj_xiaozhaojobapply where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
@@ -57,7 +57,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var args = new Dictionary<string, object> { { "cuid", ZenlerixXuanjianghuiBll.Uid() }, { "type", m.type }, { "nid", m.nid } };
+            var args = new Dictionary<string, object> { { "cuid", LsfUserVipBll.LoginUid() }, { "type", m.type }, { "nid", m.nid } };
             return ZenlerixXuanjianghuiBll.Page<zenlerixXiaozhaoJobApply>(Select, From + "a.cxljdzj_cuid=@cuid and a.cxljdzj_type=@type and a.cxljdzj_nid=@nid", " order by a.cxljdzj_id desc", args, m.page, m.pagesize);
         }
 
@@ -70,7 +70,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var args = new { item.type, item.nid, item.jobid, uid = ZenlerixXuanjianghuiBll.Uid(), content = item.content ?? "" };
+            var args = new { item.type, item.nid, item.jobid, uid = LsfUserVipBll.LoginUid(), content = item.content ?? "" };
             int cuid = SqlHelper.ScalarInt("select b.cxljdzj_uid from jdzj_shuangxuanhuibaoming b join jdzj_releasejob j on j.cxljdzj_uid=b.cxljdzj_uid and find_in_set(j.cxljdzj_id, b.cxljdzj_jobids)"
                 + " where b.cxljdzj_type=@type and b.cxljdzj_sxhid=@nid and b.cxljdzj_state=1 and j.cxljdzj_id=@jobid limit 1", args);
             if (cuid <= 0)

@@ -37,15 +37,6 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 当前登录用户 id，未登录为 0
-        /// </summary>
-        internal static int Uid()
-        {
-            var u = GenerateToken.GetTokenModel("");
-            return u == null ? 0 : u.id;
-        }
-
-        /// <summary>
         /// 分页查询：select 列、from 起的条件与排序分开给出，返回 count 与 dataList
         /// </summary>
         internal static Dictionary<string, object> Page<T>(string select, string from, string order, Dictionary<string, object> args, int page, int pagesize) where T : new()
@@ -76,7 +67,7 @@ namespace JDZJBLL
         private static Dictionary<string, object> List(zenlerixXuanjianghui m, string cond)
         {
             m = m ?? new zenlerixXuanjianghui();
-            var args = new Dictionary<string, object> { { "type", m.type }, { "gxid", m.gxid }, { "uid", Uid() }, { "kw", "%" + (m.keyword ?? "") + "%" } };
+            var args = new Dictionary<string, object> { { "type", m.type }, { "gxid", m.gxid }, { "uid", LsfUserVipBll.LoginUid() }, { "kw", "%" + (m.keyword ?? "") + "%" } };
             return Page<zenlerixXuanjianghui>(Select, From + cond + " and (@gxid=0 or x.cxljdzj_gxid=@gxid) and x.cxljdzj_title like @kw", Order, args, m.page, m.pagesize);
         }
 
@@ -89,7 +80,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            var args = new { id, uid = Uid() };
+            var args = new { id, uid = LsfUserVipBll.LoginUid() };
             var m = SqlHelper.GetModel<zenlerixXuanjianghui>(Select + From + "x.cxljdzj_id=@id and " + cond, args);
             if (m == null)
             {
@@ -116,7 +107,7 @@ namespace JDZJBLL
             }
             var args = new
             {
-                m.id, uid = Uid(), m.gxid, m.type, m.title, companyname = m.companyname ?? "", pic = m.pic ?? "", content = m.content ?? "", address = m.address ?? "", province = m.province ?? "", city = m.city ?? "",
+                m.id, uid = LsfUserVipBll.LoginUid(), m.gxid, m.type, m.title, companyname = m.companyname ?? "", pic = m.pic ?? "", content = m.content ?? "", address = m.address ?? "", province = m.province ?? "", city = m.city ?? "",
                 url = m.url ?? "", starttime = string.IsNullOrEmpty(m.starttime) ? null : m.starttime, endtime = string.IsNullOrEmpty(m.endtime) ? null : m.endtime, state
             };
             if (m.id <= 0)
@@ -149,7 +140,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            int n = SqlHelper.Execute("update jdzj_xuanjianghui set cxljdzj_status=@status where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, status = m.status == 1 ? 1 : 0, uid = Uid() });
+            int n = SqlHelper.Execute("update jdzj_xuanjianghui set cxljdzj_status=@status where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, status = m.status == 1 ? 1 : 0, uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "ok") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
@@ -188,7 +179,7 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
-            int n = SqlHelper.Execute("delete from jdzj_xuanjianghui where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = Uid() });
+            int n = SqlHelper.Execute("delete from jdzj_xuanjianghui where cxljdzj_id=@id and cxljdzj_uid=@uid", new { m.id, uid = LsfUserVipBll.LoginUid() });
             return n > 0 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 

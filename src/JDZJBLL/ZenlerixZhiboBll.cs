@@ -50,12 +50,6 @@ namespace JDZJBLL
             return item == null ? null : AESOperator.DecryptJson<ParaZhibo>(item.data);
         }
 
-        private static int TokenUid()
-        {
-            var u = ZenlerixAuthHelp.GenerateToken.GetTokenModel("");
-            return u == null ? 0 : u.id;
-        }
-
         private static zenlerixZhibo GetModel(int id)
         {
             return id <= 0 ? null : SqlHelper.GetModel<zenlerixZhibo>(Cols + ", (select count(*) from jdzj_releasejob j where j.cxljdzj_uid=z.cxljdzj_uid and j.cxljdzj_state=1 and (z.cxljdzj_jobids='' or find_in_set(j.cxljdzj_id, z.cxljdzj_jobids))) as cxljdzj_jobCount"
@@ -159,7 +153,7 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             int id = SqlHelper.Insert("insert into jdzj_zhibo (cxljdzj_uid,cxljdzj_title,cxljdzj_pic,cxljdzj_begintime,cxljdzj_jobids) values (@uid,@title,@pic,@begin,@jobids)",
-                new { uid = TokenUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" });
+                new { uid = LsfUserVipBll.LoginUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" });
             return LsfUserBasicInfoBll.Ret(10001, id.ToString());
         }
 
@@ -168,7 +162,7 @@ namespace JDZJBLL
         /// </summary>
         public Dictionary<string, object> GetTodayZhiboYugao(ParaEncrypt item)
         {
-            var m = SqlHelper.GetModel<zenlerixZhibo>(Cols + From + " where z.cxljdzj_uid=@uid and z.cxljdzj_state=0 and z.cxljdzj_begintime>=curdate() order by z.cxljdzj_begintime limit 1", new { uid = TokenUid() });
+            var m = SqlHelper.GetModel<zenlerixZhibo>(Cols + From + " where z.cxljdzj_uid=@uid and z.cxljdzj_state=0 and z.cxljdzj_begintime>=curdate() order by z.cxljdzj_begintime limit 1", new { uid = LsfUserVipBll.LoginUid() });
             return Data("data", m, 1);
         }
 
@@ -180,7 +174,7 @@ namespace JDZJBLL
             var p = Para(item);
             int id = p == null ? 0 : p.id;
             if (SqlHelper.Execute("update jdzj_zhibo set cxljdzj_state=1, cxljdzj_starttime=now(), cxljdzj_streamName=concat('zb_', cxljdzj_id) where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0",
-                new { id, uid = TokenUid() }) <= 0)
+                new { id, uid = LsfUserVipBll.LoginUid() }) <= 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "未查到可开始的直播预告");
             }
@@ -193,7 +187,7 @@ namespace JDZJBLL
         public Dictionary<string, object> EndZhibo(ParaEncrypt item)
         {
             var p = Para(item);
-            return SqlHelper.Execute("update jdzj_zhibo set cxljdzj_state=2, cxljdzj_endtime=now() where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=1", new { id = p == null ? 0 : p.id, uid = TokenUid() }) > 0
+            return SqlHelper.Execute("update jdzj_zhibo set cxljdzj_state=2, cxljdzj_endtime=now() where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=1", new { id = p == null ? 0 : p.id, uid = LsfUserVipBll.LoginUid() }) > 0
                 ? LsfUserBasicInfoBll.Ret(10001, "直播已结束") : LsfUserBasicInfoBll.Ret(30002, "未查到直播中的直播");
         }
 
@@ -288,7 +282,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetZhiboYugaoListByPage(ParaEncrypt item)
         {
             var p = Para(item) ?? new ParaZhibo();
-            return Page(" where z.cxljdzj_uid=@uid and z.cxljdzj_state=0", "z.cxljdzj_begintime", p, new Dictionary<string, object> { { "uid", TokenUid() } });
+            return Page(" where z.cxljdzj_uid=@uid and z.cxljdzj_state=0", "z.cxljdzj_begintime", p, new Dictionary<string, object> { { "uid", LsfUserVipBll.LoginUid() } });
         }
 
         public Dictionary<string, object> GetZhiboYugaoInfo(ParaEncrypt item)
@@ -310,13 +304,13 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             return SqlHelper.Execute("update jdzj_zhibo set cxljdzj_title=@title, cxljdzj_pic=@pic, cxljdzj_begintime=@begin, cxljdzj_jobids=@jobids where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0",
-                new { p.id, uid = TokenUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "修改成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
+                new { p.id, uid = LsfUserVipBll.LoginUid(), p.title, pic = p.pic ?? "", begin, jobids = p.jobids ?? "" }) > 0 ? LsfUserBasicInfoBll.Ret(10001, "修改成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
         public Dictionary<string, object> DelZhiboYugao(ParaEncrypt item)
         {
             var p = Para(item);
-            return SqlHelper.Execute("delete from jdzj_zhibo where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0", new { id = p == null ? 0 : p.id, uid = TokenUid() }) > 0
+            return SqlHelper.Execute("delete from jdzj_zhibo where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0", new { id = p == null ? 0 : p.id, uid = LsfUserVipBll.LoginUid() }) > 0
                 ? LsfUserBasicInfoBll.Ret(10001, "删除成功") : LsfUserBasicInfoBll.Ret(30002, "未查到数据");
         }
 
@@ -341,7 +335,7 @@ namespace JDZJBLL
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var list = SqlHelper.GetList<ybhUser>(YbhUserBll.UserCols + ", (select count(*) from jdzj_guanzhu g where g.cxljdzj_uid=@me and g.cxljdzj_gzuid=u.cxljdzj_id) as cxljdzj_isFollow"
-                + YbhUserBll.UserFrom + " where find_in_set(u.cxljdzj_id, @uids)", new { me = TokenUid(), uids = string.Join(",", uids) });
+                + YbhUserBll.UserFrom + " where find_in_set(u.cxljdzj_id, @uids)", new { me = LsfUserVipBll.LoginUid(), uids = string.Join(",", uids) });
             return Data("dataList", list, list.Count);
         }
 
