@@ -77,7 +77,7 @@ case "${1:-}" in
   test)
     start
     trap stop EXIT
-    JDZJ_BASE_URL="http://127.0.0.1:$HTTP_PORT" dotnet test "$ROOT/tests" -nologo
+    JDZJ_BASE_URL="http://127.0.0.1:$HTTP_PORT" JDZJ_DB_PORT="$DB_PORT" dotnet test "$ROOT/tests" -nologo
     ;;
   *) echo "usage: $0 start|stop|test" >&2; exit 2 ;;
 esac

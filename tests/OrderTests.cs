@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using MySqlConnector;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static Tests.Accounts;
@@ -12,6 +14,15 @@ namespace Tests
     {
         static readonly HttpClient Http = new HttpClient();
         static int St(JObject r) => (int)r["status"];
+        /// <summary>What no action can do here (the billing stand-in never pays, no action rejects an invoice): one row update with @id.</summary>
+        static void Sql(string sql, int id)
+        {
+            using var c = new MySqlConnection("Server=127.0.0.1;Port=" + (Environment.GetEnvironmentVariable("JDZJ_DB_PORT") ?? "3316") + ";Database=jdzj;User ID=jdzj;Password=jdzj");
+            c.Open();
+            using var cmd = new MySqlCommand(sql, c);
+            cmd.Parameters.AddWithValue("@id", id);
+            cmd.ExecuteNonQuery();
+        }
         static string Hex(string s) => string.Concat(Encoding.UTF8.GetBytes(s).Select(b => b.ToString("X2")));
         static string Page(string path, HttpContent body) => Http.PostAsync(Api.BaseUrl + "/AppPay/" + path, body).Result.Content.ReadAsStringAsync().Result;
         static string Form(string path, int id, string prefix) => Page(path, new FormUrlEncodedContent(new Dictionary<string, string> {
@@ -85,6 +96,12 @@ namespace Tests
             Assert.Equal(30003, St(Api.Post("Invoice/AddInvoice", new { uid, orderIds = id.ToString(), title = "某公司" }, token)));
             Assert.Equal(30002, St(Api.Post("Invoice/ReAddInvoice", new { uid, id = 999999, title = "某公司" }, token)));
             Assert.Equal(30002, St(Api.Post("Invoice/GetHasInvoiceListByPage", new { uid })));
+
+            Sql("update jdzj_userorder set cxljdzj_ispay=1 where cxljdzj_id=@id", id);
+            var inv = Api.Post("Invoice/AddInvoice", new { uid, orderIds = id.ToString(), title = "乙公司" }, token)["data"];
+            Assert.Equal(("乙公司", ""), ((string)inv["title"], (string)inv["taxNum"]));
+            Sql("update jdzj_invoice set cxljdzj_status=2 where cxljdzj_id=@id", (int)inv["id"]);
+            Assert.Equal("只改抬头", (string)Api.Post("Invoice/ReAddInvoice", new { uid, id = (int)inv["id"], title = "只改抬头" }, token)["data"]["title"]);
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Tests
             Assert.Equal("普通会员", (string)P("UserVip/GetVipLevel", E(new { uid = seeker }))["data"]["cardname"]);
             Assert.Equal(30002, S(P("UserVip/GetSmsOrder", new { uid = seeker })));
             Assert.Equal(30001, S(P("UserVip/GetSmsOrder", new { uid = 999999 })));
+            Assert.Equal(30002, S(P("UserVip/GetSmsOrder", new { uid = Accounts.Register(2).uid })));
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace JDZJBLL
             }
             item.orderIds = string.Join(",", ids);
             item.money = Convert.ToDecimal(SqlHelper.Scalar("select sum(cxljdzj_price)" + where, args));
-            args["invoiceID"] = SqlHelper.Insert("insert into jdzj_invoice (cxljdzj_uid,cxljdzj_orderIds,cxljdzj_title,cxljdzj_taxNum,cxljdzj_money,cxljdzj_email,cxljdzj_address) values (@uid,@orderIds,@title,@taxNum,@money,@email,@address)", item);
+            args["invoiceID"] = SqlHelper.Insert("insert into jdzj_invoice (cxljdzj_uid,cxljdzj_orderIds,cxljdzj_title,cxljdzj_taxNum,cxljdzj_money,cxljdzj_email,cxljdzj_address) values (@uid,@orderIds,@title,ifnull(@taxNum,''),@money,ifnull(@email,''),ifnull(@address,''))", item);
             SqlHelper.Execute("update jdzj_userorder set cxljdzj_invoiceID=@invoiceID" + where.Substring(where.IndexOf(" where", StringComparison.Ordinal)), args);
             return GetInvoiceInfo(item.uid, (int)args["invoiceID"]);
         }
@@ -90,7 +90,7 @@ namespace JDZJBLL
             {
                 return Ret(30003, "发票未被驳回，不能再次申请");
             }
-            SqlHelper.Execute("update jdzj_invoice set cxljdzj_title=@title, cxljdzj_taxNum=@taxNum, cxljdzj_email=@email, cxljdzj_address=@address, cxljdzj_status=0, cxljdzj_remark='' where cxljdzj_id=@id and cxljdzj_uid=@uid", item);
+            SqlHelper.Execute("update jdzj_invoice set cxljdzj_title=@title, cxljdzj_taxNum=ifnull(@taxNum,''), cxljdzj_email=ifnull(@email,''), cxljdzj_address=ifnull(@address,''), cxljdzj_status=0, cxljdzj_remark='' where cxljdzj_id=@id and cxljdzj_uid=@uid", item);
             return GetInvoiceInfo(item.uid, item.id);
         }
     }

@@ -326,7 +326,8 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30002, "未查到账户信息");
             }
-            return LsfUserBasicInfoBll.Ret(10001, Vip(uid).smscount.ToString());
+            var vip = Vip(uid);
+            return vip == null ? LsfUserBasicInfoBll.Ret(30002, "未查到账户信息") : LsfUserBasicInfoBll.Ret(10001, vip.smscount.ToString());
         }
 
         /// <summary>
