@@ -322,12 +322,12 @@ namespace JDZJBLL
             {
                 return LsfUserBasicInfoBll.Ret(30001, "数据库中无此账户");
             }
-            if (SqlHelper.ScalarInt("select count(*) from jdzj_uservip where cxljdzj_uid=@uid", new { uid }) <= 0)
+            var vip = Vip(uid);
+            if (vip == null || SqlHelper.ScalarInt("select count(*) from jdzj_uservip where cxljdzj_uid=@uid", new { uid }) <= 0)
             {
                 return LsfUserBasicInfoBll.Ret(30002, "未查到账户信息");
             }
-            var vip = Vip(uid);
-            return vip == null ? LsfUserBasicInfoBll.Ret(30002, "未查到账户信息") : LsfUserBasicInfoBll.Ret(10001, vip.smscount.ToString());
+            return LsfUserBasicInfoBll.Ret(10001, vip.smscount.ToString());
         }
 
         /// <summary>
