@@ -31,8 +31,16 @@ namespace Tests
             return Convert.ToBase64String(bytes).TrimEnd('=').Replace('+', '-').Replace('/', '_');
         }
 
-        /// <summary>Asks for an SMS code for the mobile; returns the answer (msg is the code on 10001).</summary>
+        /// <summary>Asks for an SMS code for the mobile; returns the answer.</summary>
         public static Newtonsoft.Json.Linq.JObject SendCode(string mobile, int type = 0) =>
             Api.Post("User/SendPhoneCodeWithKeyIv", new { mobile = Encrypt(mobile + "|" + type), type });
+
+        /// <summary>Asks for an SMS code for the mobile and reads it back from the SMS stand-in's record.</summary>
+        public static string NewCode(string mobile, int type = 0)
+        {
+            SendCode(mobile, type);
+            var texts = Api.Get("stubs/Sms.ashx?mobile=" + mobile).Content.ReadAsStringAsync().Result;
+            return System.Linq.Enumerable.Last(System.Text.RegularExpressions.Regex.Matches(texts, "验证码为(\\d{6})")).Groups[1].Value;
+        }
     }
 }

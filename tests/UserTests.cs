@@ -17,6 +17,8 @@ namespace Tests
             Assert.Equal(m, (string)Api.Post("User/GetMobileByUid", null, (string)login["token"])["msg"]);
             Assert.Equal(30004, St(Api.Post("User/UserLogin", new { uname = m, upwd = "wrong1" })));
             Assert.Equal(30003, St(Api.Post("User/UserMobileReg", new { mobile = m, upwd = "abc123x" })));
+            var renewed = (string)Api.Post("User/GetToken", new { id = uid + 1, uname = "x" }, token)["msg"];
+            Assert.Equal(m, (string)Api.Post("User/GetMobileByUid", null, renewed)["msg"]);
         }
 
         [Fact]
@@ -25,6 +27,7 @@ namespace Tests
             Assert.Equal("未登录或登录已超时，请重新登录", (string)Api.Post("User/GetMobileByUid")["msg"]);
             Assert.Equal(30001, St(Api.Post("User/DelUser", null, "abc.def")));
             Assert.Equal(30001, St(Api.Post("User/BindPhoneByEdit", new { mobile = "x" })));
+            Assert.Equal(30001, St(Api.Post("User/GetToken", new { id = 1, uname = "x" })));
         }
 
         [Fact]
@@ -43,12 +46,17 @@ namespace Tests
         public void SmsCodeLoginRegistersAnUnknownMobileAndTextsThePassword()
         {
             var m = NewMobile();
-            var code = (string)SendCode(m)["msg"];
+            Assert.Equal("短信发送成功", (string)SendCode(m)["msg"]);
+            var code = NewCode(m);
             Assert.Equal(30006, St(Api.Post("User/UserLoginByPhone", new { mobile = m, smsCode = "x" })));
             var r = Api.Post("User/UserLoginByPhone", new { mobile = m, smsCode = code });
             Assert.Equal(1, (int)r["data"]["type2"]);
             Assert.Contains("密码：", Get("stubs/Sms.ashx?mobile=" + m));
             Assert.Equal(30005, St(Api.Post("User/UserLoginByPhone", new { mobile = m, smsCode = code })));
+            var hex = System.Convert.ToHexString(System.Text.Encoding.UTF8.GetBytes(NewMobile() + "|0"));
+            Assert.Equal("短信发送成功", (string)Api.Post("User/SendPhoneCodeWithHex", new { mobile = hex })["msg"]);
+            foreach (var a in new[] { "SendPhoneCodeWithKeyIvOfByj", "SendPhoneCodeWithKeyIvOfXyh" })
+                Assert.Equal("短信发送成功", (string)Api.Post("User/" + a, new { mobile = Encrypt(NewMobile() + "|0") })["msg"]);
         }
 
         [Fact]
@@ -66,7 +74,8 @@ namespace Tests
             var (uid, _, m) = Register();
             Assert.Equal(30002, St(Api.Post("User/UpdatePwd", new { id = uid, upwd2 = "bad", upwd = "new1234x" })));
             Assert.Equal(10001, St(Api.Post("User/UpdatePwd", new { id = uid, upwd2 = "pw" + m, upwd = "new1234x" })));
-            Assert.Equal(10001, St(Api.Post("User/UpdatePwdByMobile", new { mobile = m, upwd = "new5678x" })));
+            Assert.Equal(30003, St(Api.Post("User/UpdatePwdByMobile", new { mobile = m, upwd = "new5678x" })));
+            Assert.Equal(10001, St(Api.Post("User/UpdatePwdByMobile", new { mobile = m, upwd = "new5678x", smsCode = NewCode(m, 2) })));
             Assert.Equal(10001, St(Api.Post("User/UserLogin", new { uname = m, upwd = "new5678x" })));
         }
 
@@ -77,7 +86,7 @@ namespace Tests
             int wxUid = (int)Api.Post("OtherUser/GetWxLogin", new { openid })["data"]["id"];
             Assert.Equal(30002, St(Api.Post("OtherUser/XspWxLogin", new { openid })));
             var (uid, _, m) = Register();
-            var r = Api.Post("User/BindMobilePhoneHebing", new { id = wxUid, mobile = m, smsCode = (string)SendCode(m)["msg"], openid });
+            var r = Api.Post("User/BindMobilePhoneHebing", new { id = wxUid, mobile = m, smsCode = NewCode(m), openid });
             Assert.Equal(uid, (int)r["data"]["id"]);
             Assert.Equal(uid, (int)Api.Post("OtherUser/GetWxLogin", new { openid })["data"]["id"]);
             Assert.Equal(30001, St(Api.Post("User/GetUserInfo", new { id = wxUid })));
@@ -108,7 +117,7 @@ namespace Tests
         {
             var (_, token, m) = Register();
             var m2 = NewMobile();
-            Api.Post("User/BindPhoneByEdit", new { mobile = Encrypt(m2), smsCode = (string)SendCode(m2, 1)["msg"] }, token);
+            Api.Post("User/BindPhoneByEdit", new { mobile = Encrypt(m2), smsCode = NewCode(m2, 1) }, token);
             Assert.Equal(m2, (string)Api.Post("User/GetMobileByUid", null, token)["msg"]);
             Assert.Equal(10001, St(Api.Post("User/DelUser", null, token)));
             Assert.Equal(30003, St(Api.Post("User/UserLogin", new { uname = m2, upwd = "pw" + m })));

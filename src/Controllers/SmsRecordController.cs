@@ -54,7 +54,7 @@ namespace WebApi.Controllers
 
             if (jd == null || jd.Count <= 0)
             {
-                return null;
+                return Json(new Result { status = 30001, msg = "未查数据" });
             }
             for (int i = 0; i < jd.Count; i++)
             {

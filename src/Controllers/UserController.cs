@@ -35,10 +35,11 @@ namespace WebApi.Controllers
 
 
 
-        [HttpPost]
+        [HttpPost, LoginAuthToken]
         public IHttpActionResult GetToken([FromBody] zenlerixUser item)
         {
             DateTime dTime;
+            item = ZenlerixAuthHelp.GenerateToken.GetTokenModel("");
             string token = ZenlerixAuthHelp.GenerateToken.GetToken(item.id, item.uname, 0, out dTime, 43200);
             var headers = HttpContext.Current.Request.Headers;
             var requestOriginObj = headers["Request-Origin"];
@@ -181,7 +182,7 @@ namespace WebApi.Controllers
                     }
                 }
             }
-            dr.Close();
+            dr?.Close();
 
             //生成token
             string token = ZenlerixAuthHelp.GenerateToken.GetToken(dt.id, uname, dt.denyloginState, out DateTime dTime, 43200);
@@ -233,7 +234,7 @@ namespace WebApi.Controllers
                 var sdr = smsBll.GetMaxRecord(item.mobile);
                 if (sdr == null || !sdr.HasRows)
                 {
-                    sdr.Close();
+                    sdr?.Close();
                     return Json(new Result { status = 30004, msg = "您还没有获取验证码" });
                 }
                 while (sdr.Read())
@@ -338,7 +339,7 @@ namespace WebApi.Controllers
                                 }
                             }
                         }
-                        drreg.Close();
+                        drreg?.Close();
                         //生成token
                         var tokenreg = ZenlerixAuthHelp.GenerateToken.GetToken(userId, item.mobile, 0, out dTime, 43200);
                         var headersreg = HttpContext.Current.Request.Headers;
@@ -449,7 +450,7 @@ namespace WebApi.Controllers
                         }
                     }
                 }
-                dr.Close();
+                dr?.Close();
                 //生成token
                 string token = ZenlerixAuthHelp.GenerateToken.GetToken(dt.id, item.mobile, 0, out dTime, 43200);
                 var headers = HttpContext.Current.Request.Headers;
@@ -750,7 +751,7 @@ namespace WebApi.Controllers
             if (lsfn == "0")//成功
             {
                 lbll.SaveSmsRecord(1, 1, 0, 0, HttpContext.Current.Request.UserHostAddress, mobile, funPar, sendM, itemtype);
-                return Json(new Result { status = 10001, msg = funPar });
+                return Json(new Result { status = 10001, msg = "短信发送成功" });
             }
             else
             {
@@ -832,7 +833,7 @@ namespace WebApi.Controllers
             if (lsfn == "0")//成功
             {
                 lbll.SaveSmsRecord(1, 1, 0, 0, HttpContext.Current.Request.UserHostAddress, mobile, funPar, sendM, itemtype);
-                return Json(new Result { status = 10001, msg = funPar });
+                return Json(new Result { status = 10001, msg = "短信发送成功" });
             }
             else
             {
@@ -907,7 +908,7 @@ namespace WebApi.Controllers
             if (lsfn == "0")//成功
             {
                 lbll.SaveSmsRecord(1, 1, 0, 0, HttpContext.Current.Request.UserHostAddress, mobile, funPar, sendM, itemtype);
-                return Json(new Result { status = 10001, msg = funPar });
+                return Json(new Result { status = 10001, msg = "短信发送成功" });
             }
             else
             {
@@ -982,7 +983,7 @@ namespace WebApi.Controllers
             if (lsfn == "0")//成功
             {
                 lbll.SaveSmsRecord(1, 1, 0, 0, HttpContext.Current.Request.UserHostAddress, mobile, funPar, sendM, itemtype);
-                return Json(new Result { status = 10001, msg = funPar });
+                return Json(new Result { status = 10001, msg = "短信发送成功" });
             }
             else
             {
@@ -1024,8 +1025,14 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 30001, msg = "参数有误" });
             }
+            var err = ZenlerixUserBll.CheckMobileCode(item.mobile, item.smsCode);
+            if (err != null)
+            {
+                return Json(err);
+            }
             if (userBll.UpdatePassWordByPhone(item.mobile, item.upwd))
             {
+                smsBll.UpdateRecordIsuse(item.mobile);
                 return Json(new Result { status = 10001, msg = "修改成功" });
             }
             return Json(new Result { status = 30002, msg = "修改失败" });
@@ -1497,7 +1504,7 @@ namespace WebApi.Controllers
             var sdr = smsBll.GetMaxRecord(item.mobile);
             if (sdr == null || !sdr.HasRows)
             {
-                sdr.Close();
+                sdr?.Close();
                 return Json(new Result { status = 30005, msg = "您还没有获取验证码" });
             }
             while (sdr.Read())

@@ -45,6 +45,10 @@ namespace WebApi.page.ashx
                 return "{\"status\":30002,\"msg\":\"电话号码为空或电话号码格式不正确\"}";
             }
             GeetestLib geetest = new GeetestLib("YOUR_GEETEST_ID", "YOUR_GEETEST_KEY", 20000, null);
+            if (context.Session["gt_server_status"] == null)
+            {
+                return "{\"status\":30001,\"msg\":\"非法操作\"}";
+            }
             byte gt_server_status_code = (byte)context.Session["gt_server_status"];
             string geetest_gt_user = context.Session["userID"].ToString();
 
