@@ -57,6 +57,8 @@ namespace Tests
             var (uid, token, _) = Accounts.Register(1);
             Assert.Equal(10001, S(P("Company/AddCompanyInfo", new { uid, name = "丁公司", isbianyi = 1 }, token)));
             Assert.Equal(30003, S(P("Company/AddCompanyInfoE", E(new { uid, name = "丁公司" }), token)));
+            Assert.Equal(30001, S(P("Company/EditCompanyInfo", new { uid, name = "戊公司" })));
+            Assert.Equal(30001, S(P("Company/EditCompanyInfoE", E(new { uid, name = "戊公司" }))));
             Assert.Equal("1", (string)P("Company/CheckCompanyIdentified", new { uid })["msg"]);
         }
 
@@ -68,6 +70,7 @@ namespace Tests
             var comid = (int)P("Company/GetComInfo", new { uid })["data"]["id"];
             P("CompanyHr/AddCompanyHrjm", new { comid, name = "赵HR" }, token);
             P("CompanyHr/EditCompanyHr", new { uid, id, zhiwei = "经理" }, token);
+            Assert.Equal(30001, S(P("CompanyHr/EditCompanyHrjm", new { comid, id, zhiwei = "总监" })));
             var list = P("CompanyHr/GetCompanyHrList", new { uid })["dataList"];
             Assert.Equal("赵HR,王HR/经理", list[0]["name"] + "," + list[1]["name"] + "/" + list[1]["zhiwei"]);
             Assert.Equal(10001, S(P("CompanyHr/DelCompanyHr", new { uid, id }, token)));
@@ -84,10 +87,11 @@ namespace Tests
             Assert.Equal(30001, S(P("CompanyTeam/AddCompanyTeam", new { uid, name = "" }, token)));
             Assert.Equal("/a.jpg", (string)P("CompanyPic/GetCompanyPicList", new { uid })["dataList"][0]["pic"]);
             Assert.Equal("产品", (string)P("CompanyProduct/GetCompanyProductList", new { uid })["dataList"][0]["name"]);
-            var a = (int)P("CompanyButie/AddCompanyButie", new { uid, title = "补贴", money = 500 })["data"]["id"];
-            var b = (int)P("CompanyButie/AddCompanyButie", new { uid, title = "补贴2", money = 300 })["data"]["id"];
+            var a = (int)P("CompanyButie/AddCompanyButie", new { uid, title = "补贴", money = 500 }, token)["data"]["id"];
+            var b = (int)P("CompanyButie/AddCompanyButie", new { uid, title = "补贴2", money = 300 }, token)["data"]["id"];
             Assert.Equal(2, (int)P("CompanyButie/GetCompanyButieList", new { uid })["count"]);
-            Assert.Equal("2", (string)P("CompanyButie/DelCompanyButieMore", new { uid, ids = a + "," + b + ",x" })["msg"]);
+            Assert.Equal(30001, S(P("CompanyButie/DelCompanyButieMore", new { uid, ids = a.ToString() })));
+            Assert.Equal("2", (string)P("CompanyButie/DelCompanyButieMore", new { uid, ids = a + "," + b + ",x" }, token)["msg"]);
             Assert.Equal(30002, S(P("CompanyButie/GetCompanyButieList", new { uid })));
             Assert.Equal(30002, S(P("CompanyEmail/GetCompanyEmailList", new { uid }, token)));
         }

@@ -29,10 +29,14 @@ namespace Tests
             var (cu, ct, job) = Company();
             var (su, st, res) = Seeker();
             var a = new { uid = su, cuid = cu, relid = job, resid = res, type = 1 };
+            Assert.Equal(30001, St(P("JobApply/AddJobApplyMoreV2", E(new { uid = su, resid = res, relids = job.ToString() }))));
             int id = int.Parse((string)P("JobApply/AddJobApply", a, st)["msg"]);
             Assert.Equal(30003, St(P("JobApply/AddJobApply", a, st)));
             Assert.Equal(30004, St(P("JobApply/AddJobApply", new { uid = su, cuid = cu, relid = job, resid = res + 999, type = 1 }, st)));
-            Assert.Equal(res, (int)P("JobApply/GetJobApplyByPage", new { cuid = cu })["dataList"][0]["id"]);
+            Assert.Equal(30001, St(P("JobApply/GetJobApplyByPage", new { cuid = cu })));
+            Assert.Equal(res, (int)P("JobApply/GetJobApplyByPage", new { cuid = cu }, ct)["dataList"][0]["id"]);
+            Assert.Equal(30001, St(P("JobApply/UpdateJobApplyState", new { id, cuid = cu, state = 2 })));
+            Assert.Equal(30001, St(P("ApplyToudi/AddApplyToudiMore", new { id, cuid = cu })));
 
             Assert.Equal(30002, St(P("JobApply/GetJobApplyInfo", new { id }, Register(1).token)));
             Assert.Equal(1, (int)P("JobApply/GetJobApplyInfo", new { id }, ct)["data"]["state"]);

@@ -84,6 +84,7 @@ namespace Tests
             Assert.Equal(first, (string)r["data"]["sdate"]);
             Assert.Equal(5, (int)P("UserVip/GetAccountVipInfo", new { uid })["data"]["integral"]);
             Assert.NotEqual(first, (string)P("ReleaseJobTopInfo/GetTopKeySdate", new { uid, location = 0, city = 4, key, days = 1 })["msg"]);
+            Assert.Equal(30004, S(P("ReleaseJobTopInfo/GetTopKeySdate", new { uid, location = 0, city = 4, days = 1 })));
             Assert.Equal("北京市", (string)P("ReleaseJobTopInfo/GetJobTopCityList", new { key, location = 0 })["dataList"][0]["cityname"]);
             Assert.Equal(2, (int)P("ReleaseJobTopZhekou/GetZhekouDaysListV2", E(new { location = 0 }), token)["type"]);
             Assert.Equal("积分不足", (string)P("ReleaseJobTop/AddJobTop", top, token)["msg"]);

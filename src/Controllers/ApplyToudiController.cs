@@ -40,6 +40,7 @@ namespace WebApi.Controllers
         /// <param name="item">lsfApplyToudi</param>
         /// <returns>IHttpActionResult</returns>
         [System.Web.Http.HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult AddApplyToudiMore([FromBody] lsfApplyToudi item)
         {
             ApplyToudiResult modelR = bll.AddApplyToudiMore(item);

@@ -21,6 +21,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult AddCompanyButie([FromBody] zenlerixCompanyButie item)
         {
             return Json(bll.Insert(item));
@@ -31,6 +32,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult DelCompanyButieMore([FromBody] zenlerixCompanyButie item)
         {
             return Json(bll.DeleteMore(item));

@@ -128,6 +128,7 @@ namespace WebApi.Controllers
         /// 修改
         /// </summary>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult EditCompanyInfo([FromBody] ybhCompany item)
         {
             return Json(ybhBll.EditCompanyInfo(item));
@@ -137,6 +138,7 @@ namespace WebApi.Controllers
         /// 加密修改
         /// </summary>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult EditCompanyInfoE([FromBody] ParaEncrypt item)
         {
             return Json(ybhBll.EditCompanyInfoE(item));

@@ -57,6 +57,7 @@ namespace WebApi.Controllers
         }
 
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult EditCompanyHrjm([FromBody] zenlerixCompanyHr item)
         {
             var result = bll.EditCompanyHrjm(item);

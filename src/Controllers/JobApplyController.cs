@@ -245,8 +245,9 @@ namespace WebApi.Controllers
                                }
                            }
                        }
-                       catch (Exception)
+                       catch (Exception ex)
                        {
+                           CToolLog.WriteLog("投递推送失败：" + ex.ToString());
                        }
                    });
                 task.Start();
@@ -365,8 +366,9 @@ namespace WebApi.Controllers
                                }
                            }
                        }
-                       catch (Exception)
+                       catch (Exception ex)
                        {
+                           CToolLog.WriteLog("投递推送失败：" + ex.ToString());
                        }
                    });
                 task.Start();
@@ -393,7 +395,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <param name="item"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, LsfAuthHelp.LoginAuthToken]
         public IHttpActionResult AddJobApplyMoreV2([FromBody] Model.ParaEncrypt item)
         {
             var r = bllApply.AddJobApplyMoreV2(item);
@@ -408,7 +410,7 @@ namespace WebApi.Controllers
         [HttpPost, LsfAuthHelp.LoginAuthToken]
         public IHttpActionResult DelJobApply([FromBody]Model.ParaJobApply item)
         {
-            if (item.uid <= 0 || string.IsNullOrEmpty(item.ids.Trim()))
+            if (item == null || item.uid <= 0 || string.IsNullOrEmpty(item.ids?.Trim()))
             {
                 return Json(new Model.Result { status = 30001, msg = "参数有误" });
             }
@@ -443,7 +445,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <param name="item"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, LsfAuthHelp.LoginAuthToken]
         public IHttpActionResult GetJobApplyByPage([FromBody]Model.lsfJobApply item)
         {           
             Model.ResumeResult2 res = bllApply.GetListByPage(item);
@@ -480,7 +482,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <param name="item"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, LsfAuthHelp.LoginAuthToken]
         public IHttpActionResult UpdateJobApplyState([FromBody]Model.lsfJobApply item)
         {
             var res = bllApply.UpdateJobApplyState(item);

@@ -37,7 +37,7 @@ namespace WebApi.Controllers
             {
                 return Json<JDZJModel.Result>(new JDZJModel.Result { status = 30003, msg = "未选择置顶区域" });
             }
-            if (string.IsNullOrEmpty(item.key.Trim()))
+            if (string.IsNullOrEmpty(item.key?.Trim()))
             {
                 return Json<JDZJModel.Result>(new JDZJModel.Result { status = 30004, msg = "未填写置顶关键词" });
             }
