@@ -15,11 +15,12 @@ namespace Tests
         static object E(object v) => new { data = Accounts.Encrypt(v) };
         static string Raw(string path, HttpContent c) => new HttpClient().PostAsync(Api.BaseUrl + "/" + path, c).Result.Content.ReadAsStringAsync().Result;
 
-        /// <summary>Browser session: captcha, SMS code read back from the SMS stand-in, course-order handler.</summary>
-        static JObject OrderCourse(string mobile, int kcId, bool rightCode = true)
+        /// <summary>Browser session: course page (opened with the login token when given), captcha, SMS code read back from the SMS stand-in, course-order handler.</summary>
+        static JObject OrderCourse(string mobile, int kcId, bool rightCode = true, string token = null)
         {
             var http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Api.BaseUrl) };
             string Get(string q) => http.GetStringAsync(q).Result;
+            if (token != null) Get("page/jineng/kcView.aspx?kcid=" + kcId + "&paras=" + token);
             Get("page/ashx/GeeTestCaptcha.ashx");
             Get("page/ashx/GeeTestVerify.ashx?testType=0&mobile=" + mobile + "&geetest_challenge=c&geetest_seccode=s&geetest_validate=v");
             var codes = Regex.Matches(Get("stubs/Sms.ashx?mobile=" + mobile), @"验证码为(\d+)");
@@ -50,7 +51,8 @@ namespace Tests
             var list = P("CourseOrder/GetOrderListByPage", new { uid }, token);
             Assert.Equal(89m, (decimal)list["dataList"][0]["price"]);
             Assert.Equal(1, (int)P("CourseOrder/GetOrderCount", new { uid, kcType = 3 })["count"]);
-            Assert.Contains("out_trade_no", (string)P("CourseOrder/PayOrder", new { id, uid, payType = 2 })["payString"]);
+            Assert.Equal(30001, S(P("CourseOrder/PayOrder", new { id, uid, payType = 2 })));
+            Assert.Contains("out_trade_no", (string)P("CourseOrder/PayOrder", new { id, uid, payType = 2 }, token)["payString"]);
             var hex = BitConverter.ToString(Encoding.UTF8.GetBytes("0;" + id)).Replace("-", "");
             var form = new StringContent("trade_status=TRADE_SUCCESS&total_amount=89.00&out_trade_no=" + hex, Encoding.UTF8, "application/x-www-form-urlencoded");
             Assert.Equal("fail", Raw("AppPay/PeixunKecheng_notify_url.aspx", form));
@@ -59,6 +61,8 @@ namespace Tests
             Assert.Equal(30002, S(P("KechengOrder/CancelKechengOrder", E(new { uid, id }))));
             Assert.Equal(1, (int)P("KechengOrder/GetKechengOrderListByPage", E(new { uid }))["dataList"][0]["state"]);
             Assert.Equal(10001, S(P("CourseOrder/DeleteOrderMore", new { uid, delid = id + ",0" }, token)));
+            var other = (int)OrderCourse(Accounts.NewMobile(), 2, token: token)["id"];
+            Assert.Equal(other, (int)P("CourseOrder/GetOrderListByPage", new { uid }, token)["dataList"][0]["id"]);
         }
 
         [Fact]
@@ -84,16 +88,19 @@ namespace Tests
         [Fact]
         public void MallShopperOrdersAndReviews()
         {
-            var (uid, _, _) = Accounts.Register();
+            var (uid, token, _) = Accounts.Register();
             Assert.Equal(2, (int)P("Zhuanyeyonggong/GetShangchengProductZuListByPage", new { pid = 1 })["count"]);
             Assert.Equal(2, (int)P("Zhuanyeyonggong/GetProAttribute", new { zuid = 2 })["count"]);
             Assert.Equal(260m, (decimal)P("Zhuanyeyonggong/GettjproductZuList")["dataList"][0]["tjprice"]);
             Assert.Equal(1, (int)P("ShangchengProductType/GetCategory1List2", E(new { pid = 0 }))["dataList"][1]["count"]);
-            Assert.Equal(30001, S(P("Zhuanyeyonggong/AddOrder", new { uid, proid = 2 })));
-            var id = (int)P("Zhuanyeyonggong/AddOrder", new { uid, proid = 2, num = 2, tel = "13000000001" })["id"];
-            Assert.Equal(2800m, (decimal)P("Zhuanyeyonggong/GetOrderInfo", new { uid, id })["data"]["price"]);
-            P("Zhuanyeyonggong/UpdateOrderlist", new { uid, id });
-            Assert.Equal(1, (int)P("Zhuanyeyonggong/GetOrderListByPage", new { uid })["dataList"][0]["state"]);
+            Assert.Equal(30001, S(P("Zhuanyeyonggong/AddOrder", new { uid, proid = 2 }, token)));
+            Assert.Equal(30001, S(P("Zhuanyeyonggong/AddOrder", new { uid, proid = 2, num = 2, tel = "13000000001" })));
+            var id = (int)P("Zhuanyeyonggong/AddOrder", new { uid, proid = 2, num = 2, tel = "13000000001" }, token)["id"];
+            Assert.Equal(30001, S(P("Zhuanyeyonggong/GetOrderInfo", new { uid, id })));
+            Assert.Equal(2800m, (decimal)P("Zhuanyeyonggong/GetOrderInfo", new { uid, id }, token)["data"]["price"]);
+            Assert.Equal(30001, S(P("Zhuanyeyonggong/UpdateOrderlist", new { uid, id })));
+            P("Zhuanyeyonggong/UpdateOrderlist", new { uid, id }, token);
+            Assert.Equal(1, (int)P("Zhuanyeyonggong/GetOrderListByPage", new { uid }, token)["dataList"][0]["state"]);
             Assert.Equal(10001, S(P("Zhuanyeyonggong/AddShangchengProductOrderPingjia", E(new { uid, orderid = id, score = 5, content = "好" }))));
             Assert.Equal(30003, S(P("Zhuanyeyonggong/AddShangchengProductOrderPingjia", E(new { uid, orderid = id, score = 4 }))));
             Assert.Contains(P("Zhuanyeyonggong/GetShangchengScoreList", new { zuid = 2, pageSize = 50 })["dataList"], s => (int)s["uid"] == uid);

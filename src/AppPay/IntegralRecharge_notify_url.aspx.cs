@@ -128,7 +128,7 @@ namespace WebApi.AppPay
             }
             catch (Exception)
             {
-                zenlerixPayBLL.UpdateOrder(orderid, 1, out_trade_no, trade_no, 1);
+                zenlerixPayBLL.UpdateOrder(orderid, 1, out_trade_no, trade_no, 0, 1);
             }
         }
 

@@ -70,7 +70,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpPost]
-        
+        [LoginAuthToken]
         public IHttpActionResult PayOrder([FromBody] yxlKechengOrder item)
         {
             KechengOrderResult result = bll.KechengPayOrder(item);
@@ -84,6 +84,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetZfbPayString([FromBody] zenlerixUserOrder item)
         {
             UserOrderResult result = bll.GetZfbPayString(item);

@@ -3,6 +3,7 @@ using JALLARAModel;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
+using ZenlerixAuthHelp;
 
 namespace WebApi.Controllers 
 {
@@ -86,6 +87,7 @@ namespace WebApi.Controllers
         /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult AddOrder([FromBody] zenlerixOrderlist item)
         {
             var bll = new ZenlerixOrderlistBll();
@@ -109,6 +111,7 @@ namespace WebApi.Controllers
         /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetOrderListByPage([FromBody]zenlerixOrderlist item)
         {
             var bll = new ZenlerixOrderlistBll();
@@ -120,6 +123,7 @@ namespace WebApi.Controllers
         /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetOrderInfo([FromBody]zenlerixOrderlist item)
         {
             var bll = new ZenlerixOrderlistBll();
@@ -142,6 +146,7 @@ namespace WebApi.Controllers
         /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult UpdateOrderlist([FromBody]zenlerixOrderlist item)
         {
             var bll = new ZenlerixOrderlistBll();

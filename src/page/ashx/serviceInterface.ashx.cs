@@ -48,7 +48,7 @@ namespace WebApi.page.ashx
             model.GeeSendCodeSession = context.Session["GeeSendCode"];
 
 
-            model.userName = context.Request["userName"].ToString();
+            model.userName = context.Request["userName"] == null ? "" : context.Request["userName"].ToString();
             model.userSex = dataConversion.FormateInt(context.Request["userSex"],0);
     
             model.orderNum = context.Request["orderNum"] == null ? "" : context.Server.UrlDecode(context.Request["orderNum"].ToString());

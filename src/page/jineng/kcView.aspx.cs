@@ -20,7 +20,8 @@ namespace WebApi.page.jineng
                 string paras = Request["paras"] == null ? "" : Request["paras"].ToString();
                 if (paras!="")
                 { 
-                    int uid = dataConversion.FormateInt(AESOperator.Decrypt(paras), 0);
+                    lsfUser user = LsfAuthHelp.GenerateToken.GetTokenModel(paras);
+                    int uid = user == null ? 0 : user.id;
                     if (uid > 0)
                     {
                         Session["user_id"] = uid.ToString();
