@@ -105,7 +105,8 @@ namespace Tests
 
             var glID = (int)P("Search/JobFairSearch", new { keyword = "秋季大型招聘会" })["dataList"][0]["id"];
             var fair = new { uid = a, gzType = 1, glID };
-            Assert.Equal(10001, S(G("AddGuanzhuZhaopinhui", fair)));
+            Assert.Equal(30001, S(G("AddGuanzhuZhaopinhui", fair)));
+            Assert.Equal(10001, S(G("AddGuanzhuZhaopinhui", fair, token)));
             Assert.Equal(glID, (int)G("GetUserShuangxuanhuiListByPage", new { uid = a })["dataList"][0]["id"]);
             Assert.Equal(30004, S(G("ExistZhaopinhui", fair)));
             Assert.Equal(0, (int)P("UserBasicInfo/GetByjHomeUserInfo", new { uid = a }, token)["guanzhuCount"]);

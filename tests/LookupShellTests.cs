@@ -46,6 +46,8 @@ namespace Tests
             Assert.Equal(new[] { "北京市", "保定" }, Names(groups.First(g => (string)g["py"] == "B")["cityList"]));
             var campus = G("Area/GetXiaozhaoAreaList")["dataList"];
             Assert.DoesNotContain("保定", Names(campus));
+            // a query parameter given twice is read as once
+            Assert.Equal(System.Net.HttpStatusCode.MethodNotAllowed, Api.Get("api/Area/GetAreaList?v=1&v=2").StatusCode);
         }
 
         [Fact]
@@ -76,6 +78,7 @@ namespace Tests
         {
             Assert.Equal("示例科技有限公司", (string)P("MobanSite/GetMobanSiteInfo", new { user = "demo" })["data"]["sitename"]);
             Assert.Equal(30003, (int)P("MobanSite/GetMobanSiteInfo", new { user = "nobody" })["status"]);
+            Assert.Equal(30002, (int)P("MobanSite/GetMobanSiteInfo", new { })["status"]);
             var page = P("Upfile/GetFileList", new { ypid = 1, pageSize = 1 });
             Assert.Equal(3, (int)page["count"]);
             Assert.Single(page["dataList"]);
@@ -99,9 +102,11 @@ namespace Tests
         {
             // the action answers its JSON as a string
             var http = new HttpClient { BaseAddress = new Uri(Api.BaseUrl) };
+            http.DefaultRequestHeaders.Add("token", Accounts.Register().token);
             JObject Push(string q) => JObject.Parse(JsonConvert.DeserializeObject<string>(http.PostAsync("api/Comm/PushAndroidAndIos?" + q, null).Result.Content.ReadAsStringAsync().Result));
             Assert.Equal(10001, (int)Push("id=5&type=1&title=hi&ts_Pingtai=2")["state"]);
             Assert.Equal(30004, (int)Push("id=5&type=1&title=&ts_Pingtai=2")["state"]);
+            Assert.Equal(30001, (int)P("Comm/PushAndroidAndIos?id=5&type=1&title=hi&ts_Pingtai=2")["status"]);
         }
 
         [Fact]

@@ -61,8 +61,9 @@ namespace Tests
             var (p, c, _) = Request();
             var data = Accounts.Encrypt(new { uid = c.uid });
             Assert.Equal(1, (int)P("Notice/GetNoticeWeihuifuCont", new { data }, c.token)["unLook"]);
-            Assert.Equal("请求交换手机号码", (string)P("Notice/GetNoticeWeihuifuList", new { data })["dataList"][0]["content"]);
-            Assert.Equal(30001, S(P("Notice/GetNoticeWeihuifuList", new { data = "x" })));
+            Assert.Equal("请求交换手机号码", (string)P("Notice/GetNoticeWeihuifuList", new { data }, c.token)["dataList"][0]["content"]);
+            Assert.Equal("参数有误", (string)P("Notice/GetNoticeWeihuifuList", new { data = "x" }, c.token)["msg"]);
+            Assert.Equal(30001, S(P("Notice/GetNoticeWeihuifuList", new { data })));
         }
 
         [Fact]
@@ -76,6 +77,7 @@ namespace Tests
             Assert.Equal(0, (int)P("Notify/GetNoticeCountByType", new { uid = u.uid, type = 3 })["count"]);
             Assert.Equal(30001, S(P("Notify/GetNoticeCountByType", new { uid = u.uid, type = 9 })));
             Assert.Equal(30002, S(P("Notify/GetResumeLookedListByPage", new { uid = u.uid }, u.token)));
+            Assert.Equal(30001, S(P("Notify/GetResumeLookedListByPageV2", new { uid = u.uid })));
             Assert.Equal(30001, S(P("Notice/GetSystemXiaoxiListByPage", new { uid = u.uid })));
         }
 

@@ -12,7 +12,7 @@ namespace Tests
         {
             var (uid, token, _) = Accounts.Register();
             var r = byj ? P("Resume/ByjAddResume", new { uid, name = "双选会" }, token)
-                : P("Resume/CreateJobIntention", new { uid, ubname = "张三", sex = 1, birthday = "1998-05", province = 1, city = 2, county = 3, town = 4, quaid = 4, graduationtime = "2020-06", detailsName2 = "文员", jobType1 = 1, jobType2 = 2, detailsName = "会计" });
+                : P("Resume/CreateJobIntention", new { uid, ubname = "张三", sex = 1, birthday = "1998-05", province = 1, city = 2, county = 3, town = 4, quaid = 4, graduationtime = "2020-06", detailsName2 = "文员", jobType1 = 1, jobType2 = 2, detailsName = "会计" }, token);
             return (uid, token, int.Parse((string)r["msg"]));
         }
 
@@ -51,9 +51,10 @@ namespace Tests
         {
             var (uid, t, resid) = Seeker();
             var id = int.Parse((string)P("ResumeEdu/AddResumeEdus", With(Edu("师大"), uid, 0), t)["msg"]);
-            Assert.Equal(resid, (int)P("ResumeEdu/GetResumeEduInfo", new { uid, id })["data"]["resid"]);
+            Assert.Equal(resid, (int)P("ResumeEdu/GetResumeEduInfo", new { uid, id }, t)["data"]["resid"]);
             Assert.Equal(10001, S(P("ResumeEdu/UpdateResumeEdus", With(Edu("北师大"), uid, resid, id), t)));
-            Assert.Equal("北师大", (string)P("ResumeEdu/GetResumeEduList", new { uid })["dataList"][0]["school"]);
+            Assert.Equal("北师大", (string)P("ResumeEdu/GetResumeEduList", new { uid }, t)["dataList"][0]["school"]);
+            Assert.Equal(30001, S(P("ResumeEdu/GetResumeEduList", new { uid })));
             var x = int.Parse((string)P("ResumeJobExp/InsertWorkExperience", With(Exp("会计"), uid, resid), t)["msg"]);
             Assert.Equal(10001, S(P("ResumeJobExp/UpdateResumeJobExps", With(Exp("主管"), uid, resid, x), t)));
             Assert.Equal("主管", (string)P("ResumeJobExp/GetResumeJobExpInfo", new { uid, id = x })["data"]["job"]);
@@ -67,7 +68,7 @@ namespace Tests
             var (uid, t, resid) = Seeker(true);
             var id = int.Parse((string)P("ResumeEdu/AddByjResumeEdus", With(Edu("师大"), uid, 0), t)["msg"]);
             Assert.Equal(10001, S(P("ResumeEdu/ByjUpdateResumeEdus", With(Edu("财大"), uid, resid, id), t)));
-            Assert.Equal("财大", (string)P("ResumeEdu/GetByjResumeEduList", new { uid, resid })["dataList"][0]["school"]);
+            Assert.Equal("财大", (string)P("ResumeEdu/GetByjResumeEduList", new { uid, resid }, t)["dataList"][0]["school"]);
             var x = int.Parse((string)P("ResumeJobExp/ByjInsertWorkExperience", With(Exp("会计"), uid, resid), t)["msg"]);
             Assert.Equal(10001, S(P("ResumeJobExp/ByjUpdateResumeJobExps", With(Exp("出纳"), uid, resid, x), t)));
             Assert.Equal("出纳", (string)P("ResumeJobExp/GetByjResumeJobExpInfo", new { uid, id = x })["data"]["job"]);
@@ -75,7 +76,7 @@ namespace Tests
             Assert.Equal(10001, S(P("ResumeJobExp/ByjDelResumeJobExp", new { uid, id = x }, t)));
             var (u2, t2, r2) = Seeker();
             var e = int.Parse((string)P("ResumeEdu/AddResumeEdu", With(Edu("师大"), u2, r2), t2)["msg"]);
-            Assert.Equal(30002, S(P("ResumeEdu/GetByjResumeEduInfo", new { uid = u2, id = e })));
+            Assert.Equal(30002, S(P("ResumeEdu/GetByjResumeEduInfo", new { uid = u2, id = e }, t2)));
             Assert.Equal(30008, S(P("ResumeEdu/AddByjResumeEdus", With(Edu("师大"), u2, 0), t2)));
         }
 

@@ -17,7 +17,7 @@ namespace Tests
         static (int uid, string token, int id) Seeker(string job)
         {
             var (uid, token, _) = Register();
-            return (uid, token, int.Parse((string)Api.Post("Resume/CreateJobIntention", Form(uid, job))["msg"]));
+            return (uid, token, int.Parse((string)Api.Post("Resume/CreateJobIntention", Form(uid, job), token)["msg"]));
         }
 
         [Fact]
@@ -46,10 +46,11 @@ namespace Tests
         {
             var (uid0, t0, _) = Register();
             Assert.Equal(30002, St(Api.Post("Resume/CreateResume", new { uid = uid0, name = "x" }, t0)));
+            Assert.Equal(30001, St(Api.Post("Resume/CreateJobIntention", Form(uid0, "四"))));
             var (uid, t, id) = Seeker("行政");
             Ok("Resume/BelronexAddResume", new { uid, id }, t);
             Ok("Resume/ByjAddResume", new { uid, name = "三" }, t);
-            var r = Api.Post("Resume/CreateJobIntention", Form(uid, "四"));
+            var r = Api.Post("Resume/CreateJobIntention", Form(uid, "四"), t);
             Assert.Equal(30015, St(r));
             Assert.Equal("最多只能创建3个简历", (string)r["msg"]);
             Assert.Equal(30013, St(Api.Post("Resume/ByjCreateJobIntention", Form(uid, "四"), t)));

@@ -709,11 +709,10 @@ namespace WebApi.Controllers
             List<zenlerixAbout> data = new List<zenlerixAbout>();
             var strJson = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath("~/App_Data/dailishang.json"));
             JsonData jrdata = JsonMapper.ToObject(strJson);//转换为json类型
-            // An empty array returns null instead of the status envelope, so callers see no 10001
-            // body in that case.
+            // An empty array answers the no-data envelope (30001) instead of a 10001 body.
             if (jrdata == null || jrdata.Count <= 0)
             {
-                return null;
+                return Json(new Result { status = 30001, msg = "未查到数据" });
             }
 
             // Output order follows the order of entries in the file.
@@ -740,19 +739,19 @@ namespace WebApi.Controllers
         public IHttpActionResult GetResumeEditTimeList([FromBody] JALLARAModel.zenlerixAbout item)
         {
             List<zenlerixAbout> data = new List<zenlerixAbout>();
-            // Unlike GetDailishang, an empty file is checked before parsing and returns null.
+            // Unlike GetDailishang, an empty file is checked before parsing and answers the no-data envelope.
             var jsonstr = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath("~/App_Data/resumeEditTime.json"));
             if (string.IsNullOrEmpty(jsonstr))
             {
-                return null;
+                return Json(new Result { status = 30001, msg = "未查到数据" });
             }
             else
             {
                 JsonData jrdata = JsonMapper.ToObject(jsonstr);//转换为json类型
-                // A parsed but empty array also returns null instead of an empty dataList.
+                // A parsed but empty array also answers the no-data envelope instead of an empty dataList.
                 if (jrdata == null || jrdata.Count <= 0)
                 {
-                    return null;
+                    return Json(new Result { status = 30001, msg = "未查到数据" });
                 }
                 else
                 {

@@ -32,7 +32,7 @@ namespace WebApi.Controllers
             //当前页码
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex;
             //每页记录数
-            int pageSize = item.pageSize <= 0 ? 1 : item.pageSize;
+            int pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             tempCollectionList bl = bllCollection.GetCollectionList(item.ypid, item.px, item.lan, pageIndex, pageSize);
             int count = bl.count;
             MySqlConnector.MySqlDataReader dr = bl.dr;

@@ -295,6 +295,7 @@ namespace WebApi.Controllers
         /// <param name="type">记录类型 1:信息 2:简历投递 3:收藏</param>
         /// <param name="title">推送消息的标题文字</param>
         /// <param name="ts_Pingtai">推送消息类型 1： 职来职往推送 2：校招帮推送</param>
+        [LoginAuthToken]
         public string PushAndroidAndIos(string id, string type, string title, string ts_Pingtai)
         {
             if (string.IsNullOrEmpty(id))
@@ -325,6 +326,10 @@ namespace WebApi.Controllers
                 jPushAppKey = "YOUR_JPUSH_APP_KEY_2";
                 jPushmasterSecret = "YOUR_JPUSH_MASTER_SECRET_2";
             }
+            else
+            {
+                return "{\"state\":30004,\"message\":\"参数异常\"}";
+            }
             cn.jpush.api.JPushClient jpush = new cn.jpush.api.JPushClient(jPushAppKey, jPushmasterSecret);
             var pushPayload = PushObject_android_with_options(id, type, title, ts_Pingtai);
             try
@@ -342,11 +347,11 @@ namespace WebApi.Controllers
             }
             catch (cn.jpush.api.common.APIRequestException ex)
             {
-                return "{\"state\":" + ex.Status + ",\"message\":\"" + ex.ErrorMessage + "\"}";
+                return "{\"state\":" + ex.Status + ",\"message\":" + Newtonsoft.Json.JsonConvert.ToString(ex.ErrorMessage) + "}";
             }
             catch (cn.jpush.api.common.resp.APIConnectionException exx)
             {
-                return "{\"state\":30004,\"message\":\"" + exx.message + "\"}";
+                return "{\"state\":30004,\"message\":" + Newtonsoft.Json.JsonConvert.ToString(exx.message) + "}";
             }
         }
 

@@ -71,6 +71,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult AddGuanzhuZhaopinhui([FromBody] lsfGuanzhu item)
         {
             if (item.uid <= 0)

@@ -25,7 +25,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult AddLeaveword([FromBody] ParaLeaveword item)
         {
-            if (item.ypid <= 0 || item.lxr == "" || item.phone == "" || item.content == "")
+            if (item.ypid <= 0 || string.IsNullOrEmpty(item.lxr) || string.IsNullOrEmpty(item.phone) || string.IsNullOrEmpty(item.content))
             {
                 Result resultJujue = new Result { status = 30002, msg = "参数有误" };
                 return Json(resultJujue);

@@ -24,7 +24,7 @@ namespace WebApi.Controllers
             [FromBody] ParaMobanSite item)
         {
             
-            if (item.user == "")
+            if (item == null || string.IsNullOrEmpty(item.user))
             {
                 Result resultJujue = new Result { status = 30002, msg = "用户名为空" };
                 return Json(resultJujue);

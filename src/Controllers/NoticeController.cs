@@ -294,7 +294,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, LoginAuthToken]
         public IHttpActionResult GetNoticeWeihuifuList([FromBody]ParaEncrypt obj)
         {
             return Json(bll.GetNoticeWeihuifuList(obj));   

@@ -120,6 +120,7 @@ namespace WebApi.Controllers
             return Json(jsonResult);
         }
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetResumeLookedListByPageV2([FromBody]ParaNotice item)
         {
             NoticeResult jsonResult = bll.GetResumeLookedListByPageV2(item);

@@ -118,7 +118,7 @@ namespace WebApi.Controllers
         /// </summary>
         /// <param name="item"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, LoginAuthToken]
         public IHttpActionResult CreateJobIntention([FromBody]lsfResume item)
         {
             #region 参数验证
@@ -665,7 +665,7 @@ namespace WebApi.Controllers
 
             if (bllResume.Updatejl(item) <= 0)
             {
-                return Json(new Result { status = 3002, msg = "上传失败" });
+                return Json(new Result { status = 30002, msg = "上传失败" });
             }
             return Json(new Result { status = 10001, msg = "上传成功" });
         }

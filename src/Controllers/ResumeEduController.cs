@@ -20,6 +20,7 @@ namespace WebApi.Controllers
 
         //查询简历教育经历列表数据集合
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetResumeEduList([FromBody] lsfResumeEdu item)
         {
             if (item.uid <= 0)
@@ -43,6 +44,7 @@ namespace WebApi.Controllers
 
         //查询简历教育经历详情
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetResumeEduInfo([FromBody] lsfResumeEdu item)
         {
             if (item.uid <= 0 || item.id <= 0)
@@ -214,6 +216,7 @@ namespace WebApi.Controllers
 
         //查询简历教育经历列表数据集合
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetByjResumeEduList([FromBody] lsfResumeEdu item)
         {
             if (item.uid <= 0)
@@ -236,6 +239,7 @@ namespace WebApi.Controllers
 
         //查询简历教育经历详情
         [HttpPost]
+        [LoginAuthToken]
         public IHttpActionResult GetByjResumeEduInfo([FromBody] lsfResumeEdu item)
         {
             if (item.uid <= 0 || item.id <= 0)

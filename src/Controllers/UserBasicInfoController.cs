@@ -318,7 +318,7 @@ namespace WebApi.Controllers
             }
             if (string.IsNullOrEmpty(item.graduationTime))
             {
-                return Json(new Result { status = 3008, msg = "请填写您的毕业时间" });
+                return Json(new Result { status = 30008, msg = "请填写您的毕业时间" });
             }
             if (ubBll.UpdateMustPersonalAccountBasicInfo3(item) <= 0)
             {

@@ -37,8 +37,8 @@ namespace WebApi.FunctionClass
             {
                 return this;
             }
-            string callback;
-            if(request.GetQueryNameValuePairs().ToDictionary(pair=>pair.Key,pair=>pair.Value).TryGetValue("callback", out callback) && IsValidCallback(callback))
+            string callback = request.GetQueryNameValuePairs().FirstOrDefault(pair => pair.Key == "callback").Value;
+            if(IsValidCallback(callback))
             {
                 return new JsonpMediaTypeFormatter(callback);
             }
