@@ -49,14 +49,14 @@ namespace WebApi.Controllers
                 List<zenlerixCp> datalist = new List<zenlerixCp>();
                 while (dr.Read())
                 {
-                    zenlerixCp item1 = new zenlerixCp();
+                    zenlerixCp model = new zenlerixCp();
 
-                    item1.id = Convert.ToInt32(dr["cxljdzj_id"]);
-                    item1.cpname = dr["cxljdzj_cpname"].ToString();
+                    model.id = Convert.ToInt32(dr["cxljdzj_id"]);
+                    model.cpname = dr["cxljdzj_cpname"].ToString();
 
-                    item1.pic = dr["cxljdzj_pic"].ToString();
+                    model.pic = dr["cxljdzj_pic"].ToString();
 
-                    datalist.Add(item1);
+                    datalist.Add(model);
                 }
                 dr.Close();
 
@@ -93,29 +93,29 @@ namespace WebApi.Controllers
             }
             else
             {
-                zenlerixCp item1 = new zenlerixCp();
+                zenlerixCp model = new zenlerixCp();
 
                 while (dr.Read())
                 {
-                    item1.ypid = item.ypid;
-                    item1.id = Convert.ToInt32(dr["cxljdzj_id"]);
-                    item1.cpname = dr["cxljdzj_cpname"].ToString();
-                    item1.date = Convert.ToDateTime(dr["cxljdzj_date"]).ToString("yyyy-MM-dd HH:mm:ss");
-                    item1.htc = Convert.ToInt32(dr["cxljdzj_htc"]);
-                    item1.pic = dr["cxljdzj_pic"].ToString();
-                    item1.cpsm = dr["cxljdzj_cpsm"].ToString();
-                    item1.cpgg = dr["cxljdzj_cpgg"].ToString();
-                    item1.cpcd = dr["cxljdzj_cpcd"].ToString();
-                    item1.cpsb = dr["cxljdzj_cpsb"].ToString();
-                    item1.cpjg = dr["cxljdzj_cpjg"].ToString();
-                    item1.cpjm = dr["cxljdzj_cpjm"].ToString();
+                    model.ypid = item.ypid;
+                    model.id = Convert.ToInt32(dr["cxljdzj_id"]);
+                    model.cpname = dr["cxljdzj_cpname"].ToString();
+                    model.date = Convert.ToDateTime(dr["cxljdzj_date"]).ToString("yyyy-MM-dd HH:mm:ss");
+                    model.htc = Convert.ToInt32(dr["cxljdzj_htc"]);
+                    model.pic = dr["cxljdzj_pic"].ToString();
+                    model.cpsm = dr["cxljdzj_cpsm"].ToString();
+                    model.cpgg = dr["cxljdzj_cpgg"].ToString();
+                    model.cpcd = dr["cxljdzj_cpcd"].ToString();
+                    model.cpsb = dr["cxljdzj_cpsb"].ToString();
+                    model.cpjg = dr["cxljdzj_cpjg"].ToString();
+                    model.cpjm = dr["cxljdzj_cpjm"].ToString();
                 }
                 dr.Close();
 
                 CpList result = new CpList();
                 result.status = 10001;
                 result.msg = "ok";
-                result.data = item1;
+                result.data = model;
 
                 return Json<CpList>(result);
             }

@@ -42,12 +42,12 @@ namespace WebApi.Controllers
                 List<zenlerixCpSort> datalist = new List<zenlerixCpSort>();
                 while (dr.Read())
                 {
-                    zenlerixCpSort item1 = new zenlerixCpSort();
+                    zenlerixCpSort model = new zenlerixCpSort();
 
-                    item1.id = Convert.ToInt32(dr["cxljdzj_id"]);
-                    item1.name = dr["cxljdzj_cpsort"].ToString();
-                    item1.ename = dr["cxljdzj_ecpsort"].ToString();
-                    datalist.Add(item1);
+                    model.id = Convert.ToInt32(dr["cxljdzj_id"]);
+                    model.name = dr["cxljdzj_cpsort"].ToString();
+                    model.ename = dr["cxljdzj_ecpsort"].ToString();
+                    datalist.Add(model);
                 }
                 dr.Close();
 
@@ -86,13 +86,13 @@ namespace WebApi.Controllers
                 List<zenlerixCpSort> datalist = new List<zenlerixCpSort>();
                 while (dr.Read())
                 {
-                    zenlerixCpSort item1 = new zenlerixCpSort();
+                    zenlerixCpSort model = new zenlerixCpSort();
 
-                    item1.id = Convert.ToInt32(dr["cxljdzj_id"]);
-                    item1.name = dr["cxljdzj_cpsort2"].ToString();
-                    item1.ename = dr["cxljdzj_ecpsort2"].ToString();
-                    item1.pid = Convert.ToInt32(dr["cxljdzj_sort_id"]);
-                    datalist.Add(item1);
+                    model.id = Convert.ToInt32(dr["cxljdzj_id"]);
+                    model.name = dr["cxljdzj_cpsort2"].ToString();
+                    model.ename = dr["cxljdzj_ecpsort2"].ToString();
+                    model.pid = Convert.ToInt32(dr["cxljdzj_sort_id"]);
+                    datalist.Add(model);
                 }
                 dr.Close();
 
