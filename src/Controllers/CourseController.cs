@@ -45,8 +45,8 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetkechengClassListByPage([FromBody] ParaKechengClass item)
         {
-            JDZJBLL.ZenlerixKechengClassBll bll = new JDZJBLL.ZenlerixKechengClassBll();
-            return Json(bll.GetkechengClassListByPage(item));          
+            JDZJBLL.ZenlerixKechengClassBll classBll = new JDZJBLL.ZenlerixKechengClassBll();
+            return Json(classBll.GetkechengClassListByPage(item));          
         }        
 
         /// <summary> 
