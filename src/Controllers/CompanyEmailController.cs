@@ -23,8 +23,8 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult GetCompanyEmailList([FromBody] zenlerixCompanyEmail item)
         {
-            var jobList = bll.GetCompanyEmailList(item);
-            return Json(jobList);
+            var emailList = bll.GetCompanyEmailList(item);
+            return Json(emailList);
         }
     }
 }

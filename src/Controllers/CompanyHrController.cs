@@ -22,8 +22,8 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetCompanyHrList([FromBody] zenlerixCompanyHr item)
         {
-            var jobList = bll.GetCompanyHrList(item);
-            return Json(jobList);
+            var hrList = bll.GetCompanyHrList(item);
+            return Json(hrList);
         }
 
         /// <summary>

@@ -22,8 +22,8 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetCompanyPicList([FromBody] zenlerixCompanyPic item)
         {
-            var jobList = bll.GetCompanyPicList(item);
-            return Json(jobList);
+            var picList = bll.GetCompanyPicList(item);
+            return Json(picList);
         }
 
         /// <summary>
