@@ -11,7 +11,6 @@ using System.Net.Http.Headers;
 
 using LsfComm;
 using WebApi.Common;
-using System.Net.Http;
 using Swagger.Net.Annotations;
 
 namespace WebApi.Controllers
