@@ -136,7 +136,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult AddOrEditGaoxiao([FromBody] ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.AddOrEditGaoxiao(obj));
+            return Json(bll.AddOrEditGaoxiao(obj));
         }
         /// <summary>
         /// 检测高校是否完成个人高校信息填写
@@ -147,7 +147,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult IsHasFinishedGaoxiao([FromBody] ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.IsHasFinishedGaoxiao(obj));
+            return Json(bll.IsHasFinishedGaoxiao(obj));
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGaoxiaoInfoV2([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetGaoxiaoInfo(obj));
+            return Json(bll.GetGaoxiaoInfo(obj));
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGaoxiaoContactInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetGaoxiaoContactInfo(obj));
+            return Json(bll.GetGaoxiaoContactInfo(obj));
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult EditGaoxiaoContactInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.EditGaoxiaoContactInfo(obj));
+            return Json(bll.EditGaoxiaoContactInfo(obj));
         }
         /// <summary>
         ///  获取高校列表
@@ -190,7 +190,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGaoxiaoList([FromBody]lsfGaoxiao obj)
         {
-            return Json((Dictionary<string, object>)bll.GetGaoxiaoList(obj));
+            return Json(bll.GetGaoxiaoList(obj));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGaoxiaoLxList()
         {
-            return Json((Dictionary<string, object>)bll.GetList());
+            return Json(bll.GetList());
         }
     }
 }

@@ -42,7 +42,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult AddJiuye(ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.AddJiuye(obj));
+            return Json(bll.AddJiuye(obj));
         }
         /// <summary>
         /// 获取就业信息
@@ -52,7 +52,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetJiuyeInfo(ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetJiuyeInfo(obj));
+            return Json(bll.GetJiuyeInfo(obj));
         }
     }
 }

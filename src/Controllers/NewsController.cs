@@ -349,7 +349,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetShuangxuanhuiListByPage([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetShuangxuanhuiListByPage(obj));
+            return Json(bll.GetShuangxuanhuiListByPage(obj));
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetShuangxuanhuiInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetShuangxuanhuiInfo(obj));
+            return Json(bll.GetShuangxuanhuiInfo(obj));
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult AddShuangxuanhui([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.AddShuangxuanhui(obj));
+            return Json(bll.AddShuangxuanhui(obj));
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult EditShuangxuanhui([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.EditShuangxuanhui(obj));
+            return Json(bll.EditShuangxuanhui(obj));
         }
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGongzhaoListByPage([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetGongzhaoListByPage(obj));
+            return Json(bll.GetGongzhaoListByPage(obj));
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetGongzhaoInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetGongzhaoInfo(obj));
+            return Json(bll.GetGongzhaoInfo(obj));
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult EditGongzhaoInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.EditGongzhaoInfo(obj));
+            return Json(bll.EditGongzhaoInfo(obj));
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult GetMyXiaozhaoListByPage([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetMyXiaozhaoListByPage(obj));
+            return Json(bll.GetMyXiaozhaoListByPage(obj));
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult DelMyXiaozhao([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.DelMyXiaozhao(obj));
+            return Json(bll.DelMyXiaozhao(obj));
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult GetMyXiaozhaoInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetMyXiaozhaoInfo(obj));
+            return Json(bll.GetMyXiaozhaoInfo(obj));
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace WebApi.Controllers
         public IHttpActionResult CanOrNotPublishMyXiaozhao()
         {
             var bll = new LsfUserVipBll();
-            return Json((Dictionary<string, object>)bll.CanOrNotPublishMyXiaozhao());
+            return Json(bll.CanOrNotPublishMyXiaozhao());
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult AddOrEditMyXiaozhao([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.AddOrEditMyXiaozhao(obj));
+            return Json(bll.AddOrEditMyXiaozhao(obj));
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetHaowenListByPage([FromBody]ParaNewsDetail obj)
         {
-            return Json((Dictionary<string, object>)bll.GetHaowenListByPage(obj));
+            return Json(bll.GetHaowenListByPage(obj));
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetHaowenInfo([FromBody]ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)bll.GetHaowenInfo(obj));
+            return Json(bll.GetHaowenInfo(obj));
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetXiaozhaoTjList([FromBody]lsfNews item)
         {
-            return Json((Dictionary<string, object>)bll.GetXiaozhaoTjList(item));
+            return Json(bll.GetXiaozhaoTjList(item));
         }
 
     }
