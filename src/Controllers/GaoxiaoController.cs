@@ -59,8 +59,6 @@ namespace WebApi.Controllers
             {
                 return Json(new Result() { status = 30001, msg = "参数有误" });
             }
-            LsfUserBasicInfoBll basicAllBll = new LsfUserBasicInfoBll();
-            LsfUserBasicInfo basicInfo = new LsfUserBasicInfo();
 
             lsfGaoxiao m = new lsfGaoxiao();
             m = bll.ByjGetGaoxiaoInfo(item.id);
