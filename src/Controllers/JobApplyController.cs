@@ -199,7 +199,7 @@ namespace WebApi.Controllers
                                msg_content = uname + ":" + noticeModel.content;
                                List<string> toUIDS = new List<string>();
                                toUIDS.Add(item.uid.ToString());
-                               string json = JsonConvert.SerializeObject(new { title = msg_title.ToString(), content = msg_content.ToString(), ncID = ncID.ToString(), uid = item.uid.ToString(), uLx = noticeModel.lx.ToString(), relid = item.relid.ToString(), resid = item.resid.ToString(), cuid = item.cuid.ToString(), noticeType = "200" });
+                               string json = JsonConvert.SerializeObject(new { title = msg_title, content = msg_content, ncID = ncID.ToString(), uid = item.uid.ToString(), uLx = noticeModel.lx.ToString(), relid = item.relid.ToString(), resid = item.resid.ToString(), cuid = item.cuid.ToString(), noticeType = "200" });
                                //信鸽Android推送
                                AndroidMessage xgAndroidMessage = new AndroidMessage();
                                xgAndroidMessage.xmChId = "notice";//小米渠道消息通道
@@ -320,7 +320,7 @@ namespace WebApi.Controllers
                                msg_content = uname + ":" + noticeModel.content;
                                List<string> toUIDS = new List<string>();
                                toUIDS.Add(item.uid.ToString());
-                               string json = JsonConvert.SerializeObject(new { title = msg_title.ToString(), content = msg_content.ToString(), ncID = ncID.ToString(), uid = item.uid.ToString(), uLx = noticeModel.lx.ToString(), relid = item.relid.ToString(), resid = item.resid.ToString(), cuid = item.cuid.ToString(), noticeType = "200" });
+                               string json = JsonConvert.SerializeObject(new { title = msg_title, content = msg_content, ncID = ncID.ToString(), uid = item.uid.ToString(), uLx = noticeModel.lx.ToString(), relid = item.relid.ToString(), resid = item.resid.ToString(), cuid = item.cuid.ToString(), noticeType = "200" });
                                //信鸽Android推送
                                AndroidMessage xgAndroidMessage = new AndroidMessage();
                                xgAndroidMessage.xmChId = "notice";//小米渠道消息通道
