@@ -33,7 +33,7 @@ namespace WebApi.Controllers
     public class DanweiController : ApiController
     {
 
-        private static readonly LsfDanweiBll Dal = new LsfDanweiBll();
+        private static readonly LsfDanweiBll bll = new LsfDanweiBll();
         /// <summary>
         /// 根据名称获取单位列表
         /// </summary>
@@ -41,7 +41,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetListLikeName(ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)Dal.GetListLikeName(obj));
+            return Json((Dictionary<string, object>)bll.GetListLikeName(obj));
         }
         /// <summary>
         /// 获取单位信息
@@ -52,7 +52,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult GetDanweiInfo([FromBody] ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)Dal.GetDanweiInfo(obj));
+            return Json((Dictionary<string, object>)bll.GetDanweiInfo(obj));
         }
         /// <summary>
         /// 添加或编辑单位信息
@@ -63,7 +63,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult AddOrEditDanweiInfo([FromBody] ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)Dal.AddOrEditDanweiInfo(obj));
+            return Json((Dictionary<string, object>)bll.AddOrEditDanweiInfo(obj));
         }
         /// <summary>
         /// 检测单位是否完成个人单位信息填写
@@ -74,7 +74,7 @@ namespace WebApi.Controllers
         [LoginAuthToken]
         public IHttpActionResult IsHasFinishedDanwei([FromBody] ParaEncrypt obj)
         {
-            return Json((Dictionary<string, object>)Dal.IsHasFinishedDanwei(obj));
+            return Json((Dictionary<string, object>)bll.IsHasFinishedDanwei(obj));
         }
         /// <summary>
         /// 获取单位类型列表
@@ -83,7 +83,7 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetDanweiTypeList()
         {
-            return Json((Dictionary<string, object>)Dal.GetDanweiTypeList());
+            return Json((Dictionary<string, object>)bll.GetDanweiTypeList());
         }
     }
 }
