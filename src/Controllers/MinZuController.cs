@@ -19,14 +19,14 @@ namespace WebApi.Controllers
     [System.Web.Http.Description.ApiExplorerSettings(IgnoreApi = true)]
     public class MinZuController : ApiController
     {
-        private readonly LsfMinZuBll minzhuBll = new LsfMinZuBll();
+        private readonly LsfMinZuBll minZuBll = new LsfMinZuBll();
 
 
         [HttpPost]
         public IHttpActionResult GetMinZuList()
         {
             List<lsfMinZu> list;
-            list = minzhuBll.GetList();
+            list = minZuBll.GetList();
             if (list == null || list.Count <= 0)
             {
                 Result result = new Result { status = 30001, msg = "未查到数据" };
