@@ -78,8 +78,8 @@ namespace WebApi.Controllers
         public IHttpActionResult GetMessageInfoListByPage(
             [FromBody]ParaEncrypt item)
         {
-            LsfMessageInfoBll lsfMessageBll = new LsfMessageInfoBll();
-            MessageInfoResult result = lsfMessageBll.GetMessageInfoListByPage(item);
+            LsfMessageInfoBll messageInfoBll = new LsfMessageInfoBll();
+            MessageInfoResult result = messageInfoBll.GetMessageInfoListByPage(item);
             return Json(result);
         }
 
@@ -87,8 +87,8 @@ namespace WebApi.Controllers
         public IHttpActionResult SetMessageInfoLook(
             [FromBody]ParaEncrypt item)
         {
-            LsfMessageInfoBll lsfMessageBll = new LsfMessageInfoBll();
-            Result result = lsfMessageBll.SetMessageInfoLook(item);
+            LsfMessageInfoBll messageInfoBll = new LsfMessageInfoBll();
+            Result result = messageInfoBll.SetMessageInfoLook(item);
             return Json(result);
         }
 
@@ -96,8 +96,8 @@ namespace WebApi.Controllers
         public IHttpActionResult AddMessageInfo(
             [FromBody]ParaEncrypt item)
         {
-            LsfMessageInfoBll lsfMessageBll = new LsfMessageInfoBll();
-            Result result = lsfMessageBll.AddMessageInfo(item);
+            LsfMessageInfoBll messageInfoBll = new LsfMessageInfoBll();
+            Result result = messageInfoBll.AddMessageInfo(item);
             return Json(result);
         }
 
@@ -105,8 +105,8 @@ namespace WebApi.Controllers
         public IHttpActionResult GetMessageInfoWeiduCount(
             [FromBody]ParaEncrypt item)
         {
-            LsfMessageInfoBll lsfMessageBll = new LsfMessageInfoBll();
-            Result result = lsfMessageBll.GetMessageInfoWeiduCount(item);
+            LsfMessageInfoBll messageInfoBll = new LsfMessageInfoBll();
+            Result result = messageInfoBll.GetMessageInfoWeiduCount(item);
             return Json(result);
         }
     }
