@@ -27,20 +27,20 @@ namespace WebApi.Controllers
         {
             if (item.ypid <= 0 || string.IsNullOrEmpty(item.lxr) || string.IsNullOrEmpty(item.phone) || string.IsNullOrEmpty(item.content))
             {
-                Result resultJujue = new Result { status = 30002, msg = "参数有误" };
-                return Json(resultJujue);
+                Result result = new Result { status = 30002, msg = "参数有误" };
+                return Json(result);
             }
             bool bl = bllLeaveword.Insert(item.ypid, System.Web.HttpContext.Current.Server.UrlDecode(item.lxr),
                 item.phone, System.Web.HttpContext.Current.Server.UrlDecode(item.content));
             if (bl)
             {
-                Result resultJujue = new Result { status = 10001, msg = "提交成功" };
-                return Json(resultJujue);
+                Result result = new Result { status = 10001, msg = "提交成功" };
+                return Json(result);
             }
             else
             {
-                Result resultJujue = new Result { status = 30003, msg = "提交失败" };
-                return Json(resultJujue);
+                Result result = new Result { status = 30003, msg = "提交失败" };
+                return Json(result);
             }
         }
     }

@@ -26,8 +26,8 @@ namespace WebApi.Controllers
             
             if (item == null || string.IsNullOrEmpty(item.user))
             {
-                Result resultJujue = new Result { status = 30002, msg = "用户名为空" };
-                return Json(resultJujue);
+                Result result = new Result { status = 30002, msg = "用户名为空" };
+                return Json(result);
             }
             lsfMobanSite mobanSite = new lsfMobanSite();
        
@@ -35,8 +35,8 @@ namespace WebApi.Controllers
 
             if (mobanSite == null)
             {
-                Result resultJujue = new Result { status = 30003, msg = "返回数据为空" };
-                return Json(resultJujue);
+                Result result = new Result { status = 30003, msg = "返回数据为空" };
+                return Json(result);
             }
             ResultMobanSite resultMobanSite = new ResultMobanSite();
             resultMobanSite.status = 10001;
