@@ -33,8 +33,8 @@ namespace WebApi.Controllers
         public IHttpActionResult GetIndexJinqiXiaozhaoList(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetIndexJinqiXiaozhaoList(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetIndexJinqiXiaozhaoList(item);
+            return Json(result);
 
         }
 
@@ -42,16 +42,16 @@ namespace WebApi.Controllers
         public IHttpActionResult GetXiaozhaoListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetXiaozhaoListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetXiaozhaoListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetXiaozhaoInfo(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetXiaozhaoInfo(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetXiaozhaoInfo(item);
+            return Json(result);
         }
 
 
@@ -60,64 +60,64 @@ namespace WebApi.Controllers
         public IHttpActionResult GetGaoxiaozphListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetGaoxiaozphListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetGaoxiaozphListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetShiyedanweiListOfIndex(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetShiyedanweiListOfIndex(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetShiyedanweiListOfIndex(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetzphListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetzphListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetzphListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetshuangxuanhuiListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetshuangxuanhuiListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetshuangxuanhuiListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetGaoxiaoShuangxuanhuiListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetGaoxiaoShuangxuanhuiListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetGaoxiaoShuangxuanhuiListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetqiyexiaozhaoListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.GetqiyexiaozhaoListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.GetqiyexiaozhaoListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetxuanjianghuiListByPage(
             [FromBody] lsfXuanjianghui item)
         {
-            XuanjianghuiResult msg = bll.GetxuanjianghuiListByPage(item);
-            return Json(msg);
+            XuanjianghuiResult result = bll.GetxuanjianghuiListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult GetzhaopinjianzhangListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsResult msg = bll.GetzhaopinjianzhangListByPage(item);
-            return Json(msg);
+            NewsResult result = bll.GetzhaopinjianzhangListByPage(item);
+            return Json(result);
         }
 
 
@@ -133,16 +133,16 @@ namespace WebApi.Controllers
         public IHttpActionResult ByjGetGaoxiaoQiyexiaozhaoListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.ByjGetGaoxiaoQiyexiaozhaoListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.ByjGetGaoxiaoQiyexiaozhaoListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult ByjGetGaoxiaoXuanjianghuiListByPage(
             [FromBody] lsfXuanjianghui item)
         {
-            XuanjianghuiResult msg = bll.ByjGetGaoxiaoXuanjianghuiListByPage(item);
-            return Json(msg);
+            XuanjianghuiResult result = bll.ByjGetGaoxiaoXuanjianghuiListByPage(item);
+            return Json(result);
         }
 
 
@@ -159,24 +159,24 @@ namespace WebApi.Controllers
         public IHttpActionResult ByjGetGaoxiaoShuangxuanhuiJqzphListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.ByjGetGaoxiaoShuangxuanhuiJqzphListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.ByjGetGaoxiaoShuangxuanhuiJqzphListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult ByjGetGaoxiaoShuangxuanhuiWqzphListByPage(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.ByjGetGaoxiaoShuangxuanhuiWqzphListByPage(item);
-            return Json(msg);
+            NewsAreaResult result = bll.ByjGetGaoxiaoShuangxuanhuiWqzphListByPage(item);
+            return Json(result);
         }
 
         [HttpPost]
         public IHttpActionResult ByjGetXiaozhaoInfo(
             [FromBody] lsfNewsArea item)
         {
-            NewsAreaResult msg = bll.ByjGetXiaozhaoInfo(item);
-            return Json(msg);
+            NewsAreaResult result = bll.ByjGetXiaozhaoInfo(item);
+            return Json(result);
         }
 
 
