@@ -189,44 +189,44 @@ namespace WebApi.Controllers
 
             #region 求职状态;0：在校学习，1:离职，2：应届毕业生，3：1年以内的，4：1-2年的，5：2-3年的，6：3-4年的，7：4-5年的，8：5-8年的，9：8-10年的，10：在职
             DateTime now = DateTime.Now;
-            DateTime d1 = Convert.ToDateTime(item.graduationtime + "-01");
-            if (now < d1)
+            DateTime graduationDate = Convert.ToDateTime(item.graduationtime + "-01");
+            if (now < graduationDate)
             {
                 item.wtid = 2;
             }
             else
             {
-                TimeSpan d3 = now - d1;
-                int days = d3.Days / 365;
-                if (days < 1)
+                TimeSpan sinceGraduation = now - graduationDate;
+                int years = sinceGraduation.Days / 365;
+                if (years < 1)
                 {
                     item.wtid = 3;
                 }
-                else if (days >= 1 && days < 2)
+                else if (years >= 1 && years < 2)
                 {
                     item.wtid = 4;
                 }
-                else if (days >= 2 && days < 3)
+                else if (years >= 2 && years < 3)
                 {
                     item.wtid = 5;
                 }
-                else if (days >= 3 && days < 4)
+                else if (years >= 3 && years < 4)
                 {
                     item.wtid = 6;
                 }
-                else if (days >= 4 && days < 5)
+                else if (years >= 4 && years < 5)
                 {
                     item.wtid = 7;
                 }
-                else if (days >= 5 && days < 8)
+                else if (years >= 5 && years < 8)
                 {
                     item.wtid = 8;
                 }
-                else if (days >= 8 && days < 10)
+                else if (years >= 8 && years < 10)
                 {
                     item.wtid = 9;
                 }
-                else if (days >= 10)
+                else if (years >= 10)
                 {
                     item.wtid = 10;
                 }
@@ -337,44 +337,44 @@ namespace WebApi.Controllers
 
             #region 求职状态;0：在校学习，1:离职，2：应届毕业生，3：1年以内的，4：1-2年的，5：2-3年的，6：3-4年的，7：4-5年的，8：5-8年的，9：8-10年的，10：在职
             DateTime now = DateTime.Now;
-            DateTime d1 = Convert.ToDateTime(item.graduationtime + "-01");
-            if (now < d1)
+            DateTime graduationDate = Convert.ToDateTime(item.graduationtime + "-01");
+            if (now < graduationDate)
             {
                 item.wtid = 2;
             }
             else
             {
-                TimeSpan d3 = now - d1;
-                int days = d3.Days / 365;
-                if (days < 1)
+                TimeSpan sinceGraduation = now - graduationDate;
+                int years = sinceGraduation.Days / 365;
+                if (years < 1)
                 {
                     item.wtid = 3;
                 }
-                else if (days >= 1 && days < 2)
+                else if (years >= 1 && years < 2)
                 {
                     item.wtid = 4;
                 }
-                else if (days >= 2 && days < 3)
+                else if (years >= 2 && years < 3)
                 {
                     item.wtid = 5;
                 }
-                else if (days >= 3 && days < 4)
+                else if (years >= 3 && years < 4)
                 {
                     item.wtid = 6;
                 }
-                else if (days >= 4 && days < 5)
+                else if (years >= 4 && years < 5)
                 {
                     item.wtid = 7;
                 }
-                else if (days >= 5 && days < 8)
+                else if (years >= 5 && years < 8)
                 {
                     item.wtid = 8;
                 }
-                else if (days >= 8 && days < 10)
+                else if (years >= 8 && years < 10)
                 {
                     item.wtid = 9;
                 }
-                else if (days >= 10)
+                else if (years >= 10)
                 {
                     item.wtid = 10;
                 }
@@ -836,44 +836,44 @@ namespace WebApi.Controllers
 
             #region 求职状态;0：在校学习，1:离职，2：应届毕业生，3：1年以内的，4：1-2年的，5：2-3年的，6: 3-4年的，7：4-5年的，8：5-8年的，9：8-10年的，10：在职
             DateTime now = DateTime.Now;
-            DateTime d1 = Convert.ToDateTime(item.graduationtime + "-01");
-            if (now < d1)
+            DateTime graduationDate = Convert.ToDateTime(item.graduationtime + "-01");
+            if (now < graduationDate)
             {
                 item.wtid = 2;
             }
             else
             {
-                TimeSpan d3 = now - d1;
-                int days = d3.Days / 365;
-                if (days < 1)
+                TimeSpan sinceGraduation = now - graduationDate;
+                int years = sinceGraduation.Days / 365;
+                if (years < 1)
                 {
                     item.wtid = 3;
                 }
-                else if (days >= 1 && days < 2)
+                else if (years >= 1 && years < 2)
                 {
                     item.wtid = 4;
                 }
-                else if (days >= 2 && days < 3)
+                else if (years >= 2 && years < 3)
                 {
                     item.wtid = 5;
                 }
-                else if (days >= 3 && days < 4)
+                else if (years >= 3 && years < 4)
                 {
                     item.wtid = 6;
                 }
-                else if (days >= 4 && days < 5)
+                else if (years >= 4 && years < 5)
                 {
                     item.wtid = 7;
                 }
-                else if (days >= 5 && days < 8)
+                else if (years >= 5 && years < 8)
                 {
                     item.wtid = 8;
                 }
-                else if (days >= 8 && days < 10)
+                else if (years >= 8 && years < 10)
                 {
                     item.wtid = 9;
                 }
-                else if (days >= 10)
+                else if (years >= 10)
                 {
                     item.wtid = 10;
                 }
@@ -983,44 +983,44 @@ namespace WebApi.Controllers
 
             #region 求职状态;0：在校学习，1:离职，2：应届毕业生，3：1年以内的，4：1-2年的，5：2-3年的，6：3-4年的，7：4-5年的，8：5-8年的，9：8-10年的，10：在职
             DateTime now = DateTime.Now;
-            DateTime d1 = Convert.ToDateTime(item.graduationtime + "-01");
-            if (now < d1)
+            DateTime graduationDate = Convert.ToDateTime(item.graduationtime + "-01");
+            if (now < graduationDate)
             {
                 item.wtid = 2;
             }
             else
             {
-                TimeSpan d3 = now - d1;
-                int days = d3.Days / 365;
-                if (days < 1)
+                TimeSpan sinceGraduation = now - graduationDate;
+                int years = sinceGraduation.Days / 365;
+                if (years < 1)
                 {
                     item.wtid = 3;
                 }
-                else if (days >= 1 && days < 2)
+                else if (years >= 1 && years < 2)
                 {
                     item.wtid = 4;
                 }
-                else if (days >= 2 && days < 3)
+                else if (years >= 2 && years < 3)
                 {
                     item.wtid = 5;
                 }
-                else if (days >= 3 && days < 4)
+                else if (years >= 3 && years < 4)
                 {
                     item.wtid = 6;
                 }
-                else if (days >= 4 && days < 5)
+                else if (years >= 4 && years < 5)
                 {
                     item.wtid = 7;
                 }
-                else if (days >= 5 && days < 8)
+                else if (years >= 5 && years < 8)
                 {
                     item.wtid = 8;
                 }
-                else if (days >= 8 && days < 10)
+                else if (years >= 8 && years < 10)
                 {
                     item.wtid = 9;
                 }
-                else if (days >= 10)
+                else if (years >= 10)
                 {
                     item.wtid = 10;
                 }
