@@ -106,12 +106,12 @@ namespace WebApi.Controllers
             }
 
             item.date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            int sel = bllResume.Insert(item);
-            if (sel <= 0)
+            int resumeId = bllResume.Insert(item);
+            if (resumeId <= 0)
             {
                 return Json(new Result { status = 30004, msg = "创建失败" });
             }
-            return Json(new Result { status = 10001, msg = sel.ToString() });
+            return Json(new Result { status = 10001, msg = resumeId.ToString() });
         }
         /// <summary>
         /// 填写求职意向
@@ -233,22 +233,22 @@ namespace WebApi.Controllers
             }
             #endregion
 
-            int sel = 0;
+            int resumeId = 0;
             if (new LsfUserBasicInfoBll().CheckPersonalAccountBasicInfo(item.uid) <= 0)
             {
-                sel = bllResume.Insert1ByAdd(item);
+                resumeId = bllResume.Insert1ByAdd(item);
             }
             else
             {
-                sel = bllResume.Insert1ByEdit(item);
+                resumeId = bllResume.Insert1ByEdit(item);
             }
             
-            if (sel <= 0)
+            if (resumeId <= 0)
             {
                 return Json(new Result { status = 30016, msg = "信息提交失败" });
             }
 
-            return Json(new Result { status = 10001, msg = sel.ToString() });
+            return Json(new Result { status = 10001, msg = resumeId.ToString() });
         }
 
         /// <summary>
@@ -381,17 +381,17 @@ namespace WebApi.Controllers
             }
             #endregion
 
-            int sel = 0;
+            int resumeId = 0;
             if (new LsfUserBasicInfoBll().CheckPersonalAccountBasicInfo(item.uid) <= 0)
             {
-                sel = bllResume.Insert1ByAdd(item);
+                resumeId = bllResume.Insert1ByAdd(item);
             }
             else
             {
-                sel = bllResume.Insert1ByEdit(item);
+                resumeId = bllResume.Insert1ByEdit(item);
             }
 
-            if (sel <= 0)
+            if (resumeId <= 0)
             {
                 return Json(new Result { status = 30016, msg = "信息提交失败" });
             }
@@ -407,7 +407,7 @@ namespace WebApi.Controllers
             ylBll.AddLog(log);
             #endregion
 
-            return Json(new Result { status = 10001, msg = sel.ToString() });
+            return Json(new Result { status = 10001, msg = resumeId.ToString() });
         }
 
         /// <summary>
@@ -880,22 +880,22 @@ namespace WebApi.Controllers
             }
             #endregion
 
-            int sel = 0;
+            int resumeId = 0;
             if (new LsfUserBasicInfoBll().CheckPersonalAccountBasicInfo(item.uid) <= 0)
             {
-                sel = bllResume.Insert1ByAdd(item);
+                resumeId = bllResume.Insert1ByAdd(item);
             }
             else
             {
-                sel = bllResume.Insert1ByEdit(item);
+                resumeId = bllResume.Insert1ByEdit(item);
             }
 
-            if (sel <= 0)
+            if (resumeId <= 0)
             {
                 return Json(new Result { status = 30014, msg = "信息提交失败" });
             }
 
-            return Json(new Result { status = 10001, msg = sel.ToString() });
+            return Json(new Result { status = 10001, msg = resumeId.ToString() });
         }
 
         /// <summary>
@@ -1027,17 +1027,17 @@ namespace WebApi.Controllers
             }
             #endregion
 
-            int sel = 0;
+            int resumeId = 0;
             if (new LsfUserBasicInfoBll().CheckPersonalAccountBasicInfo(item.uid) <= 0)
             {
-                sel = bllResume.ByjInsertBasicInfo(item);
+                resumeId = bllResume.ByjInsertBasicInfo(item);
             }
             else
             {
-                sel = bllResume.ByjEditBasicInfo(item);
+                resumeId = bllResume.ByjEditBasicInfo(item);
             }
 
-            if (sel <= 0)
+            if (resumeId <= 0)
             {
                 return Json(new Result { status = 30017, msg = "信息提交失败" });
             }
@@ -1056,7 +1056,7 @@ namespace WebApi.Controllers
                 ylLogBll.AddLog(log);
             }
             #endregion
-            return Json(new Result { status = 10001, msg = sel.ToString() });
+            return Json(new Result { status = 10001, msg = resumeId.ToString() });
         }
 
         /// <summary>
