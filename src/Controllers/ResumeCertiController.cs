@@ -66,11 +66,11 @@ namespace WebApi.Controllers
                 return Json<JDZJModel.Result>(new JDZJModel.Result { status = 30002, msg = "未查到数据" });
             }
 
-            JDZJModel.ResumeCertiResult g = new JDZJModel.ResumeCertiResult();
-            g.status = 10001;
-            g.msg = "ok";
-            g.data = model;
-            return Json<JDZJModel.ResumeCertiResult>(g);
+            JDZJModel.ResumeCertiResult result = new JDZJModel.ResumeCertiResult();
+            result.status = 10001;
+            result.msg = "ok";
+            result.data = model;
+            return Json<JDZJModel.ResumeCertiResult>(result);
         }
 
         /// <summary>
