@@ -50,12 +50,12 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 30001, msg = "参数有误" });
             }
-            var edu = bll.GetSelect(item.uid, item.id);
-            if (edu == null)
+            var skill = bll.GetSelect(item.uid, item.id);
+            if (skill == null)
             {
                 return Json(new Result { status = 30002, msg = "未查到数据" });
             }
-            return Json(new ResumeProSkillResult { status = 10001, msg = "ok", data = edu });
+            return Json(new ResumeProSkillResult { status = 10001, msg = "ok", data = skill });
         }
 
         /// <summary>
