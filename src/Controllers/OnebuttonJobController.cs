@@ -144,14 +144,14 @@ namespace WebApi.Controllers
         [HttpPost]
         public IHttpActionResult GetOnebuttonJobTjListByPage([FromBody]ParaOnebuttonJobTj item)
         {
-            var releasedJobList = jobBll.GetOnebuttonJobTjListByPage(item);
+            var tjList = jobBll.GetOnebuttonJobTjListByPage(item);
 
-            if (releasedJobList == null || releasedJobList.count <= 0)
+            if (tjList == null || tjList.count <= 0)
             {
                 return Json(new Result { status = 30001, msg = "未查到数据" });
             }
 
-            return Json(releasedJobList);
+            return Json(tjList);
         }
 
         /// <summary>
