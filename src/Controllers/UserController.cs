@@ -91,9 +91,9 @@ namespace WebApi.Controllers
             if (dt.type == 1)
             {
                 //判断一下是不是纯企业
-                ZenlerixUser userbll = new ZenlerixUser();
+                ZenlerixUser userDal = new ZenlerixUser();
                 var comModel = new ZenlerixCompanyBll().GetCompany(dt.id);
-                if (userbll.GetUserTypeById(dt.id) == 1)
+                if (userDal.GetUserTypeById(dt.id) == 1)
                 {
                     String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                     string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
@@ -298,8 +298,8 @@ namespace WebApi.Controllers
                             else if (status == 2)
                                 status = 3;
                             //判断一下是不是纯企业
-                            ZenlerixUser userbll = new ZenlerixUser();
-                            if (userbll.GetUserTypeById(userId) == 1)
+                            ZenlerixUser userDal = new ZenlerixUser();
+                            if (userDal.GetUserTypeById(userId) == 1)
                             {
                                 String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                                 var jiami = ZenlerixComm.Value.Encrypt1("2|" + userId + "|" + DateTime.Now);
@@ -383,9 +383,9 @@ namespace WebApi.Controllers
                 if (dt.type == 1)
                 {
                     //判断一下是不是纯企业
-                    ZenlerixUser userbll = new ZenlerixUser();
+                    ZenlerixUser userDal = new ZenlerixUser();
                     var company = new ZenlerixCompanyBll().GetCompany(dt.id);
-                    if (userbll.GetUserTypeById(dt.id) == 1)
+                    if (userDal.GetUserTypeById(dt.id) == 1)
                     {
                         String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
@@ -645,8 +645,8 @@ namespace WebApi.Controllers
                     else if (status == 2)
                         status = 3;
                     //判断一下是不是纯企业
-                    ZenlerixUser userbll = new ZenlerixUser();
-                    if (userbll.GetUserTypeById(result) == 1)
+                    ZenlerixUser userDal = new ZenlerixUser();
+                    if (userDal.GetUserTypeById(result) == 1)
                     {
                         String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         var jiami = ZenlerixComm.Value.Encrypt1("2|" + result + "|" + DateTime.Now);
@@ -1526,8 +1526,8 @@ namespace WebApi.Controllers
                 }
             }
             sdr.Close();
-            ZenlerixUser user1 = new ZenlerixUser();
-            int res = user1.UpdateMobile(userId, item.mobile, item.type);
+            ZenlerixUser userDal = new ZenlerixUser();
+            int res = userDal.UpdateMobile(userId, item.mobile, item.type);
             if (res < 0)
             {
                 return Json(new Result { status = 30008, msg = "更换失败，请联系客服处理" });
