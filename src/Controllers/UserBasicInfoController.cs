@@ -97,55 +97,55 @@ namespace WebApi.Controllers
         {
             if (!string.IsNullOrEmpty(item.uid1.ToString()))
             {
-                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1.ToString()), 0);
+                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1), 0);
             }
             if (!string.IsNullOrEmpty(item.jobTypeWish21.ToString()))
             {
-                item.jobTypeWish2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish21.ToString()), 0);
+                item.jobTypeWish2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish21), 0);
             }
             if (!string.IsNullOrEmpty(item.name.ToString()))
             {
-                item.name = AESOperator.Decrypt(item.name.ToString());
+                item.name = AESOperator.Decrypt(item.name);
             }
             if (!string.IsNullOrEmpty(item.Usex.ToString()))
             {
-                item.sex = dataConversion.FormateInt(AESOperator.Decrypt(item.Usex.ToString()), 0);
+                item.sex = dataConversion.FormateInt(AESOperator.Decrypt(item.Usex), 0);
             }
             if (!string.IsNullOrEmpty(item.birthday.ToString()))
             {
-                item.birthday = AESOperator.Decrypt(item.birthday.ToString());
+                item.birthday = AESOperator.Decrypt(item.birthday);
             }
             if (!string.IsNullOrEmpty(item.provinceJZ1.ToString()))
             {
-                item.provinceJZ = dataConversion.FormateInt(AESOperator.Decrypt(item.provinceJZ1.ToString()), 0);
+                item.provinceJZ = dataConversion.FormateInt(AESOperator.Decrypt(item.provinceJZ1), 0);
             }
             if (!string.IsNullOrEmpty(item.cityJZ1.ToString()))
             {
-                item.cityJZ = dataConversion.FormateInt(AESOperator.Decrypt(item.cityJZ1.ToString()), 0);
+                item.cityJZ = dataConversion.FormateInt(AESOperator.Decrypt(item.cityJZ1), 0);
             }
             if (!string.IsNullOrEmpty(item.quaId1.ToString()))
             {
-                item.quaId = dataConversion.FormateInt(AESOperator.Decrypt(item.quaId1.ToString()), 0);
+                item.quaId = dataConversion.FormateInt(AESOperator.Decrypt(item.quaId1), 0);
             }
             if (!string.IsNullOrEmpty(item.phone.ToString()))
             {
-                item.phone = AESOperator.Decrypt(item.phone.ToString());
+                item.phone = AESOperator.Decrypt(item.phone);
             }
             if (!string.IsNullOrEmpty(item.jobType11.ToString()))
             {
-                item.jobType1 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobType11.ToString()), 0);
+                item.jobType1 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobType11), 0);
             }
             if (!string.IsNullOrEmpty(item.jobType21.ToString()))
             {
-                item.jobType2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobType21.ToString()), 0);
+                item.jobType2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobType21), 0);
             }
             if (!string.IsNullOrEmpty(item.jobTypeWish11.ToString()))
             {
-                item.jobTypeWish1 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish11.ToString()), 0);
+                item.jobTypeWish1 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish11), 0);
             }
             if (!string.IsNullOrEmpty(item.jobTypeWish21.ToString()))
             {
-                item.jobTypeWish2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish21.ToString()), 0);
+                item.jobTypeWish2 = dataConversion.FormateInt(AESOperator.Decrypt(item.jobTypeWish21), 0);
             }
 
             if (ubBll.UpdateMustPersonalAccountBasicInfo5(item) > 0)
@@ -165,7 +165,7 @@ namespace WebApi.Controllers
         {
             if (!string.IsNullOrEmpty(item.uid1.ToString()))
             {
-                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1.ToString()), 0);
+                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1), 0);
             }
             item.name = item.name == "" ? "" : (AESOperator.Decrypt(item.name));
             item.sex = item.Usex == "" ? 0 : dataConversion.FormateInt(AESOperator.Decrypt(item.Usex), 0);
@@ -236,7 +236,7 @@ namespace WebApi.Controllers
         {
             if (!string.IsNullOrEmpty(item.uid1.ToString()))
             {
-                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1.ToString()), 0);
+                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1), 0);
             }
             item.name = item.name == "" ? "" : (AESOperator.Decrypt(item.name));
             item.sex = item.Usex == "" ? 0 : dataConversion.FormateInt(AESOperator.Decrypt(item.Usex), 0);
@@ -392,60 +392,60 @@ namespace WebApi.Controllers
         {
             if (!string.IsNullOrEmpty(item.uid1.ToString()))
             {
-                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1.ToString()), 0);
+                item.uid = dataConversion.FormateInt(AESOperator.Decrypt(item.uid1), 0);
             }
             if (!string.IsNullOrEmpty(item.marryState1.ToString()))
             {
-                item.marryState = dataConversion.FormateInt(AESOperator.Decrypt(item.marryState1.ToString()), 0);
+                item.marryState = dataConversion.FormateInt(AESOperator.Decrypt(item.marryState1), 0);
 
             }
             if (!string.IsNullOrEmpty(item.hight.ToString()))
             {
-                item.hight = AESOperator.Decrypt(item.hight.ToString());
+                item.hight = AESOperator.Decrypt(item.hight);
             }
             if (!string.IsNullOrEmpty(item.country.ToString()))
             {
-                item.country = AESOperator.Decrypt(item.country.ToString());
+                item.country = AESOperator.Decrypt(item.country);
             }
             if (!string.IsNullOrEmpty(item.mzId1.ToString()))
             {
-                item.mzId = dataConversion.FormateInt(AESOperator.Decrypt(item.mzId1.ToString()), 0);
+                item.mzId = dataConversion.FormateInt(AESOperator.Decrypt(item.mzId1), 0);
             }
             if (!string.IsNullOrEmpty(item.provinceHK1.ToString()))
             {
-                item.provinceHK = dataConversion.FormateInt(AESOperator.Decrypt(item.provinceHK1.ToString()), 0);
+                item.provinceHK = dataConversion.FormateInt(AESOperator.Decrypt(item.provinceHK1), 0);
             }
             if (!string.IsNullOrEmpty(item.cityHK1.ToString()))
             {
-                item.cityHK = dataConversion.FormateInt(AESOperator.Decrypt(item.cityHK1.ToString()), 0);
+                item.cityHK = dataConversion.FormateInt(AESOperator.Decrypt(item.cityHK1), 0);
             }
             if (!string.IsNullOrEmpty(item.cerId1.ToString()))
             {
-                item.cerId = dataConversion.FormateInt(AESOperator.Decrypt(item.cerId1.ToString()), 0);
+                item.cerId = dataConversion.FormateInt(AESOperator.Decrypt(item.cerId1), 0);
             }
             if (!string.IsNullOrEmpty(item.certificate.ToString()))
             {
-                item.certificate =AESOperator.Decrypt(item.certificate.ToString());
+                item.certificate =AESOperator.Decrypt(item.certificate);
             }
             if (!string.IsNullOrEmpty(item.polId1.ToString()))
             {
-                item.polId = dataConversion.FormateInt(AESOperator.Decrypt(item.polId1.ToString()), 0);
+                item.polId = dataConversion.FormateInt(AESOperator.Decrypt(item.polId1), 0);
             }
             if (!string.IsNullOrEmpty(item.graduationTime.ToString()))
             {
-                item.graduationTime = AESOperator.Decrypt(item.graduationTime.ToString());
+                item.graduationTime = AESOperator.Decrypt(item.graduationTime);
             }
             if (!string.IsNullOrEmpty(item.qq.ToString()))
             {
-                item.qq =AESOperator.Decrypt(item.qq.ToString());
+                item.qq =AESOperator.Decrypt(item.qq);
             }
             if (!string.IsNullOrEmpty(item.address.ToString()))
             {
-                item.address = AESOperator.Decrypt(item.address.ToString());
+                item.address = AESOperator.Decrypt(item.address);
             }
             if (!string.IsNullOrEmpty(item.postcode.ToString()))
             {
-                item.postcode = AESOperator.Decrypt(item.postcode.ToString());
+                item.postcode = AESOperator.Decrypt(item.postcode);
             }
 
             if (ubBll.UpdatePersonalAccountBasicInfo3(item) <= 0)

@@ -718,8 +718,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -776,8 +776,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -858,8 +858,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -933,8 +933,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });

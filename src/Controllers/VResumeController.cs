@@ -75,8 +75,8 @@ namespace WebApi.Controllers
                                 //myAckBody
                                 var myAckBody_data = new
                                 {
-                                    title = title.ToString(),
-                                    content = content.ToString(),
+                                    title = title,
+                                    content = content,
                                     tag = ((int)cl_SendMessage.SmsNoticeType.简历信息).ToString(),
                                     relId = item.cuid.ToString(),
                                     type = ((int)cl_SendMessage.pushType.messageType).ToString()
