@@ -211,7 +211,7 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 30009, msg = "更新失败" });
             }
-            YxlLogBll blls = new YxlLogBll();
+            YxlLogBll logBll = new YxlLogBll();
             yxlLog yxlLog = new yxlLog();
             string userName = new LsfUserBasicInfo().GetUidByubPhone(item.uid);
             yxlLog.logType = 2;
@@ -219,9 +219,9 @@ namespace WebApi.Controllers
             yxlLog.logUid = item.uid;
             yxlLog.logName = userName;
             yxlLog.logIp = System.Web.HttpContext.Current.Request.UserHostAddress;
-            if (blls.GetisLog(item.uid, userName, 2, item.siteid) <= 0)
+            if (logBll.GetisLog(item.uid, userName, 2, item.siteid) <= 0)
             {
-                blls.AddLog(yxlLog);
+                logBll.AddLog(yxlLog);
             }
             return Json(new Result { status = 10001, msg = "更新成功" });
         }

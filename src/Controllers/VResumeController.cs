@@ -87,38 +87,38 @@ namespace WebApi.Controllers
                                 accounts.Add(item.uid.ToString());
 
                                 string tPushData = Newtonsoft.Json.JsonConvert.SerializeObject(myAckBody_data);
-                                var m1 = new Tengxun.TPNS.AndroidMessage();
-                                m1.xmChId = "notice";
-                                m1.hwChId = "push";
-                                m1.hwImportance = 2;
-                                m1.oppoChId = "push";
-                                m1.vivoChId = "1";
+                                var androidMessage = new Tengxun.TPNS.AndroidMessage();
+                                androidMessage.xmChId = "notice";
+                                androidMessage.hwChId = "push";
+                                androidMessage.hwImportance = 2;
+                                androidMessage.oppoChId = "push";
+                                androidMessage.vivoChId = "1";
                                 var action = new Tengxun.TPNS.AndroidMessage.Action();
                                 action.actionType = 3;
                                 action.intent = "app://push.example/msg_handle?param=" + HttpUtility.UrlEncode(tPushData);
-                                m1.action = action;
+                                androidMessage.action = action;
 
-                                var m2 = new Tengxun.TPNS.iOSMessage();
-                                m2.custom = Newtonsoft.Json.JsonConvert.SerializeObject(myAckBody_data);
-                                var m = new Tengxun.TPNS.Message();
-                                m.title = title;
-                                m.content = content;
-                                m.threadId = "企业查看简历_" + ((int)cl_SendMessage.SmsNoticeType.简历信息).ToString();
-                                m.threadSumText = "企业查看简历";
-                                m.android = m1;
-                                m.ios = m2;
-                                m.showType = 1;
+                                var iosMessage = new Tengxun.TPNS.iOSMessage();
+                                iosMessage.custom = Newtonsoft.Json.JsonConvert.SerializeObject(myAckBody_data);
+                                var message = new Tengxun.TPNS.Message();
+                                message.title = title;
+                                message.content = content;
+                                message.threadId = "企业查看简历_" + ((int)cl_SendMessage.SmsNoticeType.简历信息).ToString();
+                                message.threadSumText = "企业查看简历";
+                                message.android = androidMessage;
+                                message.ios = iosMessage;
+                                message.showType = 1;
                                 CToolLog.WriteLog("【retCode】开始走推送4");
                                 var pushAccountRequest = Tengxun.TPNS.TPNs.NewRequest(Tengxun.TPNS.With.AudienceType("account"),
                                     Tengxun.TPNS.With.MessageType(ActionName.messageType.message.ToString()), Tengxun.TPNS.With.Title(title),
                                     Tengxun.TPNS.With.Content(content), Tengxun.TPNS.With.AccountList(accounts),
-                                    Tengxun.TPNS.With.Environment("product"), Tengxun.TPNS.With.Message(m));
+                                    Tengxun.TPNS.With.Environment("product"), Tengxun.TPNS.With.Message(message));
 
                                 Tengxun.TPNS.Response response = new Tengxun.TPNS.Stub(TpnsAndroidAccessId, TpnsAndroidSecretKey, TpnsServerHost).Push(pushAccountRequest);
                                 CToolLog.WriteLog(MethodBase.GetCurrentMethod().Name + "-Android推送：retCode=" + response.retCode + "，errMsg=" + response.errMsg);
-                                Tengxun.TPNS.Response ioseponse = new Tengxun.TPNS.Stub(TpnsIosAccessId, TpnsIosSecretKey, TpnsServerHost).Push(pushAccountRequest);
-                                CToolLog.WriteLog(MethodBase.GetCurrentMethod().Name + "-Ios推送：retCode=" + ioseponse.retCode + "，errMsg=" + ioseponse.errMsg);
-                                if (response.retCode == 0 || ioseponse.retCode == 0)
+                                Tengxun.TPNS.Response iosResponse = new Tengxun.TPNS.Stub(TpnsIosAccessId, TpnsIosSecretKey, TpnsServerHost).Push(pushAccountRequest);
+                                CToolLog.WriteLog(MethodBase.GetCurrentMethod().Name + "-Ios推送：retCode=" + iosResponse.retCode + "，errMsg=" + iosResponse.errMsg);
+                                if (response.retCode == 0 || iosResponse.retCode == 0)
                                 {
                                     smsDal.SaveSmsRecord((int)cl_SendMessage.messageType.interview, (int)cl_SendMessage.SmsNoticeType.查看简历, item.cuid, item.uid, ip, "", "", content, item.wstype);
                                 }
