@@ -91,9 +91,9 @@ namespace WebApi.Controllers
             if (dt.type == 1)
             {
                 //判断一下是不是纯企业
-                ZenlerixUser userbll = new ZenlerixUser();
+                ZenlerixUser userDal = new ZenlerixUser();
                 var comModel = new ZenlerixCompanyBll().GetCompany(dt.id);
-                if (userbll.GetUserTypeById(dt.id) == 1)
+                if (userDal.GetUserTypeById(dt.id) == 1)
                 {
                     String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                     string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
@@ -298,8 +298,8 @@ namespace WebApi.Controllers
                             else if (status == 2)
                                 status = 3;
                             //判断一下是不是纯企业
-                            ZenlerixUser userbll = new ZenlerixUser();
-                            if (userbll.GetUserTypeById(userId) == 1)
+                            ZenlerixUser userDal = new ZenlerixUser();
+                            if (userDal.GetUserTypeById(userId) == 1)
                             {
                                 String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                                 var jiami = ZenlerixComm.Value.Encrypt1("2|" + userId + "|" + DateTime.Now);
@@ -383,9 +383,9 @@ namespace WebApi.Controllers
                 if (dt.type == 1)
                 {
                     //判断一下是不是纯企业
-                    ZenlerixUser userbll = new ZenlerixUser();
+                    ZenlerixUser userDal = new ZenlerixUser();
                     var company = new ZenlerixCompanyBll().GetCompany(dt.id);
-                    if (userbll.GetUserTypeById(dt.id) == 1)
+                    if (userDal.GetUserTypeById(dt.id) == 1)
                     {
                         String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         string jiami = ZenlerixComm.Value.Encrypt1("2|" + dt.id + "|" + DateTime.Now);
@@ -645,8 +645,8 @@ namespace WebApi.Controllers
                     else if (status == 2)
                         status = 3;
                     //判断一下是不是纯企业
-                    ZenlerixUser userbll = new ZenlerixUser();
-                    if (userbll.GetUserTypeById(result) == 1)
+                    ZenlerixUser userDal = new ZenlerixUser();
+                    if (userDal.GetUserTypeById(result) == 1)
                     {
                         String url = ConfigurationManager.AppSettings["YpHuiZongUrl"];
                         var jiami = ZenlerixComm.Value.Encrypt1("2|" + result + "|" + DateTime.Now);
@@ -718,8 +718,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -776,8 +776,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -858,8 +858,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -933,8 +933,8 @@ namespace WebApi.Controllers
             {
                 return Json(new Result { status = 31001, msg = "参数有误" });
             }
-            string mobile = sendResult[0].ToString();
-            int itemtype = Convert.ToInt32(sendResult[1].ToString());
+            string mobile = sendResult[0];
+            int itemtype = Convert.ToInt32(sendResult[1]);
             if (!ZenlerixComm.RegexMethod.IsValidataPhone(mobile))
             {
                 return Json(new Result { status = 30002, msg = "手机号码格式错误" });
@@ -1526,8 +1526,8 @@ namespace WebApi.Controllers
                 }
             }
             sdr.Close();
-            ZenlerixUser user1 = new ZenlerixUser();
-            int res = user1.UpdateMobile(userId, item.mobile, item.type);
+            ZenlerixUser userDal = new ZenlerixUser();
+            int res = userDal.UpdateMobile(userId, item.mobile, item.type);
             if (res < 0)
             {
                 return Json(new Result { status = 30008, msg = "更换失败，请联系客服处理" });
