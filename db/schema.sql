@@ -1,6 +1,6 @@
 -- 数据库结构：表名 jdzj_<实体>，列名 cxljdzj_<字段>
 
--- P01 账号、登录与注册（用户、短信记录、第三方账号、主页图片；以及登录时用到的企业、VIP、日志、积分、简历、执照、汇总表）
+-- 账号、登录与注册（用户、短信记录、第三方账号、主页图片；以及登录时用到的企业、VIP、日志、积分、简历、执照、汇总表）
 CREATE TABLE jdzj_user (
   cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
   cxljdzj_uname VARCHAR(50) NOT NULL DEFAULT '',
@@ -101,7 +101,7 @@ CREATE TABLE jdzj_yphuizong (
   cxljdzj_glid INT NOT NULL DEFAULT 0,
   cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT ''
 );
--- P01 视频招聘“用户主页”读取的关注、资讯、问答、视频、收藏、评论、点赞、招聘顾问（只含查询用到的列）
+-- 视频招聘“用户主页”读取的关注、资讯、问答、视频、收藏、评论、点赞、招聘顾问（只含查询用到的列）
 CREATE TABLE jdzj_guanzhu (
   cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
   cxljdzj_uid INT NOT NULL DEFAULT 0,
@@ -158,7 +158,7 @@ CREATE TABLE jdzj_guwen (
   cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '',
   cxljdzj_photo VARCHAR(200) NOT NULL DEFAULT ''
 );
--- P18 字典、查询与应用外壳
+-- 字典、查询与应用外壳
 CREATE TABLE jdzj_area (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_py VARCHAR(5) NOT NULL DEFAULT '', cxljdzj_xiaozhao INT NOT NULL DEFAULT 0, KEY (cxljdzj_pid));
 CREATE TABLE jdzj_trade (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_comsize (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
@@ -181,7 +181,7 @@ CREATE TABLE jdzj_useraction (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj
 CREATE TABLE jdzj_reporttext (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_report (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_objId INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_tel VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
 
--- P5 企业资料与认证（企业信息补充列；企业 HR、相册、产品、团队、补贴、求职反馈邮件、认领；执照补充列）
+-- 企业资料与认证（企业信息补充列；企业 HR、相册、产品、团队、补贴、求职反馈邮件、认领；执照补充列）
 ALTER TABLE jdzj_company ADD COLUMN IF NOT EXISTS cxljdzj_tradeid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_porpertyid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_sizeid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_areaid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_intro TEXT NULL, ADD COLUMN IF NOT EXISTS cxljdzj_logo VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_weixin VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_jobtongbu INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_is500 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_istyc INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_isxsp INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_isbianyi INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE jdzj_businesslicense ADD COLUMN IF NOT EXISTS cxljdzj_type INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_code VARCHAR(50) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_remark VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 CREATE TABLE jdzj_companyhr (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_zhiwei VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
@@ -191,7 +191,7 @@ CREATE TABLE jdzj_companyteam (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdz
 CREATE TABLE jdzj_companybutie (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_title VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_money DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_companyemail (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_renling (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_status INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P2 个人资料与隐私（个人基本信息各字段、默认简历标记、高校、喜好、性别、事业单位、屏蔽企业）
+-- 个人资料与隐私（个人基本信息各字段、默认简历标记、高校、喜好、性别、事业单位、屏蔽企业）
 ALTER TABLE jdzj_userbasicinfo
   ADD COLUMN IF NOT EXISTS cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '',
   ADD COLUMN IF NOT EXISTS cxljdzj_sex INT NOT NULL DEFAULT 0,
@@ -234,7 +234,7 @@ CREATE TABLE jdzj_sex (cxljdzj_id INT PRIMARY KEY, cxljdzj_name VARCHAR(10) NOT 
 CREATE TABLE jdzj_danweitype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_danwei (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_typeId INT NOT NULL DEFAULT 0, cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_address VARCHAR(200) NOT NULL DEFAULT '', KEY (cxljdzj_uid));
 CREATE TABLE jdzj_xianzhi (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
--- P6 职位发布（企业端）：职位、工作地址、宣传图片、宣传模板、自动推送临时表、置顶通知邮箱；以及统计读到的投递、面试、双选会报名
+-- 职位发布（企业端）：职位、工作地址、宣传图片、宣传模板、自动推送临时表、置顶通知邮箱；以及统计读到的投递、面试、双选会报名
 CREATE TABLE jdzj_releasejob (
   cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
   cxljdzj_uid INT NOT NULL DEFAULT 0,
@@ -288,7 +288,7 @@ CREATE TABLE jdzj_releasejobemail (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cx
 CREATE TABLE IF NOT EXISTS jdzj_jobapply (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_ly INT NOT NULL DEFAULT 0, cxljdzj_wstype INT NOT NULL DEFAULT 0, cxljdzj_tjUid INT NOT NULL DEFAULT 0, cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid), KEY (cxljdzj_cuid), KEY (cxljdzj_jobid));
 CREATE TABLE IF NOT EXISTS jdzj_jobinterview (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_jaid INT NOT NULL DEFAULT 0, cxljdzj_mstime VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid), KEY (cxljdzj_cuid));
 CREATE TABLE IF NOT EXISTS jdzj_shuangxuanhuibaoming (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_sxhid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobids VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P10 通知与推送（消息通知、交换微信/手机请求、订阅推送消息、设备推送令牌）
+-- 通知与推送（消息通知、交换微信/手机请求、订阅推送消息、设备推送令牌）
 CREATE TABLE jdzj_notice (
   cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY,
   cxljdzj_uid INT NOT NULL DEFAULT 0,
@@ -337,7 +337,7 @@ CREATE TABLE jdzj_pushtoken (
   cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP,
   UNIQUE KEY (cxljdzj_uid)
 );
--- P9 聊天与消息：会话、聊天内容、通用聊天语、自定义常用语、留言箱、站点留言、销售线索
+-- 聊天与消息：会话、聊天内容、通用聊天语、自定义常用语、留言箱、站点留言、销售线索
 CREATE TABLE jdzj_conversation (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_fuid INT NOT NULL DEFAULT 0, cxljdzj_relid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_lastdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, cxljdzj_lastcontent VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_utop DATETIME NULL, cxljdzj_ctop DATETIME NULL, cxljdzj_udel INT NOT NULL DEFAULT 0, cxljdzj_cdel INT NOT NULL DEFAULT 0, cxljdzj_buheshi INT NOT NULL DEFAULT 0, cxljdzj_dislike INT NOT NULL DEFAULT 0, UNIQUE KEY (cxljdzj_uid, cxljdzj_cuid), KEY (cxljdzj_cuid));
 CREATE TABLE jdzj_conversationcontent (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_cid INT NOT NULL DEFAULT 0, cxljdzj_fuid INT NOT NULL DEFAULT 0, cxljdzj_tuid INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NOT NULL, cxljdzj_type INT NOT NULL DEFAULT 0, cxljdzj_look INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_cid), KEY (cxljdzj_tuid, cxljdzj_look));
 CREATE TABLE jdzj_changyongyu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_px INT NOT NULL DEFAULT 0);
@@ -346,7 +346,7 @@ CREATE TABLE jdzj_message (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ui
 CREATE TABLE jdzj_messageinfo (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_mid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NOT NULL, cxljdzj_look INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_mid));
 CREATE TABLE jdzj_leaveword (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ypid INT NOT NULL DEFAULT 0, cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_content TEXT NOT NULL, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
 CREATE TABLE jdzj_xiansuo (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_mobile VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_comname VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_content TEXT NOT NULL, cxljdzj_ly INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P14 视频与直播（职场秀视频、类型、企业关联、报名、观看记录；直播、认证、机器人、菜单；直播中展示的职位）
+-- 视频与直播（职场秀视频、类型、企业关联、报名、观看记录；直播、认证、机器人、菜单；直播中展示的职位）
 ALTER TABLE jdzj_video ADD COLUMN IF NOT EXISTS cxljdzj_typeid INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_content TEXT NULL, ADD COLUMN IF NOT EXISTS cxljdzj_view INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_state INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_isQixuan INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_isSlide INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_istuijian INT NOT NULL DEFAULT 0;
 CREATE TABLE jdzj_videotype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_usertype INT NOT NULL DEFAULT -1, cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_xsprelation (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_vid INT NOT NULL DEFAULT 0, cxljdzj_cid INT NOT NULL DEFAULT 0, cxljdzj_jobid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_vid), KEY (cxljdzj_cid));
@@ -356,7 +356,7 @@ CREATE TABLE jdzj_zhibo (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid 
 CREATE TABLE jdzj_zhiborz (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_idcard VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_uid));
 CREATE TABLE jdzj_zhibojqr (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_photo VARCHAR(255) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_zhibomenu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
--- P11 资讯与文章（资讯表补列；资讯分类与频道、频道订阅、评论、评论点赞）
+-- 资讯与文章（资讯表补列；资讯分类与频道、频道订阅、评论、评论点赞）
 -- jdzj_news.cxljdzj_lx：1 资讯 2 教职工招聘 3 双选会 4 灯塔招聘 5 校招 6 好文 7 找导师；cxljdzj_bankuai：版面 2-12，13 县市动态；cxljdzj_state：0 待审 1 通过 2 未通过
 ALTER TABLE jdzj_news ADD COLUMN IF NOT EXISTS cxljdzj_lx INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_typeid INT NOT NULL DEFAULT 0,
   ADD COLUMN IF NOT EXISTS cxljdzj_bankuai INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_content TEXT NULL,
@@ -370,7 +370,7 @@ CREATE TABLE jdzj_newtype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_na
 CREATE TABLE jdzj_unewtype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_tid INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_newspinglun (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_nid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(1000) NOT NULL DEFAULT '', cxljdzj_zan INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_nid));
 CREATE TABLE jdzj_newspinglunzan (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_pid, cxljdzj_uid));
--- P13 社区：社交动态、问答与分享（动态、动态图片、加精价格与订单、问题补列、回答、邀请回答、分享文案；直播表 P14 所有）
+-- 社区：社交动态、问答与分享（动态、动态图片、加精价格与订单、问题补列、回答、邀请回答、分享文案；直播表见视频与直播段）
 -- jdzj_shejiaonews.cxljdzj_lx：1 说说 2 文章；jdzj_stow/jdzj_comment/jdzj_like 的 cxljdzj_type=4 为社交动态
 CREATE TABLE jdzj_shejiaonews (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 1, cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL, cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_lng VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_lat VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_city VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_isjing INT NOT NULL DEFAULT 0, cxljdzj_jingend DATETIME NULL, cxljdzj_hits INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_newspic (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_nid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0, KEY (cxljdzj_nid));
@@ -380,7 +380,7 @@ ALTER TABLE jdzj_wenda ADD COLUMN IF NOT EXISTS cxljdzj_hits INT NOT NULL DEFAUL
 CREATE TABLE jdzj_wendaanswer (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_wid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_content TEXT NULL, cxljdzj_hits INT NOT NULL DEFAULT 0, cxljdzj_zan INT NOT NULL DEFAULT 0, cxljdzj_isquick INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_wid), KEY (cxljdzj_uid));
 CREATE TABLE jdzj_wendainvite (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_wid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_touid INT NOT NULL DEFAULT 0, cxljdzj_isread INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_wid, cxljdzj_touid));
 CREATE TABLE jdzj_share (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '');
--- P3 简历（核心）与人才管理平台
+-- 简历（核心）与人才管理平台
 ALTER TABLE jdzj_resume ADD COLUMN IF NOT EXISTS cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, ADD COLUMN IF NOT EXISTS cxljdzj_edittime DATETIME NULL,
   ADD COLUMN IF NOT EXISTS cxljdzj_state INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_isdel INT NOT NULL DEFAULT 0,
   ADD COLUMN IF NOT EXISTS cxljdzj_refreshstate INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_tuijian INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_byj INT NOT NULL DEFAULT 0,
@@ -394,7 +394,7 @@ CREATE TABLE jdzj_shupin (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_pwd
   cxljdzj_coname VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_lxr VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_phone VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_email VARCHAR(100) NOT NULL DEFAULT '',
   cxljdzj_sheng INT NOT NULL DEFAULT 0, cxljdzj_shi INT NOT NULL DEFAULT 0, cxljdzj_xian INT NOT NULL DEFAULT 0, cxljdzj_jie INT NOT NULL DEFAULT 0, cxljdzj_address VARCHAR(255) NOT NULL DEFAULT '',
   cxljdzj_des TEXT NULL, cxljdzj_jsdate VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P8 职位搜索、订阅、收藏与关注（职位名称字典、一键求职及统计、订阅、收藏职位、关注企业、收藏、自定义福利；关注表补列；搜索读到的资讯列）
+-- 职位搜索、订阅、收藏与关注（职位名称字典、一键求职及统计、订阅、收藏职位、关注企业、收藏、自定义福利；关注表补列；搜索读到的资讯列）
 CREATE TABLE jdzj_jobtype (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_jianzhi INT NOT NULL DEFAULT 0, cxljdzj_hot INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0, KEY (cxljdzj_pid));
 CREATE TABLE jdzj_onebuttonjob (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_jobId VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_jobName VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_areaId VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_areaName VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_moneyName VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_state INT NOT NULL DEFAULT 1, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_onebuttonjobtj (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_oid INT NOT NULL DEFAULT 0, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_relid INT NOT NULL DEFAULT 0, cxljdzj_comuid INT NOT NULL DEFAULT 0, cxljdzj_islook INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_oid, cxljdzj_relid), KEY (cxljdzj_comuid));
@@ -406,7 +406,7 @@ CREATE TABLE jdzj_jobwelfare (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj
 ALTER TABLE jdzj_guanzhu ADD COLUMN IF NOT EXISTS cxljdzj_gzType INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_glID INT NOT NULL DEFAULT 0;
 ALTER TABLE jdzj_news ADD COLUMN IF NOT EXISTS cxljdzj_lx INT NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS cxljdzj_content TEXT NULL, ADD COLUMN IF NOT EXISTS cxljdzj_state INT NOT NULL DEFAULT 1;
 
--- P17 课程、培训与商城（在线课程、课程订单、学历课程、培训机构、商城、产品目录、首页弹窗、车辆办理、国外研派导航）
+-- 课程、培训与商城（在线课程、课程订单、学历课程、培训机构、商城、产品目录、首页弹窗、车辆办理、国外研派导航）
 CREATE TABLE jdzj_kechengclass (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_pid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_kecheng (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_classid INT NOT NULL DEFAULT 0, cxljdzj_kctype INT NOT NULL DEFAULT 0, cxljdzj_jibie INT NOT NULL DEFAULT 0, cxljdzj_title VARCHAR(200) NOT NULL DEFAULT '', cxljdzj_pic VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_intro VARCHAR(500) NOT NULL DEFAULT '', cxljdzj_content TEXT NULL, cxljdzj_price DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_price1 DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_price2 DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_price3 DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_tuijian INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0, cxljdzj_hits INT NOT NULL DEFAULT 0, cxljdzj_kponline INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_classid));
 CREATE TABLE jdzj_kechenglevel (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_kcdj VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_gxly INT NOT NULL DEFAULT 0);
@@ -426,7 +426,7 @@ CREATE TABLE jdzj_yptanchuang (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdz
 CREATE TABLE jdzj_usercarorder (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_fwzid INT NOT NULL DEFAULT 0, cxljdzj_carnum VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_tel VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_content VARCHAR(500) NOT NULL DEFAULT '', cxljdzj_dealstate INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
 CREATE TABLE jdzj_daohang (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name2 VARCHAR(100) NOT NULL DEFAULT '');
 CREATE TABLE jdzj_gwypdaohang (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ypid INT NOT NULL DEFAULT 0, cxljdzj_lx INT NOT NULL DEFAULT 0, cxljdzj_dh_id INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_ename VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_url VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_px INT NOT NULL DEFAULT 0);
--- P16 VIP、积分与付费推广（会员余额补充列、会员类型、产品价格、点数消耗记录、任务、职位刷新、职位置顶及其位置与折扣、简历置顶折扣、推广关键词与记录；订单表）
+-- VIP、积分与付费推广（会员余额补充列、会员类型、产品价格、点数消耗记录、任务、职位刷新、职位置顶及其位置与折扣、简历置顶折扣、推广关键词与记录；订单表）
 ALTER TABLE jdzj_uservip ADD COLUMN IF NOT EXISTS cxljdzj_vipid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_enddate DATETIME NULL, ADD COLUMN IF NOT EXISTS cxljdzj_dou INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_smscount INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_shipin INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_callused INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_calldate DATE NULL;
 CREATE TABLE jdzj_vip (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_cardname VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_type INT NOT NULL DEFAULT 1, cxljdzj_level INT NOT NULL DEFAULT 0, cxljdzj_lishi INT NOT NULL DEFAULT 0, cxljdzj_num INT NOT NULL DEFAULT 0, cxljdzj_money DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_description VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_givedou INT NOT NULL DEFAULT 0, cxljdzj_callcount INT NOT NULL DEFAULT 0, cxljdzj_goutong INT NOT NULL DEFAULT 0, cxljdzj_topdays INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_product (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_code VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_price DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_dou INT NOT NULL DEFAULT 0, cxljdzj_integral INT NOT NULL DEFAULT 0, cxljdzj_sort INT NOT NULL DEFAULT 0);
@@ -439,7 +439,7 @@ CREATE TABLE jdzj_releasejobtop (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxlj
 CREATE TABLE jdzj_resumetopzhekou (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_lanmu INT NOT NULL DEFAULT 1, cxljdzj_days INT NOT NULL DEFAULT 0, cxljdzj_price DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_yuanjia DECIMAL(10,2) NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_tuiguangkeywords (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_tuiguangrecord (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_newsid INT NOT NULL DEFAULT 0, cxljdzj_keyword VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
--- P15 订单、支付与钱包（用户订单、会员余额补充列、会员类型、简历置顶价格与置顶日；积分充值项、充值金额、发票、银行卡、提现、RPO 账单）
+-- 订单、支付与钱包（用户订单、会员余额补充列、会员类型、简历置顶价格与置顶日；积分充值项、充值金额、发票、银行卡、提现、RPO 账单）
 CREATE TABLE jdzj_userorder (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ordernum VARCHAR(32) NOT NULL DEFAULT '', cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_type INT NOT NULL DEFAULT 0, cxljdzj_content VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_num INT NOT NULL DEFAULT 1, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_days INT NOT NULL DEFAULT 0, cxljdzj_price DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_ispay INT NOT NULL DEFAULT 0, cxljdzj_iseffect INT NOT NULL DEFAULT 0, cxljdzj_payType INT NOT NULL DEFAULT 0, cxljdzj_payNum VARCHAR(64) NOT NULL DEFAULT '', cxljdzj_outTradeNo VARCHAR(128) NOT NULL DEFAULT '', cxljdzj_payTime DATETIME NULL, cxljdzj_wstype INT NOT NULL DEFAULT 0, cxljdzj_invoiceID INT NOT NULL DEFAULT 0, cxljdzj_isdel INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 ALTER TABLE jdzj_uservip ADD COLUMN IF NOT EXISTS cxljdzj_vipid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_enddate DATETIME NULL, ADD COLUMN IF NOT EXISTS cxljdzj_dou INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_smscount INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_qymoney INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_mobilecount INT NOT NULL DEFAULT 0;
 ALTER TABLE jdzj_resume ADD COLUMN IF NOT EXISTS cxljdzj_topdate DATETIME NULL;
@@ -449,7 +449,7 @@ CREATE TABLE jdzj_invoice (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_ui
 CREATE TABLE jdzj_userbankcard (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_bankName VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_cardNum VARCHAR(30) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_usertixian (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cardId INT NOT NULL DEFAULT 0, cxljdzj_money DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_state INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
 CREATE TABLE jdzj_userbill (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_money DECIMAL(10,2) NOT NULL DEFAULT 0, cxljdzj_remark VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid));
--- P4 简历各部分（教育经历、工作经历、语言能力、专业技能、项目经验、校园经历、证书；每条属于用户 uid 的简历 resid）
+-- 简历各部分（教育经历、工作经历、语言能力、专业技能、项目经验、校园经历、证书；每条属于用户 uid 的简历 resid）
 CREATE TABLE jdzj_resumeedu (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_date1 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_date2 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_school VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_proid INT NOT NULL DEFAULT 0, cxljdzj_proName2 VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_quaid INT NOT NULL DEFAULT 0, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumejobexp (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_date1 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_date2 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_coname VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_tradeid INT NOT NULL DEFAULT 0, cxljdzj_job VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_des TEXT NULL, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumelan (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_lanid INT NOT NULL DEFAULT 0, cxljdzj_quaid INT NOT NULL DEFAULT 0, KEY (cxljdzj_resid));
@@ -457,7 +457,7 @@ CREATE TABLE jdzj_resumeproskill (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxl
 CREATE TABLE jdzj_resumeproj (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_date1 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_date2 VARCHAR(20) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumeschool (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
 CREATE TABLE jdzj_resumecerti (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_type VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_name VARCHAR(100) NOT NULL DEFAULT '', cxljdzj_remark TEXT NULL, KEY (cxljdzj_resid));
--- P7 投递、面试与简历查看（投递与面试见 P6 段；日志补列、简历下载、关注人才、订单评价与标签、视频面试）
+-- 投递、面试与简历查看（投递与面试见职位发布段；日志补列、简历下载、关注人才、订单评价与标签、视频面试）
 ALTER TABLE jdzj_log ADD COLUMN IF NOT EXISTS cxljdzj_logUid2 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_logComId INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_logResId INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_logRelId INT NOT NULL DEFAULT 0;
 CREATE TABLE jdzj_downloadresume (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_paytype INT NOT NULL DEFAULT 1, cxljdzj_num INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid, cxljdzj_resid));
 CREATE TABLE jdzj_companyresume (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_resid INT NOT NULL DEFAULT 0, cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, UNIQUE KEY (cxljdzj_uid, cxljdzj_resid));
@@ -465,7 +465,7 @@ CREATE TABLE jdzj_orderpingjia (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljd
 CREATE TABLE jdzj_pingjialabel (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_name VARCHAR(50) NOT NULL DEFAULT '', cxljdzj_sort INT NOT NULL DEFAULT 0);
 CREATE TABLE jdzj_shipinmianshi (cxljdzj_id INT AUTO_INCREMENT PRIMARY KEY, cxljdzj_uid INT NOT NULL DEFAULT 0, cxljdzj_cuid INT NOT NULL DEFAULT 0, cxljdzj_video VARCHAR(255) NOT NULL DEFAULT '', cxljdzj_addtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, KEY (cxljdzj_uid, cxljdzj_cuid));
 ALTER TABLE jdzj_vip ADD COLUMN IF NOT EXISTS cxljdzj_downnum INT NOT NULL DEFAULT 0;
--- P12 校园招聘（高校补列、高校类型、院系、专业、班级、宣讲会/选拔会、校招职位投递、宣讲、就业记录；资讯补 cxljdzj_gxid 举办高校，lx 8 招聘会 9 事业单位招聘 10 招聘简章；双选会报名补列）
+-- 校园招聘（高校补列、高校类型、院系、专业、班级、宣讲会/选拔会、校招职位投递、宣讲、就业记录；资讯补 cxljdzj_gxid 举办高校，lx 8 招聘会 9 事业单位招聘 10 招聘简章；双选会报名补列）
 -- jdzj_xuanjianghui.cxljdzj_type：0 云宣讲会 1 双选会 2 直播宣讲会；cxljdzj_state：0 草稿 1 审核中 2 已发布 3 业务员取消 4 管理员取消 5 订单完成；cxljdzj_status：1 允许报名 0 禁止
 -- jdzj_shuangxuanhuibaoming.cxljdzj_type：0 资讯专区的招聘会/双选会（sxhid 为资讯 id） 1 宣讲会/选拔会；cxljdzj_state：0 待审 1 通过 2 拒绝
 ALTER TABLE jdzj_gaoxiao ADD COLUMN IF NOT EXISTS cxljdzj_uid INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS cxljdzj_lxid INT NOT NULL DEFAULT 0,
