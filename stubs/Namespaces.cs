@@ -8,9 +8,3 @@ namespace Swagger.Net.Annotations { }
 namespace cn.jpush.api.push.model { }
 namespace cn.jpush.api.push.model.audience { }
 namespace cn.jpush.com.thoughtworks.xstream.core.util { }
-// Alipay util/request/domain namespaces imported by UserController and ShuPinController (their stand-ins come with their packages)
-namespace Aop.Api.Util { }
-namespace Aop.Api.Request { }
-namespace Aop.Api.Domain { }
-// Alipay request namespace imported by the boilerplate controllers (Danwei, DingYue, Gaoxiao...)
-namespace Aop.Api.Request { }
