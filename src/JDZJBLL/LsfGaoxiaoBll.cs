@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using JDZJDAL;
 using JDZJModel;
-using LsfAuthHelp;
 using LsfComm;
 
 namespace JDZJBLL

@@ -1,5 +1,4 @@
 using JDZJDAL;
-using JDZJModel;
 
 namespace JDZJBLL.GwYpDaohang
 {
