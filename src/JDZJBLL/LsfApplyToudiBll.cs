@@ -13,7 +13,7 @@ namespace JDZJBLL
         /// </summary>
         private const string Where = " where (@uid=0 or a.cxljdzj_uid=@uid) and (@cuid=0 or a.cxljdzj_cuid=@cuid) and (@state=0 or a.cxljdzj_state=@state)";
 
-        private static ApplyToudiResult R(int status, string msg)
+        private static ApplyToudiResult Ret(int status, string msg)
         {
             return new ApplyToudiResult { status = status, msg = msg };
         }
@@ -25,16 +25,16 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.relid <= 0 || item.resid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             if (new LsfResumeBll().GetSelect(item.uid, item.resid) == null)
             {
-                return R(30004, "简历不存在");
+                return Ret(30004, "简历不存在");
             }
             int cuid = SqlHelper.ScalarInt("select cxljdzj_uid from jdzj_releasejob where cxljdzj_id=@relid", new { item.relid });
             string msg;
             int id = new LsfJobApplyBll().Insert(item.uid, cuid, item.relid, item.resid, 1, 0, 0, 0, out msg);
-            return id > 0 ? R(10001, id.ToString()) : R(30003, msg);
+            return id > 0 ? Ret(10001, id.ToString()) : Ret(30003, msg);
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.relid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
-            return R(10001, new LsfJobApply().GetTop1Id(0, item.relid, item.uid).ToString());
+            return Ret(10001, new LsfJobApply().GetTop1Id(0, item.relid, item.uid).ToString());
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.cuid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
-            return R(10001, SqlHelper.ScalarInt("select count(*) from jdzj_jobapply where cxljdzj_uid=@uid and cxljdzj_cuid=@cuid", new { item.uid, item.cuid }).ToString());
+            return Ret(10001, SqlHelper.ScalarInt("select count(*) from jdzj_jobapply where cxljdzj_uid=@uid and cxljdzj_cuid=@cuid", new { item.uid, item.cuid }).ToString());
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace JDZJBLL
         private static ApplyToudiResult SetState(lsfApplyToudi item, int state)
         {
             var r = item == null ? new Result { status = 30001, msg = "参数有误" } : new LsfJobApplyBll().UpdateJobApplyState(new lsfJobApply { id = item.id, cuid = item.cuid, state = state });
-            return R(r.status, r.msg);
+            return Ret(r.status, r.msg);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace JDZJBLL
             var r = GetApplyToudiCount(item);
             if (r.status == 10001 && r.msg == "0")
             {
-                return R(30002, "未查到数据");
+                return Ret(30002, "未查到数据");
             }
             if (r.status == 10001)
             {
@@ -118,9 +118,9 @@ namespace JDZJBLL
         {
             if (item == null || (item.uid <= 0 && item.cuid <= 0))
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
-            return R(10001, SqlHelper.ScalarInt("select count(*) from jdzj_jobapply a" + Where, new { item.uid, item.cuid, item.state }).ToString());
+            return Ret(10001, SqlHelper.ScalarInt("select count(*) from jdzj_jobapply a" + Where, new { item.uid, item.cuid, item.state }).ToString());
         }
     }
 }

@@ -11,7 +11,7 @@ namespace JDZJBLL
     {
         internal const string Sel = "select i.*,i.cxljdzj_jobid as cxljdzj_relid,j.cxljdzj_jobname,c.cxljdzj_name as cxljdzj_comname,r.cxljdzj_name from jdzj_jobinterview i left join jdzj_releasejob j on j.cxljdzj_id=i.cxljdzj_jobid left join jdzj_company c on c.cxljdzj_uid=i.cxljdzj_cuid left join jdzj_resume r on r.cxljdzj_id=i.cxljdzj_resid";
 
-        private static JobInterviewResult R(int status, string msg)
+        private static JobInterviewResult Ret(int status, string msg)
         {
             return new JobInterviewResult { status = status, msg = msg };
         }
@@ -36,10 +36,10 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_jobinterview set cxljdzj_state=@state where cxljdzj_id=@id and cxljdzj_uid=@uid and cxljdzj_state=0", new { state, item.id, item.uid });
-            return n > 0 ? R(10001, "ok") : R(30002, "面试邀请不存在或已回复");
+            return n > 0 ? Ret(10001, "ok") : Ret(30002, "面试邀请不存在或已回复");
         }
 
         /// <summary>
@@ -49,16 +49,16 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.cuid <= 0 || item.relid <= 0 || string.IsNullOrEmpty(item.mstime))
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_releasejob where cxljdzj_id=@relid and cxljdzj_uid=@cuid", new { item.relid, item.cuid }) <= 0)
             {
-                return R(30002, "职位不存在");
+                return Ret(30002, "职位不存在");
             }
             int id = SqlHelper.Insert("insert into jdzj_jobinterview (cxljdzj_uid,cxljdzj_cuid,cxljdzj_jobid,cxljdzj_resid,cxljdzj_jaid,cxljdzj_mstime,cxljdzj_address,cxljdzj_lxr,cxljdzj_phone,cxljdzj_content) values (@uid,@cuid,@relid,@resid,@jaid,@mstime,@address,@lxr,@phone,@content)",
                 new { item.uid, item.cuid, item.relid, item.resid, item.jaid, item.mstime, address = item.address ?? "", lxr = item.lxr ?? "", phone = item.phone ?? "", content = item.content ?? "" });
             SqlHelper.Execute("update jdzj_jobapply set cxljdzj_state=2 where cxljdzj_id=@jaid and cxljdzj_cuid=@cuid", new { item.jaid, item.cuid });
-            return R(10001, id.ToString());
+            return Ret(10001, id.ToString());
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace JDZJBLL
         {
             if (item != null && SqlHelper.ScalarInt("select count(*) from jdzj_jobinterview where cxljdzj_uid=@uid and cxljdzj_cuid=@cuid and cxljdzj_jobid=@relid and cxljdzj_state=0", new { item.uid, item.cuid, item.relid }) > 0)
             {
-                return R(30003, "已发送过面试邀请");
+                return Ret(30003, "已发送过面试邀请");
             }
             return Insert(item);
         }
@@ -96,11 +96,11 @@ namespace JDZJBLL
         {
             if (item == null || item.id <= 0 || item.cuid <= 0 || string.IsNullOrEmpty(item.mstime))
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             int n = SqlHelper.Execute("update jdzj_jobinterview set cxljdzj_mstime=@mstime,cxljdzj_address=@address,cxljdzj_lxr=@lxr,cxljdzj_phone=@phone,cxljdzj_content=@content where cxljdzj_id=@id and cxljdzj_cuid=@cuid",
                 new { item.mstime, address = item.address ?? "", lxr = item.lxr ?? "", phone = item.phone ?? "", content = item.content ?? "", item.id, item.cuid });
-            return n > 0 ? R(10001, "ok") : R(30002, "面试邀请不存在");
+            return n > 0 ? Ret(10001, "ok") : Ret(30002, "面试邀请不存在");
         }
 
         /// <summary>
