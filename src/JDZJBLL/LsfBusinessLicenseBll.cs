@@ -54,8 +54,8 @@ namespace JDZJBLL
                 return new Dictionary<string, object> { { "status", 30001 }, { "msg", "参数有误" } };
             }
             m.type = 0;
-            var dt = Find(m);
-            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "licenseStatus", dt == null ? -1 : dt.status } };
+            var license = Find(m);
+            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "licenseStatus", license == null ? -1 : license.status } };
         }
 
         /// <summary>
@@ -68,8 +68,8 @@ namespace JDZJBLL
             {
                 return new Dictionary<string, object> { { "status", 30001 }, { "msg", "参数有误" } };
             }
-            var dt = Find(m);
-            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "licenseStatus", dt == null ? -1 : dt.status } };
+            var license = Find(m);
+            return new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "licenseStatus", license == null ? -1 : license.status } };
         }
 
         /// <summary>
@@ -81,8 +81,8 @@ namespace JDZJBLL
             {
                 return new BusinessLicenseResult { status = 30001, msg = "参数有误" };
             }
-            var dt = Find(item);
-            return dt == null ? new BusinessLicenseResult { status = 30002, msg = "未上传营业执照" } : new BusinessLicenseResult { status = 10001, msg = "ok", data = dt };
+            var license = Find(item);
+            return license == null ? new BusinessLicenseResult { status = 30002, msg = "未上传营业执照" } : new BusinessLicenseResult { status = 10001, msg = "ok", data = license };
         }
 
         /// <summary>
@@ -95,14 +95,14 @@ namespace JDZJBLL
                 return new BusinessLicenseResult { status = 30001, msg = "参数有误" };
             }
             item.type = item.type <= 0 ? 1 : item.type;
-            var dt = Find(item);
-            if (dt == null)
+            var license = Find(item);
+            if (license == null)
             {
                 item.id = SqlHelper.Insert("insert into jdzj_businesslicense (cxljdzj_uid,cxljdzj_type,cxljdzj_name,cxljdzj_code,cxljdzj_pic,cxljdzj_status) values (@uid,@type,ifnull(@name,''),ifnull(@code,''),@pic,0)", item);
             }
             else
             {
-                item.id = dt.id;
+                item.id = license.id;
                 SqlHelper.Execute("update jdzj_businesslicense set cxljdzj_name=ifnull(@name,cxljdzj_name),cxljdzj_code=ifnull(@code,cxljdzj_code),cxljdzj_pic=@pic,cxljdzj_status=0,cxljdzj_remark='',cxljdzj_addtime=now() where cxljdzj_id=@id", item);
             }
             return new BusinessLicenseResult { status = 10001, msg = "提交成功", data = Find(item) };
