@@ -11,7 +11,7 @@ namespace JDZJBLL
     {
         private const string Newest = "n.cxljdzj_id desc";
 
-        private const string Soonest = "n.cxljdzj_starttime desc, n.cxljdzj_id desc";
+        private const string LatestStart = "n.cxljdzj_starttime desc, n.cxljdzj_id desc";
 
         /// <summary>
         /// 省/城市条件（为空时不限）
@@ -79,7 +79,7 @@ namespace JDZJBLL
         /// </summary>
         public NewsAreaResult GetGaoxiaozphListByPage(lsfNewsArea item)
         {
-            return List(8, item, " and n.cxljdzj_gxid>0", Soonest);
+            return List(8, item, " and n.cxljdzj_gxid>0", LatestStart);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace JDZJBLL
         /// </summary>
         public NewsAreaResult GetzphListByPage(lsfNewsArea item)
         {
-            return List(8, item, "", Soonest);
+            return List(8, item, "", LatestStart);
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace JDZJBLL
         /// </summary>
         public NewsAreaResult GetshuangxuanhuiListByPage(lsfNewsArea item)
         {
-            return List(3, item, "", Soonest);
+            return List(3, item, "", LatestStart);
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace JDZJBLL
         /// </summary>
         public NewsAreaResult GetGaoxiaoShuangxuanhuiListByPage(lsfNewsArea item)
         {
-            return List(3, item, " and n.cxljdzj_gxid>0", Soonest);
+            return List(3, item, " and n.cxljdzj_gxid>0", LatestStart);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace JDZJBLL
         /// </summary>
         public NewsAreaResult ByjGetGaoxiaoShuangxuanhuiWqzphListByPage(lsfNewsArea item)
         {
-            return OfGaoxiao(3, item, " and n.cxljdzj_endtime<now()", Soonest);
+            return OfGaoxiao(3, item, " and n.cxljdzj_endtime<now()", LatestStart);
         }
 
         /// <summary>
