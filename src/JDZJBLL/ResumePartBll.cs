@@ -10,16 +10,16 @@ namespace JDZJBLL
     {
         private readonly string table;
         private readonly string cols;
-        private readonly string cols1;
+        private readonly string updateCols;
 
         /// <summary>
-        /// table 表名，cols 全部可填字段，cols1 单条修改（外包用）改动的字段
+        /// table 表名，cols 全部可填字段，updateCols 单条修改（外包用）改动的字段
         /// </summary>
-        public ResumePartBll(string table, string cols, string cols1 = null)
+        public ResumePartBll(string table, string cols, string updateCols = null)
         {
             this.table = table;
             this.cols = cols;
-            this.cols1 = cols1 ?? cols;
+            this.updateCols = updateCols ?? cols;
         }
 
         private string From(bool byj)
@@ -80,7 +80,7 @@ namespace JDZJBLL
         /// </summary>
         public int Update(T item)
         {
-            return Save(item, cols1, false);
+            return Save(item, updateCols, false);
         }
 
         /// <summary>
