@@ -8,7 +8,7 @@ namespace JDZJBLL
     /// </summary>
     public class ZenlerixCompanyResumeBll
     {
-        private static ResumeResult2 R(int status, string msg)
+        private static ResumeResult2 Ret(int status, string msg)
         {
             return new ResumeResult2 { status = status, msg = msg };
         }
@@ -20,7 +20,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             int page = item.page <= 0 ? 1 : item.page, pagesize = item.pagesize <= 0 ? 10 : item.pagesize;
             const string from = " from jdzj_companyresume f join jdzj_resume r on r.cxljdzj_id=f.cxljdzj_resid and r.cxljdzj_isdel=0 where f.cxljdzj_uid=@uid";
@@ -28,9 +28,9 @@ namespace JDZJBLL
             int count = SqlHelper.ScalarInt("select count(*)" + from, args);
             if (count <= 0)
             {
-                return R(30002, "未查到数据");
+                return Ret(30002, "未查到数据");
             }
-            var r = R(10001, "ok");
+            var r = Ret(10001, "ok");
             r.count = count;
             r.dataList = SqlHelper.GetList<zenlerixCompanyResume>("select f.*,r.cxljdzj_uid as cxljdzj_ruid,r.cxljdzj_name,r.cxljdzj_detailsName" + from + " order by f.cxljdzj_id desc limit @skip,@take", args);
             return r;
@@ -51,18 +51,18 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.resid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
             if (SqlHelper.Execute("delete from jdzj_companyresume where cxljdzj_uid=@uid and cxljdzj_resid=@resid", new { item.uid, item.resid }) > 0)
             {
-                return R(10001, "0");
+                return Ret(10001, "0");
             }
             if (SqlHelper.ScalarInt("select count(*) from jdzj_resume where cxljdzj_id=@resid and cxljdzj_isdel=0", new { item.resid }) <= 0)
             {
-                return R(30002, "简历不存在");
+                return Ret(30002, "简历不存在");
             }
             SqlHelper.Insert("insert into jdzj_companyresume (cxljdzj_uid,cxljdzj_resid) values (@uid,@resid)", new { item.uid, item.resid });
-            return R(10001, "1");
+            return Ret(10001, "1");
         }
 
         /// <summary>
@@ -72,9 +72,9 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0 || item.resid <= 0)
             {
-                return R(30001, "参数有误");
+                return Ret(30001, "参数有误");
             }
-            return R(10001, SqlHelper.ScalarInt("select count(*) from jdzj_companyresume where cxljdzj_uid=@uid and cxljdzj_resid=@resid", new { item.uid, item.resid }).ToString());
+            return Ret(10001, SqlHelper.ScalarInt("select count(*) from jdzj_companyresume where cxljdzj_uid=@uid and cxljdzj_resid=@resid", new { item.uid, item.resid }).ToString());
         }
     }
 }

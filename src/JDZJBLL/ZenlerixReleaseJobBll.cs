@@ -25,7 +25,7 @@ namespace JDZJBLL
             return item == null ? null : AESOperator.DecryptJson<ParaReleaseJob>(item.data);
         }
 
-        private static Dictionary<string, object> D(int status, string msg, params object[] kv)
+        private static Dictionary<string, object> Ret(int status, string msg, params object[] kv)
         {
             var d = new Dictionary<string, object> { { "status", status }, { "msg", msg } };
             for (int i = 0; i + 1 < kv.Length; i += 2)
@@ -33,14 +33,14 @@ namespace JDZJBLL
             return d;
         }
 
-        private static Dictionary<string, object> A(params object[] kv)
+        private static Dictionary<string, object> Args(params object[] kv)
         {
-            return D(0, "", kv);
+            return Ret(0, "", kv);
         }
 
         private static Dictionary<string, object> Of(ReleaseJobResult r)
         {
-            return D(r.status, r.msg, "count", r.count, "dataList", r.dataList);
+            return Ret(r.status, r.msg, "count", r.count, "dataList", r.dataList);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
                 return null;
-            return Query("j.cxljdzj_uid=@uid and" + Live, A("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
+            return Query("j.cxljdzj_uid=@uid and" + Live, Args("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
                 return null;
-            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_type=4 and" + Live, A("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
+            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_type=4 and" + Live, Args("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace JDZJBLL
         {
             if (item == null || item.uid <= 0)
                 return null;
-            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_type not in (2,3) and" + Live, A("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
+            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_type not in (2,3) and" + Live, Args("uid", item.uid), item.page, item.pagesize, "j.cxljdzj_addtime desc,j.cxljdzj_id desc");
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace JDZJBLL
         {
             if (item == null)
                 return null;
-            return Query("j.cxljdzj_type=2 and (@city<=0 or j.cxljdzj_city=@city) and" + Live, A("city", item.city), item.page, item.pagesize);
+            return Query("j.cxljdzj_type=2 and (@city<=0 or j.cxljdzj_city=@city) and" + Live, Args("city", item.city), item.page, item.pagesize);
         }
 
         /// <summary>
@@ -147,14 +147,14 @@ namespace JDZJBLL
         {
             ParaReleaseJob para = Para(obj);
             if (para == null || para.sxhid <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             int size = para.pagesize <= 0 ? 10 : para.pagesize;
-            var args = A("sxhid", para.sxhid, "skip", (Math.Max(para.page, 1) - 1) * size, "size", size);
+            var args = Args("sxhid", para.sxhid, "skip", (Math.Max(para.page, 1) - 1) * size, "size", size);
             int count = SqlHelper.ScalarInt("select count(*) from jdzj_shuangxuanhuibaoming where cxljdzj_sxhid=@sxhid", args);
             if (count <= 0)
-                return D(30002, "未查到数据");
+                return Ret(30002, "未查到数据");
             var list = Rows("select b.cxljdzj_id as id,b.cxljdzj_uid as uid,c.cxljdzj_name as companyname,b.cxljdzj_jobids as jobids,b.cxljdzj_addtime as addtime from jdzj_shuangxuanhuibaoming b left join jdzj_company c on c.cxljdzj_uid=b.cxljdzj_uid where b.cxljdzj_sxhid=@sxhid order by b.cxljdzj_id desc limit @skip,@size", args);
-            return D(10001, "ok", "count", count, "dataList", list);
+            return Ret(10001, "ok", "count", count, "dataList", list);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace JDZJBLL
         /// </summary>
         public ReleaseJobResult GetJobListByLocation(ParaReleaseJob item)
         {
-            var args = A("lng", item.lng, "lat", item.lat, "lng1", Math.Min(item.lng1, item.lng2), "lng2", Math.Max(item.lng1, item.lng2), "lat1", Math.Min(item.lat1, item.lat2), "lat2", Math.Max(item.lat1, item.lat2));
+            var args = Args("lng", item.lng, "lat", item.lat, "lng1", Math.Min(item.lng1, item.lng2), "lng2", Math.Max(item.lng1, item.lng2), "lat1", Math.Min(item.lat1, item.lat2), "lat2", Math.Max(item.lat1, item.lat2));
             return Query("j.cxljdzj_lng between @lng1 and @lng2 and j.cxljdzj_lat between @lat1 and @lat2 and" + Live, args, item.page, item.pagesize, Near);
         }
 
@@ -224,7 +224,7 @@ namespace JDZJBLL
         {
             if (item == null || item.lng <= 0 || item.lat <= 0)
                 return new ReleaseJobResult() { status = 30001, msg = "参数有误" };
-            return Query("j.cxljdzj_lng>0 and" + Live, A("lng", item.lng, "lat", item.lat), item.page, item.pagesize, Near);
+            return Query("j.cxljdzj_lng>0 and" + Live, Args("lng", item.lng, "lat", item.lat), item.page, item.pagesize, Near);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace JDZJBLL
         {
             item = item ?? new ParaReleaseJob();
             ReleaseJobResult r = Query("(@keyword='' or j.cxljdzj_jobname like concat('%',@keyword,'%')) and (@city<=0 or j.cxljdzj_city=@city) and" + Live,
-                A("keyword", item.keyword ?? "", "city", item.city), item.page, item.pagesize);
+                Args("keyword", item.keyword ?? "", "city", item.city), item.page, item.pagesize);
             return new ReleaseJobOfBelronexAppIndexResult() { status = r.status, msg = r.msg, count = r.count, dataList = r.dataList };
         }
 
@@ -257,7 +257,7 @@ namespace JDZJBLL
         public Dictionary<string, object> GetFxJobListByPageOfRpoV1(ParaReleaseJob item)
         {
             item = item ?? new ParaReleaseJob();
-            return Of(Query("j.cxljdzj_isfx=1 and" + Live, A(), item.page, item.pagesize));
+            return Of(Query("j.cxljdzj_isfx=1 and" + Live, Args(), item.page, item.pagesize));
         }
 
         /// <summary>
@@ -266,14 +266,14 @@ namespace JDZJBLL
         public Dictionary<string, object> GetFxJobFxInfoV1(ParaReleaseJob item)
         {
             if (item == null || item.id <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_isfx=1 and" + Live, new { item.id });
             if (model == null)
-                return D(30002, "未查到数据");
+                return Ret(30002, "未查到数据");
             SqlHelper.Execute("update jdzj_releasejob set cxljdzj_fxnum=cxljdzj_fxnum+1 where cxljdzj_id=@id", new { item.id });
             model.fxnum++;
             var others = SqlHelper.GetList<zenlerixReleaseJob>(Sel + " where j.cxljdzj_uid=@uid and j.cxljdzj_id<>@id and j.cxljdzj_isfx=1 and" + Live + " order by j.cxljdzj_refreshdate desc", new { model.uid, model.id });
-            return D(10001, "ok", "data", model, "dataList", others);
+            return Ret(10001, "ok", "data", model, "dataList", others);
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace JDZJBLL
             ParaReleaseJob para = Para(item);
             if (para == null)
                 return new ReleaseJobResult() { status = 30001, msg = "参数有误" };
-            return Query("j.cxljdzj_video<>'' and" + Live, A(), para.page, para.pagesize);
+            return Query("j.cxljdzj_video<>'' and" + Live, Args(), para.page, para.pagesize);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace JDZJBLL
         /// </summary>
         public ReleaseJobResult GetJobByIDs(ParaReleaseJob item)
         {
-            var args = A();
+            var args = Args();
             string ids = item == null ? null : InIds(item.ids, args);
             if (ids == null)
                 return new ReleaseJobResult() { status = 30001, msg = "参数有误" };
@@ -304,7 +304,7 @@ namespace JDZJBLL
         /// </summary>
         public int UpdateJobState(int uid, string relids, int state)
         {
-            var args = A("uid", uid, "state", state > 0 ? 1 : 0);
+            var args = Args("uid", uid, "state", state > 0 ? 1 : 0);
             string ids = InIds(relids, args);
             if (ids == null)
                 return 0;
@@ -326,9 +326,9 @@ namespace JDZJBLL
         public string DelJob(int uid, int id)
         {
             if (SqlHelper.Execute("delete from jdzj_releasejob where cxljdzj_id=@id and cxljdzj_uid=@uid", new { id, uid }) <= 0)
-                return JsonMapper.ToJson(D(30002, "职位不存在"));
+                return JsonMapper.ToJson(Ret(30002, "职位不存在"));
             SqlHelper.Execute("delete from jdzj_releasejobtemp where cxljdzj_jobid=@id", new { id });
-            return JsonMapper.ToJson(D(10001, "删除成功"));
+            return JsonMapper.ToJson(Ret(10001, "删除成功"));
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace JDZJBLL
         /// </summary>
         public object GetIndexTongji(zenlerixReleaseJobTongji item)
         {
-            return D(10001, "ok", "data", Tongji(LsfUserVipBll.LoginUid(), item == null ? 0 : item.days));
+            return Ret(10001, "ok", "data", Tongji(LsfUserVipBll.LoginUid(), item == null ? 0 : item.days));
         }
 
         /// <summary>
@@ -376,13 +376,13 @@ namespace JDZJBLL
         {
             zenlerixReleaseJobTongji para = item == null ? null : AESOperator.DecryptJson<zenlerixReleaseJobTongji>(item.data);
             if (para == null)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             int uid = LsfUserVipBll.LoginUid();
             var list = Rows("select j.cxljdzj_id as id,j.cxljdzj_jobname as jobname,j.cxljdzj_state as state,j.cxljdzj_hits as hits,"
                 + "(select count(*) from jdzj_jobapply a where a.cxljdzj_jobid=j.cxljdzj_id) as applycount,"
                 + "(select count(*) from jdzj_jobinterview i where i.cxljdzj_jobid=j.cxljdzj_id) as interviewcount "
                 + "from jdzj_releasejob j where j.cxljdzj_uid=@uid order by j.cxljdzj_refreshdate desc", new { uid });
-            return D(10001, "ok", "data", Tongji(uid, para.days), "dataList", list);
+            return Ret(10001, "ok", "data", Tongji(uid, para.days), "dataList", list);
         }
 
         /// <summary>
@@ -391,22 +391,22 @@ namespace JDZJBLL
         public object GetJobTjList(ParaReleaseJob item)
         {
             if (item == null || item.uid <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             var list = Rows("select j.cxljdzj_id as id,j.cxljdzj_jobname as jobname,count(i.cxljdzj_id) as interviewcount,cast(ifnull(sum(i.cxljdzj_state=1),0) as signed) as acceptcount "
                 + "from jdzj_releasejob j left join jdzj_jobinterview i on i.cxljdzj_jobid=j.cxljdzj_id where j.cxljdzj_uid=@uid group by j.cxljdzj_id,j.cxljdzj_jobname order by j.cxljdzj_id desc", new { item.uid });
             if (list.Count <= 0)
-                return D(30002, "未查到数据");
+                return Ret(30002, "未查到数据");
             int interviews = 0;
             foreach (var row in list)
                 interviews += Convert.ToInt32(row["interviewcount"]);
-            return D(10001, "ok", "jobcount", list.Count, "interviewcount", interviews, "dataList", list);
+            return Ret(10001, "ok", "jobcount", list.Count, "interviewcount", interviews, "dataList", list);
         }
 
         private static Dictionary<string, object> JobsOf(zenlerixReleaseJob item, string where)
         {
             if (item == null || item.uid <= 0)
-                return D(30001, "参数有误");
-            ReleaseJobResult r = Query("j.cxljdzj_uid=@uid and (@type<=0 or j.cxljdzj_type=@type)" + where, A("uid", item.uid, "type", item.type), 1, 500);
+                return Ret(30001, "参数有误");
+            ReleaseJobResult r = Query("j.cxljdzj_uid=@uid and (@type<=0 or j.cxljdzj_type=@type)" + where, Args("uid", item.uid, "type", item.type), 1, 500);
             return Of(r);
         }
 
@@ -448,11 +448,11 @@ namespace JDZJBLL
         public Dictionary<string, object> GetSelectByInterview(zenlerixReleaseJob item)
         {
             if (item == null || item.id <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid", new { item.id, uid = LsfUserVipBll.LoginUid() });
             if (model == null)
-                return D(30002, "未查到数据");
-            return D(10001, "ok", "data", new { model.id, model.jobname, model.address, model.lxr, model.phone, model.companyname });
+                return Ret(30002, "未查到数据");
+            return Ret(10001, "ok", "data", new { model.id, model.jobname, model.address, model.lxr, model.phone, model.companyname });
         }
 
         /// <summary>
@@ -572,9 +572,9 @@ namespace JDZJBLL
         {
             ReleaseJobResult r = GetReleaseJobInfo(item);
             if (r.status != 10001)
-                return D(r.status, r.msg);
+                return Ret(r.status, r.msg);
             var address = SqlHelper.GetList<zenlerixCompanyAddress>("select * from jdzj_companyaddress where cxljdzj_uid=@uid order by cxljdzj_id desc", new { r.data.uid });
-            return D(10001, "ok", "data", r.data, "addressList", address);
+            return Ret(10001, "ok", "data", r.data, "addressList", address);
         }
 
         /// <summary>
@@ -584,15 +584,15 @@ namespace JDZJBLL
         {
             ParaReleaseJob para = Para(item);
             if (para == null)
-                return D(30001, "参数有误");
-            var args = A("keyword", para.keyword ?? "");
+                return Ret(30001, "参数有误");
+            var args = Args("keyword", para.keyword ?? "");
             const string kw = " and (@keyword='' or j.cxljdzj_jobname like concat('%',@keyword,'%'))";
             var top = SqlHelper.GetList<zenlerixReleaseJob>(Sel + " where j.cxljdzj_istop=1 and" + Live + kw + " order by j.cxljdzj_refreshdate desc limit 5", args);
             var tj = SqlHelper.GetList<zenlerixReleaseJob>(Sel + " where j.cxljdzj_istuijian=1 and j.cxljdzj_istop=0 and" + Live + kw + " order by j.cxljdzj_refreshdate desc limit 10", args);
             ReleaseJobResult r = Query("j.cxljdzj_istop=0 and j.cxljdzj_istuijian=0 and" + Live + kw, args, para.page, para.pagesize);
             if (top.Count + tj.Count + r.count <= 0)
-                return D(30002, "未查到数据");
-            return D(10001, "ok", "topList", top, "tjList", tj, "count", r.count, "dataList", r.dataList);
+                return Ret(30002, "未查到数据");
+            return Ret(10001, "ok", "topList", top, "tjList", tj, "count", r.count, "dataList", r.dataList);
         }
 
         /// <summary>
@@ -602,12 +602,12 @@ namespace JDZJBLL
         {
             ParaReleaseJob para = Para(item);
             if (para == null || para.id <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             int n = SqlHelper.Execute("update jdzj_releasejob set cxljdzj_istop=@istop,cxljdzj_istuijian=@istuijian where cxljdzj_id=@id and cxljdzj_uid=@uid",
                 new { istop = para.istop > 0 ? 1 : 0, istuijian = para.istuijian > 0 ? 1 : 0, para.id, uid = LsfUserVipBll.LoginUid() });
             if (n <= 0)
-                return D(30002, "设置失败");
-            return D(10001, "设置成功");
+                return Ret(30002, "设置失败");
+            return Ret(10001, "设置成功");
         }
 
         /// <summary>
@@ -617,11 +617,11 @@ namespace JDZJBLL
         {
             ParaReleaseJob para = Para(item);
             if (para == null || para.id <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             var rows = Rows("select cxljdzj_id as id,cxljdzj_jobname as jobname,cxljdzj_istop as istop,cxljdzj_istuijian as istuijian from jdzj_releasejob where cxljdzj_id=@id and cxljdzj_uid=@uid", new { para.id, uid = LsfUserVipBll.LoginUid() });
             if (rows.Count <= 0)
-                return D(30002, "未查到数据");
-            return D(10001, "ok", "data", rows[0]);
+                return Ret(30002, "未查到数据");
+            return Ret(10001, "ok", "data", rows[0]);
         }
 
         /// <summary>
@@ -631,8 +631,8 @@ namespace JDZJBLL
         {
             int n = SqlHelper.Execute("update jdzj_releasejob set cxljdzj_refreshdate=now() where cxljdzj_uid=@uid and cxljdzj_state=1", new { uid = LsfUserVipBll.LoginUid() });
             if (n <= 0)
-                return D(30002, "没有可刷新的职位");
-            return D(10001, "刷新成功", "count", n);
+                return Ret(30002, "没有可刷新的职位");
+            return Ret(10001, "刷新成功", "count", n);
         }
 
         /// <summary>
@@ -642,8 +642,8 @@ namespace JDZJBLL
         {
             ParaReleaseJob para = Para(item);
             if (para == null)
-                return D(30001, "参数有误");
-            return Of(Query("j.cxljdzj_uid=@uid and j.cxljdzj_state=1", A("uid", LsfUserVipBll.LoginUid()), para.page, para.pagesize));
+                return Ret(30001, "参数有误");
+            return Of(Query("j.cxljdzj_uid=@uid and j.cxljdzj_state=1", Args("uid", LsfUserVipBll.LoginUid()), para.page, para.pagesize));
         }
 
         /// <summary>
@@ -652,11 +652,11 @@ namespace JDZJBLL
         public object GetMyOnlineJobInfo(zenlerixReleaseJob item)
         {
             if (item == null || item.id <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             zenlerixReleaseJob model = SqlHelper.GetModel<zenlerixReleaseJob>(Sel + " where j.cxljdzj_id=@id and j.cxljdzj_uid=@uid and j.cxljdzj_state=1", new { item.id, uid = LsfUserVipBll.LoginUid() });
             if (model == null)
-                return D(30002, "未查到数据");
-            return D(10001, "ok", "data", model);
+                return Ret(30002, "未查到数据");
+            return Ret(10001, "ok", "data", model);
         }
 
         /// <summary>
@@ -665,7 +665,7 @@ namespace JDZJBLL
         public ReleaseJobResult GetJobTopList(ParaReleaseJob item)
         {
             item = item ?? new ParaReleaseJob();
-            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_istop=1", A("uid", LsfUserVipBll.LoginUid()), item.page, item.pagesize);
+            return Query("j.cxljdzj_uid=@uid and j.cxljdzj_istop=1", Args("uid", LsfUserVipBll.LoginUid()), item.page, item.pagesize);
         }
 
         /// <summary>
@@ -674,12 +674,12 @@ namespace JDZJBLL
         public object GetFenxiangJob(ParaReleaseJob obj)
         {
             if (obj == null || obj.uid <= 0)
-                return D(30001, "参数有误");
+                return Ret(30001, "参数有误");
             zenlerixCompany company = SqlHelper.GetModel<zenlerixCompany>("select * from jdzj_company where cxljdzj_uid=@uid", new { obj.uid });
             if (company == null)
-                return D(30002, "未查到数据");
-            ReleaseJobResult r = Query("j.cxljdzj_uid=@uid and" + Live, A("uid", obj.uid), obj.page, obj.pagesize);
-            return D(10001, "ok", "data", company, "count", r.count, "dataList", r.dataList);
+                return Ret(30002, "未查到数据");
+            ReleaseJobResult r = Query("j.cxljdzj_uid=@uid and" + Live, Args("uid", obj.uid), obj.page, obj.pagesize);
+            return Ret(10001, "ok", "data", company, "count", r.count, "dataList", r.dataList);
         }
     }
 }
