@@ -29,10 +29,10 @@ namespace JDZJBLL
                 return new KechengResult { status = 30001, msg = "参数有误" };
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
-            const string where = " from jdzj_kecheng where (@classid=0 or cxljdzj_classid=@classid) and (@kctype=0 or cxljdzj_kctype=@kctype)";
+            const string from = " from jdzj_kecheng where (@classid=0 or cxljdzj_classid=@classid) and (@kctype=0 or cxljdzj_kctype=@kctype)";
             var args = new { item.classid, item.kctype, skip = (pageIndex - 1) * pageSize, size = pageSize };
-            int count = SqlHelper.ScalarInt("select count(*)" + where, args);
-            var list = SqlHelper.GetList<yxKecheng>("select *" + where + " order by cxljdzj_sort,cxljdzj_id desc limit @skip,@size", args);
+            int count = SqlHelper.ScalarInt("select count(*)" + from, args);
+            var list = SqlHelper.GetList<yxKecheng>("select *" + from + " order by cxljdzj_sort,cxljdzj_id desc limit @skip,@size", args);
             return list.Count == 0 ? new KechengResult { status = 30002, msg = "返回数据为空" } : new KechengResult { status = 10001, msg = "ok", dataList = list, count = count };
         }
 

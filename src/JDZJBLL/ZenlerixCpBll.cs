@@ -14,12 +14,12 @@ namespace JDZJBLL.Cp
         /// </summary>
         public tempCpList GetCpList(int ypid, int sort1, int sort2, string proName, int px, int pageIndex, int pageSize)
         {
-            const string where = " from jdzj_cp where cxljdzj_ypid=@ypid and (@sort1=0 or cxljdzj_sort_id=@sort1) and (@sort2=0 or cxljdzj_sort2_id=@sort2) and (@name='' or cxljdzj_cpname like concat('%',@name,'%'))";
+            const string from = " from jdzj_cp where cxljdzj_ypid=@ypid and (@sort1=0 or cxljdzj_sort_id=@sort1) and (@sort2=0 or cxljdzj_sort2_id=@sort2) and (@name='' or cxljdzj_cpname like concat('%',@name,'%'))";
             var args = new { ypid, sort1, sort2, name = proName ?? "", skip = (pageIndex - 1) * pageSize, size = pageSize };
-            var result = new tempCpList { count = SqlHelper.ScalarInt("select count(*)" + where, args) };
+            var result = new tempCpList { count = SqlHelper.ScalarInt("select count(*)" + from, args) };
             if (result.count > 0)
             {
-                result.dr = SqlHelper.Reader("select *" + where + (px == 1 ? " order by cxljdzj_htc desc,cxljdzj_id desc" : " order by cxljdzj_date desc,cxljdzj_id desc") + " limit @skip,@size", args);
+                result.dr = SqlHelper.Reader("select *" + from + (px == 1 ? " order by cxljdzj_htc desc,cxljdzj_id desc" : " order by cxljdzj_date desc,cxljdzj_id desc") + " limit @skip,@size", args);
             }
             return result;
         }

@@ -20,9 +20,9 @@ namespace JDZJBLL
             }
             int pageIndex = item.pageIndex <= 0 ? 1 : item.pageIndex, pageSize = item.pageSize <= 0 ? 10 : item.pageSize;
             var args = new { item.pid, item.productcatid, skip = (pageIndex - 1) * pageSize, size = pageSize };
-            const string where = " from jdzj_shangchengproductzu where cxljdzj_pid=@pid and (@productcatid=0 or cxljdzj_productcatid=@productcatid)";
-            int count = SqlHelper.ScalarInt("select count(*)" + where, args);
-            return ShangchengEnvelope.List(SqlHelper.GetList<zenlerixShangchengProductZu>("select *" + where + " order by cxljdzj_sort,cxljdzj_id limit @skip,@size", args), count);
+            const string from = " from jdzj_shangchengproductzu where cxljdzj_pid=@pid and (@productcatid=0 or cxljdzj_productcatid=@productcatid)";
+            int count = SqlHelper.ScalarInt("select count(*)" + from, args);
+            return ShangchengEnvelope.List(SqlHelper.GetList<zenlerixShangchengProductZu>("select *" + from + " order by cxljdzj_sort,cxljdzj_id limit @skip,@size", args), count);
         }
 
         /// <summary>
