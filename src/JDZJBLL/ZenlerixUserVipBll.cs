@@ -32,7 +32,6 @@ namespace JDZJBLL
         {
             return SqlHelper.Execute("update jdzj_uservip set cxljdzj_integral=cxljdzj_integral+@integral where cxljdzj_uid=@uid", new { uid, integral }) > 0;
         }
-    
 
         /// <summary>
         /// 增加企业短信条数

@@ -20,7 +20,7 @@ namespace JDZJBLL.Yp
                 return LsfUserBasicInfoBll.Ret(30001, "参数有误");
             }
             var model = SqlHelper.GetModel<zenlerixYpTanchuang>("select * from jdzj_yptanchuang where cxljdzj_ypid=@ypid and cxljdzj_state=1 order by cxljdzj_sort,cxljdzj_id limit 1", new { para.ypid });
-            return model == null ? LsfUserBasicInfoBll.Ret(30002, "返回数据为空") : new System.Collections.Generic.Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
+            return model == null ? LsfUserBasicInfoBll.Ret(30002, "返回数据为空") : new Dictionary<string, object> { { "status", 10001 }, { "msg", "ok" }, { "data", model } };
         }
 
         /// <summary>
