@@ -47,7 +47,7 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 用户分页：where 为条件（以 " where" 开头），order 为排序
+        /// 用户分页：extraCols 为附加的列，from 为来源与条件（以 " from" 开头），order 为排序
         /// </summary>
         internal static YbhUserResult Users(string extraCols, string from, string order, int page, int pagesize, Dictionary<string, object> args)
         {

@@ -84,7 +84,7 @@ namespace JDZJBLL
         public int GetHaveUserMobile(string mobile) { return Count("cxljdzj_mobile", mobile); }
 
         /// <summary>
-        /// 修改密码：upwd2 为原密码，upwd 为新密码
+        /// 修改密码：原密码 oldPwd 相符时改为 newPwd
         /// </summary>
         public int UpdatePwd(int id, string oldPwd, string newPwd)
         {

@@ -192,7 +192,7 @@ namespace JDZJBLL
         }
 
         /// <summary>
-        /// 直播列表：加密参数 {uid, state, page, pagesize}，uid、state 小于 0 或为 0 时不限（state -1 不限）
+        /// 直播列表：加密参数 {uid, state, page, pagesize}，uid 不大于 0 时不限用户，state 小于 0（如 -1）时不限状态
         /// </summary>
         public Dictionary<string, object> GetZhiboListByPage(ParaEncrypt item)
         {
