@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace JDZJModel
 {
     /// <summary>
@@ -14,37 +12,5 @@ namespace JDZJModel
         public string content { get; set; }
         public string refreshTime { get; set; }
         public string addtime { get; set; }
-    }
-
-    /// <summary>
-    /// 自动推送临时表返回结果
-    /// </summary>
-    public class ReleaseJobTempResult
-    {
-        public int status { get; set; }
-        public string msg { get; set; }
-        public lsfReleaseJobTemp data { get; set; }
-        public List<lsfReleaseJobTemp> dataList { get; set; }
-    }
-
-    /// <summary>
-    /// 接收置顶职位通知的邮箱
-    /// </summary>
-    public class lsfReleaseJobEmail
-    {
-        public int id { get; set; }
-        public int uid { get; set; }
-        public string email { get; set; }
-        public string addtime { get; set; }
-    }
-
-    /// <summary>
-    /// 置顶通知邮箱返回结果
-    /// </summary>
-    public class ReleaseJobEmailResult
-    {
-        public int status { get; set; }
-        public string msg { get; set; }
-        public int id { get; set; }
     }
 }
